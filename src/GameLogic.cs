@@ -1,0 +1,1476 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+using Boo.Lang;
+
+[Serializable]
+public class GameLogic : MonoBehaviour
+{
+	public Transform[] allwaypoints;
+
+	public float waittotap;
+
+	public float timechecker;
+
+	public Shader invis;
+	public float sensitivity;
+	public int isslow;
+	public bool takenfirst;
+	public int nounlock;
+	public float[] countdown;
+	public int waittospeak;
+	public string soundqueue1;
+	public string soundqueue2;
+	public string soundqueue3;
+	public float highscorespeed;
+	public float highscorepos;
+	public float highscoretime;
+
+	public float bestspeed;
+	public float[] drag;
+	public float[] steeramount;
+	public Texture cubemaptex;
+
+	public float waitforhud;
+
+	public AudioClip boom1;
+	public AudioClip boom2;
+	public AudioClip boom3;
+	public AudioClip damage1;
+	public AudioClip damage2;
+	public AudioClip damage3;
+	public AudioClip boost1;
+	public AudioClip boost2;
+	public AudioClip boost3;
+
+	public int everyonefinished;
+
+	public bool ispaused;
+	public GameObject menupausescreen0;
+	public GameObject menupausescreen1;
+	public GameObject menupausescreen2;
+	public GameObject menupausescreen3;
+
+	public float[] modweight;
+	public float[] modaccel;
+	public float[] modsteering;
+	public float[] modtopspeed;
+
+	public float delay;
+	public float besttime;
+	public float[] raceTime;
+	public int[] driving;
+	public bool leftmouseclick;
+	public Texture tex3;
+	public Texture tex2;
+	public Texture tex1;
+	public Texture texGO;
+
+	public GameObject posteventstuff;
+	public Texture texFINISH;
+
+	public int[] finalpos;
+
+	public Transform intropointA;
+
+	public Transform intropointB;
+
+	public float camspeed;
+
+	public float camt;
+
+	public int ic;
+
+	public int extendedplayers;
+
+	public int[] inair;
+
+	public float[] lockspeed;
+
+	public int[] tiltspeed;
+
+	public int[] curtilt;
+
+	public int[] curdir;
+
+	public int[] wpdir;
+
+	public int playonce;
+
+	public int whichone;
+
+	public int[] currentpos;
+
+	public int[] firstpoint;
+
+	public float[] introloop;
+
+	public Vector3[] camfirstpos;
+
+	public Quaternion[] camfirstrot;
+
+	public int[] isboosting;
+
+	public int[] totallaps;
+
+	public float[] t;
+
+	public float[] speed;
+
+	public float slowspeed;
+
+	public float topspeed;
+
+	public float faster;
+
+	public float brake;
+
+	public float[] accel;
+
+	public Transform[] one;
+
+	public Transform[] two;
+
+	public Transform[] three;
+
+	public Vector3[] begin;
+
+	public Transform cam;
+
+	public float[] rot;
+
+	public float[] oldrot;
+
+	public float[] oldx;
+
+	public float[] oldy;
+
+	public float[] fov;
+
+	public float[] bigfov;
+
+	public float[] smallfov;
+
+	public Camera camera1;
+
+	public int numberofplayers;
+
+	public int totalnumberofplayers;
+
+	public int i;
+
+	public float[] dodge;
+
+	public float[] waitondeadzone;
+
+	public float[] intelligence;
+
+	public float[] boostamount;
+
+	public float[] waitforboost;
+
+	public GameObject wheel;
+
+	public int[] laps;
+
+	public int[] posi;
+
+	public float[] distancetravelled;
+
+	public int[] eliminated;
+
+	public float h;
+
+	public float[] distances;
+
+	public float[] distancesRV;
+
+	public int[] ghost;
+
+	public int roadLOD;
+
+	public int bdLOD;
+
+	public GameLogic()
+	{
+		soundqueue1 = string.Empty;
+		soundqueue2 = string.Empty;
+		soundqueue3 = string.Empty;
+		totalnumberofplayers = 6;
+		roadLOD = 80;
+		bdLOD = 60;
+	}
+
+	public virtual Vector3 CubeInterp(Vector3 s, Vector3 st, Vector3 et, Vector3 e, float t)
+	{
+		// Cubic Bezier in nested (Horner) form; it gives s at t = 0 and e at t = 1.
+		return (((-s + 3 * (st - et) + e) * t + (3 * (s + et) - 6 * st)) * t + 3 * (st - s)) * t + s;
+	}
+
+	public virtual Vector3 Bezier3(Vector3 s, Vector3 st, Vector3 et, Vector3 e, float t)
+	{
+		// Splits the parameter by control-polygon length: c is where the first leg ends and d
+		// where the second ends, each as a fraction of the total. With legs of 2, 3 and 5 units, b
+		// = 10, c = 0.2 and d = 0.5.
+		float b = (st - s).magnitude + (et - st).magnitude + (e - et).magnitude;
+		float c = (st - s).magnitude / b;
+		float d = (et - st).magnitude / b + c;
+		Vector3 m = default;
+		// Picks the leg that t falls in and rescales t to 0..1 within it, so the point moves at
+		// constant speed along the polygon rather than the curve. Past t = 1 it returns the zero
+		// vector; if all four points coincide, b is zero and the divisions give NaN.
+		return t > c ? t > d ? t > 1 ? m : Linear(et, e, (t - d) / (1 - d)) : Linear(st, et, (t - c) / (d - c)) : Linear(s, st, t / c);
+	}
+
+	public virtual Vector3 CatRom(Vector3 a, Vector3 b, Vector3 c, Vector3 d, float t)
+	{
+		float e = 1;
+		// With e fixed at 1, f is always 0 for t below 1 and g equals t, so this evaluates the
+		// single segment between b and c.
+		float f = Mathf.Min(Mathf.FloorToInt(t * e), e - 1);
+		float g = t * e - f;
+		// Uniform Catmull-Rom: the result passes through b at g = 0 and through c at g = 1, with a
+		// and d only shaping the tangents.
+		return 0.5f * ((-a + 3f * b - 3f * c + d) * (g * g * g) + (2f * a - 5f * b + 4f * c - d) * (g * g) + (-a + c) * g + 2f * b);
+	}
+
+	public static Vector3 smooth(Vector3 start, Vector3 end, float value)
+	{
+		return new Vector3()
+		{
+			x = Mathf.SmoothStep(start.x, end.x, value),
+			y = Mathf.SmoothStep(start.y, end.y, value),
+			z = Mathf.SmoothStep(start.z, end.z, value)
+		};
+	}
+
+	public static Vector3 Hermite(Vector3 start, Vector3 end, float value)
+	{
+		return new Vector3()
+		{
+			x = Mathf.Lerp(start.x, end.x, value * value * (3f - 2f * value)),
+			y = Mathf.Lerp(start.y, end.y, value * value * (3f - 2f * value)),
+			z = Mathf.Lerp(start.z, end.z, value * value * (3f - 2f * value))
+		};
+	}
+
+	public virtual Vector3 Bezier2(Vector3 Start, Vector3 Control, Vector3 End, float t)
+	{
+		return (1 - t) * (1 - t) * Start + 2 * t * (1 - t) * Control + t * t * End;
+	}
+
+	public virtual Vector3 Linear(Vector3 Start, Vector3 End, float t)
+	{
+		return Start + t * (End - Start);
+	}
+
+	public virtual Vector3 SuperLinear(Vector3 Start, Vector3 Control, Vector3 End, float t)
+	{
+		// Computes the same quadratic Bezier as Bezier2.
+		return (1 - t) * (1 - t) * Start + 2 * t * (1 - t) * Control + t * t * End;
+	}
+
+	public virtual void HideChevs()
+	{
+		GameObject[] a = GameObject.FindGameObjectsWithTag("ChevFwd");
+		int b = default(int);
+		for (b = 0; b < a.Length; b++)
+		{
+			a[b].GetComponent<Renderer>().enabled = false;
+		}
+
+		GameObject[] c = GameObject.FindGameObjectsWithTag("ChevRev");
+		for (b = 0; b < c.Length; b++)
+		{
+			c[b].GetComponent<Renderer>().enabled = false;
+		}
+
+		GameObject[] d = GameObject.FindGameObjectsWithTag("ChevUp");
+		for (b = 0; b < d.Length; b++)
+		{
+			d[b].GetComponent<Renderer>().enabled = false;
+		}
+
+		GameObject[] e = GameObject.FindGameObjectsWithTag("ChevDown");
+		for (b = 0; b < e.Length; b++)
+		{
+			e[b].GetComponent<Renderer>().enabled = false;
+		}
+	}
+
+	public virtual void FwdChevs()
+	{
+		GameObject[] a = GameObject.FindGameObjectsWithTag("ChevFwd");
+		for (int b = 0; b < a.Length; b++)
+		{
+			a[b].GetComponent<Renderer>().enabled = true;
+		}
+
+		GameObject[] c = GameObject.FindGameObjectsWithTag("ChevUp");
+		for (int b = 0; b < c.Length; b++)
+		{
+			c[b].GetComponent<Renderer>().enabled = true;
+		}
+	}
+
+	public virtual void RevChevs()
+	{
+		GameObject[] a = GameObject.FindGameObjectsWithTag("ChevRev");
+		for (int b = 0; b < a.Length; b++)
+		{
+			a[b].GetComponent<Renderer>().enabled = true;
+		}
+
+		GameObject[] c = GameObject.FindGameObjectsWithTag("ChevDown");
+		for (int b = 0; b < c.Length; b++)
+		{
+			c[b].GetComponent<Renderer>().enabled = true;
+		}
+	}
+
+	public virtual void GetMods()
+	{
+		i = 0;
+		for (; i < modweight.Length; i++)
+		{
+			if (i <= Globals.players)
+			{
+				Globals.modaccel = UnityBuiltins.parseFloat(PlayerPrefs.GetString(RuntimeServices.op_Addition("modaccel", i), "1"));
+				Globals.modtopspeed = UnityBuiltins.parseFloat(PlayerPrefs.GetString(RuntimeServices.op_Addition("modtopspeed", i), "0.5"));
+				Globals.modsteering = UnityBuiltins.parseFloat(PlayerPrefs.GetString(RuntimeServices.op_Addition("modsteering", i), "0.7"));
+				Globals.modweight = UnityBuiltins.parseFloat(PlayerPrefs.GetString(RuntimeServices.op_Addition("modweight", i), "1"));
+				modweight[i] = Globals.modweight;
+				modaccel[i] = Globals.modaccel;
+				modsteering[i] = Globals.modsteering;
+				modtopspeed[i] = Globals.modtopspeed;
+			}
+			else if (Globals.progress < 1)
+			{
+				modweight[i] = UnityEngine.Random.Range(modweight[0] - 0.2f, modweight[0] + 0.2f);
+				modaccel[i] = UnityEngine.Random.Range(0.2f, 0.5f);
+				modsteering[i] = UnityEngine.Random.Range(modsteering[0] - 0.2f, modsteering[0] + 0.2f);
+				modtopspeed[i] = UnityEngine.Random.Range(0.2f, 0.5f);
+			}
+			else if (Globals.progress < 10)
+			{
+				modweight[i] = UnityEngine.Random.Range(modweight[0] - 0.2f, modweight[0] + 0.2f);
+				modsteering[i] = UnityEngine.Random.Range(modsteering[0] - 0.2f, modsteering[0] + 0.2f);
+				float a = Globals.progress;
+				float b = Mathf.Lerp(0.2f, modaccel[0] - 0.2f, a / 10);
+				float c = Mathf.Lerp(0.5f, modaccel[0] + 0.2f, a / 10);
+				float d = Mathf.Lerp(0.2f, modtopspeed[0] - 0.2f, a / 10);
+				float e = Mathf.Lerp(0.5f, modtopspeed[0] + 0.2f, a / 10);
+				modaccel[i] = UnityEngine.Random.Range(b, c);
+				modtopspeed[i] = UnityEngine.Random.Range(d, e);
+			}
+			else
+			{
+				modweight[i] = UnityEngine.Random.Range(modweight[0] - 0.2f, modweight[0] + 0.2f);
+				modaccel[i] = UnityEngine.Random.Range(modaccel[0] - 0.2f, modaccel[0] + 0.2f);
+				modsteering[i] = UnityEngine.Random.Range(modsteering[0] - 0.2f, modsteering[0] + 0.2f);
+				modtopspeed[i] = UnityEngine.Random.Range(modtopspeed[0] - 0.2f, modtopspeed[0] + 0.2f);
+			}
+		}
+	}
+
+	public virtual void BlankNames()
+	{
+		((TextMesh)GameObject.Find("placename0").GetComponent(typeof(TextMesh))).text = string.Empty;
+		if (GameObject.Find("placename1") != null)
+		{
+			((TextMesh)GameObject.Find("placename1").GetComponent(typeof(TextMesh))).text = string.Empty;
+		}
+
+		if (GameObject.Find("placename2") != null)
+		{
+			((TextMesh)GameObject.Find("placename2").GetComponent(typeof(TextMesh))).text = string.Empty;
+		}
+
+		if (GameObject.Find("placename3") != null)
+		{
+			((TextMesh)GameObject.Find("placename3").GetComponent(typeof(TextMesh))).text = string.Empty;
+		}
+
+		if (GameObject.Find("placename4") != null)
+		{
+			((TextMesh)GameObject.Find("placename4").GetComponent(typeof(TextMesh))).text = string.Empty;
+		}
+
+		if (GameObject.Find("placename5") != null)
+		{
+			((TextMesh)GameObject.Find("placename5").GetComponent(typeof(TextMesh))).text = string.Empty;
+		}
+
+		if (GameObject.Find("placename6") != null)
+		{
+			((TextMesh)GameObject.Find("placename6").GetComponent(typeof(TextMesh))).text = string.Empty;
+		}
+
+		if (GameObject.Find("placename7") != null)
+		{
+			((TextMesh)GameObject.Find("placename7").GetComponent(typeof(TextMesh))).text = string.Empty;
+		}
+
+		if (GameObject.Find("placename8") != null)
+		{
+			((TextMesh)GameObject.Find("placename8").GetComponent(typeof(TextMesh))).text = string.Empty;
+		}
+
+		if (GameObject.Find("placename9") != null)
+		{
+			((TextMesh)GameObject.Find("placename9").GetComponent(typeof(TextMesh))).text = string.Empty;
+		}
+	}
+
+	public virtual void ShowNames()
+	{
+		if (Globals.istrailer == 1)
+		{
+			return;
+		}
+
+		((TextMesh)GameObject.Find("placename0").GetComponent(typeof(TextMesh))).text = Globals.player0name;
+		((DriverAnimLogic)GameObject.Find("driver0").GetComponent(typeof(DriverAnimLogic))).playername = Globals.player0name;
+		if (GameObject.Find("placename4") != null)
+		{
+			((TextMesh)GameObject.Find("placename4").GetComponent(typeof(TextMesh))).text = Globals.cpu4name;
+			((DriverAnimLogic)GameObject.Find("driver4").GetComponent(typeof(DriverAnimLogic))).playername = Globals.cpu4name;
+		}
+
+		if (GameObject.Find("placename5") != null)
+		{
+			((TextMesh)GameObject.Find("placename5").GetComponent(typeof(TextMesh))).text = Globals.cpu5name;
+			((DriverAnimLogic)GameObject.Find("driver5").GetComponent(typeof(DriverAnimLogic))).playername = Globals.cpu5name;
+		}
+
+		if (GameObject.Find("placename6") != null)
+		{
+			((TextMesh)GameObject.Find("placename6").GetComponent(typeof(TextMesh))).text = Globals.cpu6name;
+			((DriverAnimLogic)GameObject.Find("driver6").GetComponent(typeof(DriverAnimLogic))).playername = Globals.cpu6name;
+		}
+
+		if (GameObject.Find("placename7") != null)
+		{
+			((TextMesh)GameObject.Find("placename7").GetComponent(typeof(TextMesh))).text = Globals.cpu7name;
+			((DriverAnimLogic)GameObject.Find("driver7").GetComponent(typeof(DriverAnimLogic))).playername = Globals.cpu7name;
+		}
+
+		if (GameObject.Find("placename8") != null)
+		{
+			((TextMesh)GameObject.Find("placename8").GetComponent(typeof(TextMesh))).text = Globals.cpu8name;
+			((DriverAnimLogic)GameObject.Find("driver8").GetComponent(typeof(DriverAnimLogic))).playername = Globals.cpu8name;
+		}
+
+		if (GameObject.Find("placename9") != null)
+		{
+			((TextMesh)GameObject.Find("placename9").GetComponent(typeof(TextMesh))).text = Globals.cpu9name;
+			((DriverAnimLogic)GameObject.Find("driver9").GetComponent(typeof(DriverAnimLogic))).playername = Globals.cpu9name;
+		}
+
+		if (Globals.players >= 1)
+		{
+			if (GameObject.Find("placename1") != null)
+			{
+				((TextMesh)GameObject.Find("placename1").GetComponent(typeof(TextMesh))).text = Globals.player1name;
+			}
+
+			if (GameObject.Find("placename1") != null)
+			{
+				((DriverAnimLogic)GameObject.Find("driver1").GetComponent(typeof(DriverAnimLogic))).playername = Globals.player1name;
+			}
+		}
+		else
+		{
+			if (GameObject.Find("placename1") != null)
+			{
+				((TextMesh)GameObject.Find("placename1").GetComponent(typeof(TextMesh))).text = Globals.cpu1name;
+			}
+
+			if (GameObject.Find("placename1") != null)
+			{
+				((DriverAnimLogic)GameObject.Find("driver1").GetComponent(typeof(DriverAnimLogic))).playername = Globals.cpu1name;
+			}
+		}
+
+		if (Globals.players >= 2)
+		{
+			if (GameObject.Find("placename2") != null)
+			{
+				((TextMesh)GameObject.Find("placename2").GetComponent(typeof(TextMesh))).text = Globals.player2name;
+			}
+
+			if (GameObject.Find("placename2") != null)
+			{
+				((DriverAnimLogic)GameObject.Find("driver2").GetComponent(typeof(DriverAnimLogic))).playername = Globals.player2name;
+			}
+		}
+		else
+		{
+			if (GameObject.Find("placename2") != null)
+			{
+				((TextMesh)GameObject.Find("placename2").GetComponent(typeof(TextMesh))).text = Globals.cpu2name;
+			}
+
+			if (GameObject.Find("placename2") != null)
+			{
+				((DriverAnimLogic)GameObject.Find("driver2").GetComponent(typeof(DriverAnimLogic))).playername = Globals.cpu2name;
+			}
+		}
+
+		if (Globals.players >= 3)
+		{
+			if (GameObject.Find("placename3") != null)
+			{
+				((TextMesh)GameObject.Find("placename3").GetComponent(typeof(TextMesh))).text = Globals.player3name;
+			}
+
+			if (GameObject.Find("placename3") != null)
+			{
+				((DriverAnimLogic)GameObject.Find("driver3").GetComponent(typeof(DriverAnimLogic))).playername = Globals.player3name;
+			}
+		}
+		else
+		{
+			if (GameObject.Find("placename3") != null)
+			{
+				((TextMesh)GameObject.Find("placename3").GetComponent(typeof(TextMesh))).text = Globals.cpu3name;
+			}
+
+			if (GameObject.Find("placename3") != null)
+			{
+				((DriverAnimLogic)GameObject.Find("driver3").GetComponent(typeof(DriverAnimLogic))).playername = Globals.cpu3name;
+			}
+		}
+	}
+
+	public virtual void HandleTheBlur(float bluramount)
+	{
+		if (Globals.isvr == 1)
+		{
+			return;
+		}
+
+		for (int a = 0; a <= Globals.players; a++)
+		{
+			float amount = bluramount * accel[a];
+			if (Globals.istrailer == 1)
+			{
+				amount *= 3;
+			}
+
+			((rdlblur2)GameObject.Find(RuntimeServices.op_Addition("thecamera", a)).GetComponent(typeof(rdlblur2))).blurStrength = amount * 5;
+			((rdlblur2)GameObject.Find(RuntimeServices.op_Addition("thecamera", a)).GetComponent(typeof(rdlblur2))).blurWidth = 0.2f;
+		}
+	}
+
+	public virtual void Say(string saywhat, int flag)
+	{
+		if (Globals.istrailer == 0)
+		{
+			AudioSource audio = GameObject.Find(saywhat).GetComponent<AudioSource>();
+			audio.priority = 0;
+			audio.Play();
+		}
+	}
+
+	public virtual void DoPlayThru()
+	{
+		// Builds allwaypoints as a path ordered by chaining nearest neighbours. Each waypoint that
+		// gets placed is retagged "done", so this can run only once per scene load: a second call
+		// finds no "waypoint" tags.
+		GameObject[] a = GameObject.FindGameObjectsWithTag("waypoint");
+		GameObject b = null;
+		float c = float.PositiveInfinity;
+		int d = 0;
+		allwaypoints = new Transform[a.Length];
+		wpdir = new int[a.Length];
+		tiltspeed = new int[a.Length];
+		foreach (GameObject ua in a)
+		{
+			float e = (GameObject.Find("player0").transform.position - ua.transform.position).magnitude;
+			// The seed is the nearest waypoint that is more than 1 unit from player0 and lies
+			// ahead of it (positive dot with its forward). If none qualifies, b stays null and the
+			// next access throws.
+			if (!(e <= 1) && !(e >= c))
+			{
+				Vector3 f = ua.transform.position - GameObject.Find("player0").transform.position;
+				float g = Vector3.Dot(f, GameObject.Find("player0").transform.forward);
+				if (!(g <= 0))
+				{
+					c = e;
+					b = ua;
+				}
+			}
+		}
+
+		allwaypoints[d] = b.transform;
+		// wpdir codes: 1 and 2 are left and right bends, swapped when the race runs in reverse. 3
+		// marks a down waypoint going forward or an up waypoint in reverse, 4 is leftvertscrew, 5
+		// is loop, and 0 is none. The seed point only ever gets 0, 1 or 2.
+		if (b.transform.parent.name.StartsWith("left"))
+		{
+			if (Globals.direction == "forward") {
+				wpdir[d] = 1;
+			} else {
+				wpdir[d] = 2;
+			}
+		}
+		else if (b.transform.parent.name.StartsWith("right"))
+		{
+			if (Globals.direction == "forward")
+				wpdir[d] = 2;
+			else
+				wpdir[d] = 1;
+		}
+		else
+			wpdir[d] = 0;
+
+		b.tag = "done";
+		// Each pass appends the remaining waypoint nearest the last one placed. This takes O(n²)
+		// FindGameObjectsWithTag scans, and the path follows the track only as long as consecutive
+		// waypoints are closer to each other than to any waypoint further along.
+		while (GameObject.FindGameObjectsWithTag("waypoint").Length > 0)
+		{
+			c = float.PositiveInfinity;
+			a = GameObject.FindGameObjectsWithTag("waypoint");
+			foreach (GameObject n in a)
+			{
+				float p = (allwaypoints[d].position - n.transform.position).magnitude;
+				if (!(p >= c))
+				{
+					c = p;
+					b = n;
+				}
+			}
+
+			d++;
+			allwaypoints[d] = b.transform;
+			// leftvertscrew also starts with "left", so it is excluded here to let it reach its
+			// own code 4 further down.
+			if (b.transform.parent.name.StartsWith("left") && !b.transform.parent.name.StartsWith("leftvertscrew"))
+			{
+				if (Globals.direction == "forward")
+					wpdir[d] = 1;
+				else
+					wpdir[d] = 2;
+			}
+			else if (b.transform.parent.name.StartsWith("right"))
+			{
+				if (Globals.direction == "forward")
+					wpdir[d] = 2;
+				else
+					wpdir[d] = 1;
+			}
+			else if (Globals.direction == "forward" && b.transform.name.EndsWith("down"))
+				wpdir[d] = 3;
+			else if (Globals.direction == "reverse" && b.transform.name.EndsWith("up"))
+				wpdir[d] = 3;
+			else if (b.transform.parent.name.StartsWith("leftvertscrew"))
+				wpdir[d] = 4;
+			else if (b.transform.parent.name.StartsWith("loop"))
+				wpdir[d] = 5;
+			else
+				wpdir[d] = 0;
+			// tiltspeed is indexed the same way as allwaypoints. Loops get 1, vertical screws 2,
+			// and everything else 0.
+			if (b.transform.parent.name.StartsWith("loop"))
+				tiltspeed[d] = 1;
+			else if (b.transform.parent.name.StartsWith("leftvertscrew"))
+				tiltspeed[d] = 2;
+			else
+				tiltspeed[d] = 0;
+			b.tag = "done";
+		}
+	}
+
+	public virtual void FindFirstPoint()
+	{
+		int a = 0;
+		float b = float.PositiveInfinity;
+		// Works on the shared field i, which the caller must set to the racer before calling. It
+		// picks the nearest waypoint in front of cam; index 0 is used when none is ahead.
+		for (int c = 0; c < allwaypoints.Length; c++)
+		{
+			float d = (cam.transform.position - allwaypoints[c].transform.position).magnitude;
+			Vector3 e = allwaypoints[c].transform.position - cam.transform.position;
+			float f = Vector3.Dot(e, cam.transform.forward);
+			if (!(f <= 0) && !(d >= b))
+			{
+				b = d;
+				a = c;
+			}
+		}
+
+		firstpoint[i] = a;
+		currentpos[i] = firstpoint[i];
+	}
+
+	public virtual void HideBlobs()
+	{
+	}
+
+	public virtual void FindNearestThree()
+	{
+		if (one[i] != null)
+		{
+			oldx[i] = one[i].transform.localPosition.x;
+			oldy[i] = one[i].transform.position.y;
+		}
+
+		// Steps currentpos three times along the race direction, wrapping at both ends. The first
+		// step fills two, the second three and the third one, so one ends up the furthest ahead.
+		for (int a = 0; a <= 2; a++)
+		{
+			if (Globals.direction == "forward")
+			{
+				currentpos[i] = currentpos[i] + 1;
+				if (currentpos[i] >= allwaypoints.Length)
+				{
+					currentpos[i] = 0;
+				}
+			}
+			else
+			{
+				currentpos[i] = currentpos[i] - 1;
+				if (currentpos[i] <= -1)
+				{
+					currentpos[i] = allwaypoints.Length - 1;
+				}
+			}
+
+			if (a == 0)
+			{
+				two[i] = allwaypoints[currentpos[i]];
+			}
+
+			if (a == 1)
+			{
+				three[i] = allwaypoints[currentpos[i]];
+			}
+
+			if (a == 2)
+			{
+				one[i] = allwaypoints[currentpos[i]];
+			}
+		}
+
+		// Starts a new segment from the camera's current position. speed is set to 1 / distance to
+		// one, so with t advancing by speed per unit moved, t reaches 1 on arrival. A distance of
+		// zero gives infinity.
+		ref Vector3 l = ref begin[i];
+		l = cam.transform.position;
+		curdir[i] = wpdir[currentpos[i]];
+		curtilt[i] = tiltspeed[currentpos[i]];
+		t[i] = 0;
+		float b;
+		b = (one[i].transform.position - cam.transform.position).magnitude;
+		speed[i] = 1 / b;
+	}
+
+	public virtual void bubbleSort(float[] a)
+	{
+		// Repeats ascending passes until one of them makes no swap. The array is sorted in place.
+		for (; ; )
+		{
+			object b = false;
+			for (int c = 0; c < a.Length - 1; c++)
+			{
+				if (!(a[c] <= a[c + 1]))
+				{
+					float d = a[c];
+					a[c] = a[c + 1];
+					a[c + 1] = d;
+					b = true;
+				}
+			}
+
+			if (!RuntimeServices.ToBool(b))
+			{
+				return;
+			}
+		}
+	}
+
+	public virtual void checkPositions()
+	{
+		float[] a = null;
+		// Assumes distancetravelled has exactly numberofplayers entries: more entries overflow a,
+		// and fewer leave zeros in it that are sorted along with the real values.
+		a = new float[numberofplayers];
+		for (i = 0; i < distancetravelled.Length; i++)
+		{
+			a[i] = distancetravelled[i];
+		}
+
+		bubbleSort(a);
+		// a is ascending, so the smallest distance gets place numberofplayers and the largest gets
+		// place 1. Racers with equal distances share a place, and the lower place written later
+		// wins. Only ten places are handled.
+		for (i = 0; i < distancetravelled.Length; i++)
+		{
+			if (distancetravelled[i] == a[0])
+				posi[i] = numberofplayers;
+			if (a.Length >= 2 && distancetravelled[i] == a[1])
+				posi[i] = numberofplayers - 1;
+			if (a.Length >= 3 && distancetravelled[i] == a[2])
+				posi[i] = numberofplayers - 2;
+			if (a.Length >= 4 && distancetravelled[i] == a[3])
+				posi[i] = numberofplayers - 3;
+			if (a.Length >= 5 && distancetravelled[i] == a[4])
+				posi[i] = numberofplayers - 4;
+			if (a.Length >= 6 && distancetravelled[i] == a[5])
+				posi[i] = numberofplayers - 5;
+			if (a.Length >= 7 && distancetravelled[i] == a[6])
+				posi[i] = numberofplayers - 6;
+			if (a.Length >= 8 && distancetravelled[i] == a[7])
+				posi[i] = numberofplayers - 7;
+			if (a.Length >= 9 && distancetravelled[i] == a[8])
+				posi[i] = numberofplayers - 8;
+			if (a.Length >= 10 && distancetravelled[i] == a[9])
+				posi[i] = numberofplayers - 9;
+		}
+
+		ic = 0;
+		// Only the human racers, 0 through Globals.players, have HUD place text. It is held back
+		// while waitforhud is positive.
+		while (ic <= Globals.players)
+		{
+			string b = "th";
+			if (posi[ic] == 1)
+				b = "st";
+			if (posi[ic] == 2)
+				b = "nd";
+			if (posi[ic] == 3)
+				b = "rd";
+			if (!(waitforhud > 0))
+				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudpos", ic)).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, posi[ic]), b);
+			ic++;
+		}
+	}
+
+	public virtual void checkElim(int totest)
+	{
+		if (totest < 1 || totest > 4)
+		{
+		}
+	}
+
+	public virtual void checkLaps()
+	{
+		// Globals.lapmsg is a one-shot message carrying the index of the racer that crossed the
+		// line, with -1 meaning none. It is cleared at the end so each crossing is counted once.
+		if (Globals.lapmsg > -1)
+		{
+			laps[Globals.lapmsg] = laps[Globals.lapmsg] + 1;
+			if (Globals.mode == "elim")
+			{
+				int a = 0;
+				ic = 0;
+				// a counts the racers still in. A racer is eliminated when its place equals that
+				// count, which means it is last among those left, and only on laps 1 to 4. The
+				// voice line plays only for a computer racer, chosen by how many remain.
+				for (; ic < numberofplayers; ic++)
+				{
+					if (eliminated[ic] == 0)
+					{
+						a++;
+					}
+				}
+
+				if (posi[Globals.lapmsg] == a && Globals.mode == "elim" && laps[Globals.lapmsg] >= 1 && laps[Globals.lapmsg] <= 4)
+				{
+					if (a == 6 && Globals.lapmsg > Globals.players)
+					{
+						Say("snd_elim5", 0);
+					}
+
+					if (a == 5 && Globals.lapmsg > Globals.players)
+					{
+						Say("snd_elim4", 0);
+					}
+
+					if (a == 4 && Globals.lapmsg > Globals.players)
+					{
+						Say("snd_elim3", 0);
+					}
+
+					if (a == 3 && Globals.lapmsg > Globals.players)
+					{
+						Say("snd_elim2", 0);
+					}
+
+					eliminated[Globals.lapmsg] = 1;
+				}
+			}
+
+			// HUD, record and voice handling apply only to human racers. A raceTime of 1 second or
+			// less skips it, which blocks a crossing right at the start.
+			if (Globals.lapmsg <= Globals.players && !(raceTime[Globals.lapmsg] <= 1))
+			{
+				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudlap", Globals.lapmsg)).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, laps[Globals.lapmsg]), "/"), totallaps[Globals.lapmsg]);
+				if (laps[Globals.lapmsg] > 0)
+				{
+					int b = 0;
+					// A besttime of 0 or less means none has been set yet, so the first timed lap
+					// always becomes the best time.
+					if (raceTime[Globals.lapmsg] < besttime || !(besttime > 0))
+					{
+						besttime = raceTime[Globals.lapmsg];
+						b = 1;
+					}
+
+					// Only one voice line plays, checked in order of priority. In survival each
+					// lap adds 7 seconds to the countdown and one more lap to the total, so the
+					// finish keeps moving away until finalpos is set.
+					if (laps[Globals.lapmsg] < totallaps[Globals.lapmsg] && Globals.mode != "elim")
+					{
+						if (Globals.mode == "survival" && finalpos[Globals.lapmsg] == 0)
+						{
+							countdown[Globals.lapmsg] = countdown[Globals.lapmsg] + 7;
+							totallaps[Globals.lapmsg] = totallaps[Globals.lapmsg] + 1;
+							Say("snd_extend", 0);
+						}
+						else if (Globals.mode != "survival" && laps[Globals.lapmsg] == totallaps[Globals.lapmsg] - 1)
+						{
+							Say("snd_lastlap", 0);
+						}
+						else if (laps[Globals.lapmsg] > 1 && b == 1)
+						{
+							Say("snd_newlaprecord", 0);
+						}
+						else if (Globals.mode != "time" && posi[Globals.lapmsg] == 1)
+						{
+							Say("snd_inthelead", 0);
+						}
+						else if (Globals.mode != "time")
+						{
+							Say("snd_speedup", 0);
+						}
+					}
+				}
+
+				// In single-player, the lap HUD shows best and last lap times in whole seconds.
+				// waitforhud is set so that checkPositions and the other HUD writers leave this
+				// text alone for a while.
+				if (Globals.players == 0)
+				{
+					waitforhud = 1;
+					((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudspeed", Globals.lapmsg)).GetComponent(typeof(TextMesh))).text = string.Empty;
+					((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudboost", Globals.lapmsg)).GetComponent(typeof(TextMesh))).text = string.Empty;
+					((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudlap", Globals.lapmsg)).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, (int)besttime), "sec");
+					((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudpos", Globals.lapmsg)).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, (int)raceTime[Globals.lapmsg]), "sec");
+					((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudtextspeed", Globals.lapmsg)).GetComponent(typeof(TextMesh))).text = string.Empty;
+					((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudtextboost", Globals.lapmsg)).GetComponent(typeof(TextMesh))).text = string.Empty;
+					((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudtextlap", Globals.lapmsg)).GetComponent(typeof(TextMesh))).text = "best time";
+					((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudtextpos", Globals.lapmsg)).GetComponent(typeof(TextMesh))).text = "lap time";
+				}
+
+				// Resets the per-lap timer so raceTime measures the next lap.
+				raceTime[Globals.lapmsg] = 0;
+			}
+
+			Globals.lapmsg = -1;
+		}
+	}
+
+	public virtual void randomisesmash(int which)
+	{
+		// Range with ints excludes the maximum, so a is 1, 2 or 3 and one of the three clips is
+		// always picked.
+		int a = UnityEngine.Random.Range(1, 4);
+		if (a == 1)
+			GameObject.Find(RuntimeServices.op_Addition("smash", which)).GetComponent<AudioSource>().clip = damage1;
+		if (a == 2)
+			GameObject.Find(RuntimeServices.op_Addition("smash", which)).GetComponent<AudioSource>().clip = damage2;
+		if (a == 3)
+			GameObject.Find(RuntimeServices.op_Addition("smash", which)).GetComponent<AudioSource>().clip = damage3;
+	}
+
+	public virtual void randomiseboom(int which)
+	{
+		int a = UnityEngine.Random.Range(1, 4);
+		if (a == 1)
+			GameObject.Find(RuntimeServices.op_Addition("boom", which)).GetComponent<AudioSource>().clip = boom1;
+		if (a == 2)
+			GameObject.Find(RuntimeServices.op_Addition("boom", which)).GetComponent<AudioSource>().clip = boom2;
+		if (a == 3)
+			GameObject.Find(RuntimeServices.op_Addition("boom", which)).GetComponent<AudioSource>().clip = boom3;
+	}
+
+	public virtual void randomiseboost(int which)
+	{
+		int a = UnityEngine.Random.Range(1, 4);
+		if (a == 1)
+			GameObject.Find(RuntimeServices.op_Addition("turbo", which)).GetComponent<AudioSource>().clip = boost1;
+		if (a == 2)
+			GameObject.Find(RuntimeServices.op_Addition("turbo", which)).GetComponent<AudioSource>().clip = boost2;
+		if (a == 3)
+			GameObject.Find(RuntimeServices.op_Addition("turbo", which)).GetComponent<AudioSource>().clip = boost3;
+	}
+
+	public virtual void checkforCollisions()
+	{
+		// A collision message runs only when all three fields are set. A and B are racer indices
+		// and DIR is passed on as the crash direction. All three are cleared at the end.
+		if (Globals.collisionmsgDIR > -1 && Globals.collisionmsgB > -1 && Globals.collisionmsgA > -1)
+		{
+			// Clips are swapped only on sources that aren't playing, so a sound that is already
+			// playing isn't cut off.
+			if (!GameObject.Find(RuntimeServices.op_Addition("boom", Globals.collisionmsgB)).GetComponent<AudioSource>().isPlaying)
+				randomiseboom(Globals.collisionmsgB);
+			if (!GameObject.Find(RuntimeServices.op_Addition("boom", Globals.collisionmsgA)).GetComponent<AudioSource>().isPlaying)
+				randomiseboom(Globals.collisionmsgA);
+			if (!GameObject.Find(RuntimeServices.op_Addition("smash", Globals.collisionmsgB)).GetComponent<AudioSource>().isPlaying)
+				randomisesmash(Globals.collisionmsgB);
+			if (!GameObject.Find(RuntimeServices.op_Addition("smash", Globals.collisionmsgA)).GetComponent<AudioSource>().isPlaying)
+				randomisesmash(Globals.collisionmsgA);
+			float a = accel[Globals.collisionmsgA];
+			float b = accel[Globals.collisionmsgB];
+			CarScript c = (CarScript)((Component)GameObject.Find(RuntimeServices.op_Addition("player", Globals.collisionmsgA)).transform.GetChild(0)).GetComponent(typeof(CarScript));
+			CarScript d = (CarScript)((Component)GameObject.Find(RuntimeServices.op_Addition("player", Globals.collisionmsgB)).transform.GetChild(0)).GetComponent(typeof(CarScript));
+			string e = null;
+			// The racer with the higher accel is treated as the hitter. On a tie, B is treated as
+			// the hitter.
+			if (!(a <= b))
+			{
+				e = "A";
+			}
+			else
+			{
+				e = "B";
+			}
+
+			// A racer that is already crashing or shaking, or whose ghost flag is 1, can't be
+			// knocked down again.
+			if (e == "A" && d.iscrashing == 0 && d.isshaking == 0 && ghost[Globals.collisionmsgB] != 1)
+			{
+				// Above 0.9 accel the hitter knocks the other racer into a crash. A human hitter
+				// keeps 0.1 plus its weight over 1: weight 1.2 gives 0.3, and a result of 0 or
+				// less becomes 0.01 so the racer never stops dead.
+				if (!(a <= 0.9f))
+				{
+					c.isshaking = 1;
+					d.iscrashing = 1;
+					d.crashdir = Globals.collisionmsgDIR;
+					if (Globals.collisionmsgA <= Globals.players)
+					{
+						accel[Globals.collisionmsgA] = 0.1f + (modweight[Globals.collisionmsgA] - 1);
+					}
+
+					if (!(accel[Globals.collisionmsgA] > 0))
+					{
+						accel[Globals.collisionmsgA] = 0.01f;
+					}
+
+					if (!GameObject.Find(RuntimeServices.op_Addition("boom", Globals.collisionmsgB)).GetComponent<AudioSource>().isPlaying && Globals.istrailer == 0)
+					{
+						GameObject.Find(RuntimeServices.op_Addition("boom", Globals.collisionmsgB)).GetComponent<AudioSource>().Play();
+					}
+
+					if (!GameObject.Find(RuntimeServices.op_Addition("smash", Globals.collisionmsgA)).GetComponent<AudioSource>().isPlaying)
+					{
+						GameObject.Find(RuntimeServices.op_Addition("smash", Globals.collisionmsgA)).GetComponent<AudioSource>().Play();
+					}
+				}
+				else
+				{
+					// At 0.9 or below it is a shunt: the hitter's speed passes to the racer it
+					// hits, the hitter drops to 0.01 and its boost is cancelled.
+					accel[Globals.collisionmsgB] = accel[Globals.collisionmsgA];
+					accel[Globals.collisionmsgA] = 0.01f;
+					isboosting[Globals.collisionmsgA] = 0;
+					d.isshaking = 1;
+					c.isshaking = 1;
+					if (!GameObject.Find(RuntimeServices.op_Addition("smash", Globals.collisionmsgA)).GetComponent<AudioSource>().isPlaying)
+					{
+						GameObject.Find(RuntimeServices.op_Addition("smash", Globals.collisionmsgA)).GetComponent<AudioSource>().Play();
+					}
+
+					if (!GameObject.Find(RuntimeServices.op_Addition("smash", Globals.collisionmsgB)).GetComponent<AudioSource>().isPlaying)
+					{
+						GameObject.Find(RuntimeServices.op_Addition("smash", Globals.collisionmsgB)).GetComponent<AudioSource>().Play();
+					}
+				}
+			}
+
+			if (e == "B" && c.iscrashing == 0 && c.isshaking == 0 && ghost[Globals.collisionmsgA] != 1)
+			{
+				if (!(b <= 0.9f))
+				{
+					d.isshaking = 1;
+					c.iscrashing = 1;
+					c.crashdir = Globals.collisionmsgDIR;
+					if (Globals.collisionmsgB <= Globals.players)
+					{
+						accel[Globals.collisionmsgB] = 0.1f + (modweight[Globals.collisionmsgB] - 1);
+					}
+
+					if (!(accel[Globals.collisionmsgB] > 0))
+					{
+						accel[Globals.collisionmsgB] = 0.01f;
+					}
+
+					if (!GameObject.Find(RuntimeServices.op_Addition("boom", Globals.collisionmsgA)).GetComponent<AudioSource>().isPlaying && Globals.istrailer == 0)
+					{
+						GameObject.Find(RuntimeServices.op_Addition("boom", Globals.collisionmsgA)).GetComponent<AudioSource>().Play();
+					}
+
+					if (!GameObject.Find(RuntimeServices.op_Addition("smash", Globals.collisionmsgB)).GetComponent<AudioSource>().isPlaying)
+					{
+						GameObject.Find(RuntimeServices.op_Addition("smash", Globals.collisionmsgB)).GetComponent<AudioSource>().Play();
+					}
+				}
+				else
+				{
+					accel[Globals.collisionmsgA] = accel[Globals.collisionmsgB];
+					accel[Globals.collisionmsgB] = 0.01f;
+					isboosting[Globals.collisionmsgB] = 0;
+					d.isshaking = 1;
+					c.isshaking = 1;
+					if (!GameObject.Find(RuntimeServices.op_Addition("smash", Globals.collisionmsgB)).GetComponent<AudioSource>().isPlaying)
+					{
+						GameObject.Find(RuntimeServices.op_Addition("smash", Globals.collisionmsgB)).GetComponent<AudioSource>().Play();
+					}
+
+					if (!GameObject.Find(RuntimeServices.op_Addition("smash", Globals.collisionmsgA)).GetComponent<AudioSource>().isPlaying)
+					{
+						GameObject.Find(RuntimeServices.op_Addition("smash", Globals.collisionmsgA)).GetComponent<AudioSource>().Play();
+					}
+				}
+			}
+
+			// Crash and shunt animations and the "CRASHED INTO YOU" banner follow from the flags
+			// set above. The banner shows only on human screens and names the other racer.
+			if (c.iscrashing != 0)
+			{
+				((DriverAnimLogic)GameObject.Find(RuntimeServices.op_Addition("driver", Globals.collisionmsgA)).GetComponent(typeof(DriverAnimLogic))).playfall = 1;
+				if (Globals.collisionmsgA <= Globals.players)
+				{
+					((UI_CorruptionScript)GameObject.Find(RuntimeServices.op_Addition("smashbackplate", Globals.collisionmsgA)).GetComponent(typeof(UI_CorruptionScript))).trans = 1;
+					((TextMesh)GameObject.Find(RuntimeServices.op_Addition("smashtext", Globals.collisionmsgA)).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(((DriverAnimLogic)GameObject.Find(RuntimeServices.op_Addition("driver", Globals.collisionmsgB)).GetComponent(typeof(DriverAnimLogic))).playername, " CRASHED INTO YOU");
+				}
+			}
+
+			if (d.iscrashing != 0)
+			{
+				((DriverAnimLogic)GameObject.Find(RuntimeServices.op_Addition("driver", Globals.collisionmsgB)).GetComponent(typeof(DriverAnimLogic))).playfall = 1;
+				if (Globals.collisionmsgB <= Globals.players)
+				{
+					((UI_CorruptionScript)GameObject.Find(RuntimeServices.op_Addition("smashbackplate", Globals.collisionmsgB)).GetComponent(typeof(UI_CorruptionScript))).trans = 1;
+					((TextMesh)GameObject.Find(RuntimeServices.op_Addition("smashtext", Globals.collisionmsgB)).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(((DriverAnimLogic)GameObject.Find(RuntimeServices.op_Addition("driver", Globals.collisionmsgA)).GetComponent(typeof(DriverAnimLogic))).playername, " CRASHED INTO YOU");
+				}
+			}
+
+			if (c.isshaking != 0)
+			{
+				((DriverAnimLogic)GameObject.Find(RuntimeServices.op_Addition("driver", Globals.collisionmsgA)).GetComponent(typeof(DriverAnimLogic))).playshunt = 1;
+			}
+
+			if (d.isshaking != 0)
+			{
+				((DriverAnimLogic)GameObject.Find(RuntimeServices.op_Addition("driver", Globals.collisionmsgB)).GetComponent(typeof(DriverAnimLogic))).playshunt = 1;
+			}
+
+			Globals.collisionmsgA = -1;
+			Globals.collisionmsgB = -1;
+			Globals.collisionmsgDIR = -1;
+		}
+	}
+
+	public virtual void DoIntro()
+	{
+		HandleTheBlur(0);
+		// introloop[0] drives the intro. Values 0, 1 and 2 are camera fly-bys between campos
+		// pairs, each advancing by one when camt reaches 1. From 3 upward it acts as a countdown
+		// clock: at 3 it shows "3", at 4 "2", at 5 "1" and at 6 "GO". The setup blocks for 0 to 3
+		// run every frame while introloop[0] holds that exact value.
+		if (introloop[0] == 0)
+		{
+			intropointA = GameObject.Find("campos1a").transform;
+			intropointB = GameObject.Find("campos1b").transform;
+			ic = 0;
+			// The loop's step clause also blanks every HUD text and stops driver animations for
+			// each human racer, and it runs after the body.
+			for (; ic <= Globals.players;((DriverAnimLogic)GameObject.Find(RuntimeServices.op_Addition("driver", ic)).GetComponent(typeof(DriverAnimLogic))).noplay = 1, ((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudlap", ic)).GetComponent(typeof(TextMesh))).text = string.Empty, ((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudpos", ic)).GetComponent(typeof(TextMesh))).text = string.Empty, ((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudspeed", ic)).GetComponent(typeof(TextMesh))).text = string.Empty, ((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudboost", ic)).GetComponent(typeof(TextMesh))).text = string.Empty, ((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudtextlap", ic)).GetComponent(typeof(TextMesh))).text = string.Empty, ((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudtextpos", ic)).GetComponent(typeof(TextMesh))).text = string.Empty, ((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudtextspeed", ic)).GetComponent(typeof(TextMesh))).text = string.Empty, ((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudtextboost", ic)).GetComponent(typeof(TextMesh))).text = string.Empty, ic++)
+			{
+				if (Globals.isvr == 0)
+				{
+					GameObject.Find(RuntimeServices.op_Addition("thecamera", ic)).GetComponent<Camera>().fieldOfView = 60f;
+				}
+			}
+		}
+
+		if (introloop[0] == 1)
+		{
+			intropointA = GameObject.Find("campos2a").transform;
+			intropointB = GameObject.Find("campos2b").transform;
+			ic = 0;
+			for (; ic <= Globals.players; ic++)
+			{
+				if (Globals.isvr == 0)
+				{
+					GameObject.Find(RuntimeServices.op_Addition("thecamera", ic)).GetComponent<Camera>().fieldOfView = 60f;
+				}
+			}
+		}
+
+		if (introloop[0] == 2)
+		{
+			if (whichone == 1)
+			{
+				intropointA = GameObject.Find("campos3a").transform;
+				intropointB = GameObject.Find("campos3b").transform;
+			}
+			else
+			{
+				intropointA = GameObject.Find("campos4a").transform;
+				intropointB = GameObject.Find("campos4b").transform;
+			}
+
+			// Time mode always uses the campos5 pair, overriding whichone.
+			if (Globals.mode == "time")
+			{
+				intropointA = GameObject.Find("campos5a").transform;
+				intropointB = GameObject.Find("campos5b").transform;
+			}
+
+			ic = 0;
+			for (; ic <= Globals.players; ic++)
+			{
+				if (Globals.isvr == 0)
+				{
+					GameObject.Find(RuntimeServices.op_Addition("thecamera", ic)).GetComponent<Camera>().fieldOfView = 60f;
+				}
+			}
+		}
+
+		if (introloop[0] == 3)
+		{
+			// Runs only on the single frame when introloop[0] is exactly 3, because the timer adds
+			// deltaTime afterwards. The HUD, cameras and layer cull distances are set once here.
+			if (introloop[0] == 3)
+			{
+				if (Globals.isvr == 1)
+				{
+					GameObject a = ((CarPlayerScript)GameObject.Find("player0").GetComponent(typeof(CarPlayerScript))).biker;
+					a.GetComponent<Renderer>().materials[2].shader = invis;
+				}
+
+				if (Globals.direction == "forward")
+					FwdChevs();
+				else
+					RevChevs();
+				if (Globals.firstTime == 0)
+					Say("snd_321go", 0);
+				ShowNames();
+				// Indices are Unity layer numbers; layerCullDistances needs an array covering all
+				// 32 layers. The rear view culls at shorter distances: with bdLOD 60 and roadLOD
+				// 80, layer 8 is 20, layer 10 is 40 and layer 21 is 32.
+				distances[8] = bdLOD;
+				distances[9] = 10;
+				distances[10] = roadLOD;
+				distances[21] = bdLOD * 2.2f;
+				ic = 0;
+				for (; ic <= Globals.players;((DriverAnimLogic)GameObject.Find(RuntimeServices.op_Addition("driver", ic)).GetComponent(typeof(DriverAnimLogic))).noplay = 0, ic++)
+				{
+					GameObject.Find(RuntimeServices.op_Addition("thecamera", ic)).GetComponent<Camera>().layerCullDistances = distances;
+				}
+
+				distancesRV[8] = bdLOD / 3;
+				distancesRV[9] = 10;
+				distancesRV[10] = roadLOD / 2;
+				distancesRV[21] = bdLOD * 1.6f / 3;
+				GameObject.Find("rearview").GetComponent<Camera>().layerCullDistances = distancesRV;
+			}
+
+			ic = 0;
+			while (ic <= Globals.players)
+			{
+				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudspeed", ic)).GetComponent(typeof(TextMesh))).text = string.Empty;
+				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudboost", ic)).GetComponent(typeof(TextMesh))).text = string.Empty;
+				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudlap", ic)).GetComponent(typeof(TextMesh))).text = string.Empty;
+				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudpos", ic)).GetComponent(typeof(TextMesh))).text = string.Empty;
+				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudtextspeed", ic)).GetComponent(typeof(TextMesh))).text = string.Empty;
+				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudtextboost", ic)).GetComponent(typeof(TextMesh))).text = string.Empty;
+				if (ic == 0)
+					((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudtextlap", ic)).GetComponent(typeof(TextMesh))).text = Globals.player0name;
+				if (ic == 1)
+					((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudtextlap", ic)).GetComponent(typeof(TextMesh))).text = Globals.player1name;
+				if (ic == 2)
+					((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudtextlap", ic)).GetComponent(typeof(TextMesh))).text = Globals.player2name;
+				if (ic == 3)
+					((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudtextlap", ic)).GetComponent(typeof(TextMesh))).text = Globals.player3name;
+				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudtextpos", ic)).GetComponent(typeof(TextMesh))).text = "ready...";
+				if (Globals.isvr == 0)
+					GameObject.Find(RuntimeServices.op_Addition("thecamera", ic)).GetComponent<Camera>().fieldOfView = 90f;
+				// In reverse the player is turned round only while the stored camera pose is
+				// applied, then turned back, so its net rotation is unchanged.
+				if (Globals.direction == "reverse")
+					GameObject.Find(RuntimeServices.op_Addition("player", ic)).transform.Rotate(0, 180, 0);
+				GameObject.Find(RuntimeServices.op_Addition("thecamera", ic)).transform.position = camfirstpos[ic];
+				GameObject.Find(RuntimeServices.op_Addition("thecamera", ic)).transform.rotation = camfirstrot[ic];
+				if (Globals.direction == "reverse")
+					GameObject.Find(RuntimeServices.op_Addition("player", ic)).transform.Rotate(0, 180, 0);
+				GameObject.Find(RuntimeServices.op_Addition("hudQuad", ic)).GetComponent<Renderer>().material.SetTexture("_MainTex", tex3);
+				if (Globals.firstTime == 0)
+					GameObject.Find(RuntimeServices.op_Addition("hudQuad", ic)).GetComponent<Renderer>().enabled = true;
+				ic++;
+			}
+		}
+
+		if (!(introloop[0] < 4))
+		{
+			ic = 0;
+			for (; ic <= Globals.players; ic++)
+			{
+				GameObject.Find(RuntimeServices.op_Addition("hudQuad", ic)).GetComponent<Renderer>().material.SetTexture("_MainTex", tex2);
+			}
+		}
+
+		if (!(introloop[0] < 5))
+		{
+			ic = 0;
+			for (; ic <= Globals.players; ic++)
+			{
+				GameObject.Find(RuntimeServices.op_Addition("hudQuad", ic)).GetComponent<Renderer>().material.SetTexture("_MainTex", tex1);
+			}
+		}
+
+		if (!(introloop[0] < 3))
+		{
+			introloop[0] = introloop[0] + Time.deltaTime;
+		}
+
+		if (!(introloop[0] < 6))
+		{
+			ic = 0;
+			// At GO every human racer's introloop is set to 6, which ends the intro for each of
+			// them.
+			for (; ic <= Globals.players;introloop[ic] = 6, ic++)
+			{
+				GameObject.Find(RuntimeServices.op_Addition("hudQuad", ic)).GetComponent<Renderer>().material.SetTexture("_MainTex", texGO);
+			}
+
+			// The rear-view camera is shown only in single-player outside VR, and only if the race
+			// hasn't finished.
+			if (finalpos[0] == 0 && Globals.players == 0 && Globals.isvr == 0)
+			{
+				GameObject.Find("rearview").GetComponent<Camera>().enabled = true;
+				GameObject.Find("RVGUI").GetComponent<GUITexture>().enabled = true;
+			}
+
+			GameObject.Find("thecamera0").GetComponent<AudioSource>().Play();
+		}
+
+		if (!(introloop[0] >= 3))
+		{
+			float b;
+			Color c;
+			float d;
+			Color e;
+			float f;
+			Color g;
+			// The fade is reset to half alpha at the start and end of each sweep. It fades out
+			// over the first quarter of camt and back in over the last quarter, at 2 per second.
+			if (camt == 0 || camt == 1)
+			{
+				b = 0.5f;
+				c = GameObject.Find("blackfade").GetComponent<GUITexture>().color;
+				c.a = b;
+				GameObject.Find("blackfade").GetComponent<GUITexture>().color = c;
+			}
+
+			if (!(camt >= 0.25f))
+			{
+				d = GameObject.Find("blackfade").GetComponent<GUITexture>().color.a - Time.deltaTime * 2;
+				e = GameObject.Find("blackfade").GetComponent<GUITexture>().color;
+				e.a = d;
+				GameObject.Find("blackfade").GetComponent<GUITexture>().color = e;
+			}
+
+			if (!(camt <= 0.75f))
+			{
+				f = GameObject.Find("blackfade").GetComponent<GUITexture>().color.a + Time.deltaTime * 2;
+				g = GameObject.Find("blackfade").GetComponent<GUITexture>().color;
+				g.a = f;
+				GameObject.Find("blackfade").GetComponent<GUITexture>().color = g;
+			}
+
+			ic = 0;
+			// The step clause sets the rotation after the body sets the position. Lerping Euler
+			// angles can spin the long way round when the angles wrap past 360.
+			for (; ic <= Globals.players;GameObject.Find(RuntimeServices.op_Addition("thecamera", ic)).transform.eulerAngles = Linear(intropointA.eulerAngles, intropointB.eulerAngles, camt), ic++)
+			{
+				GameObject.Find(RuntimeServices.op_Addition("thecamera", ic)).transform.position = Linear(intropointA.position, intropointB.position, camt);
+			}
+
+			// Each fly-by takes 4 seconds. camt is clamped to 1 so that the equality test below
+			// succeeds.
+			camt += Time.deltaTime * 0.25f;
+			if (!(camt <= 1))
+			{
+				camt = 1;
+			}
+
+			if (camt == 1)
+			{
+				camt = 0;
+				introloop[0] = introloop[0] + 1;
+			}
+		}
+	}
+
+	public virtual void checkTimes()
+	{
+		if (!(waitforhud > 0) && Globals.mode == "time")
+		{
+			ic = 0;
+			for (; ic <= Globals.players; ic++)
+			{
+				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudtextpos", ic)).GetComponent(typeof(TextMesh))).text = "time";
+			}
+		}
+
+		if (!(waitforhud > 0) && Globals.mode == "time")
+		{
+			ic = 0;
+			for (; ic <= Globals.players; ic++)
+			{
+				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudpos", ic)).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, (int)raceTime[ic]), "sec");
+			}
+		}
+	}
+
+	public virtual void checkCountdown()
+	{
+		if (!(waitforhud > 0) && Globals.mode == "survival")
+		{
+			ic = 0;
+			while (ic <= Globals.players)
+			{
+				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudtextpos", ic)).GetComponent(typeof(TextMesh))).text = "time";
+				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudtextlap", ic)).GetComponent(typeof(TextMesh))).text = "pos";
+				string a = "th";
+				if (posi[ic] == 1)
+					a = "st";
+				if (posi[ic] == 2)
+					a = "nd";
+				if (posi[ic] == 3)
+					a = "rd";
+				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudlap", ic)).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, posi[ic]), string.Empty), a);
+				// A negative survival countdown is shown as "0 sec".
+				if (!(countdown[ic] >= 0))
+				{
+					((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudpos", ic)).GetComponent(typeof(TextMesh))).text = "0 sec";
+				}
+				else
+				{
+					((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudpos", ic)).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, (int)countdown[ic]), "sec");
+				}
+
+				ic++;
+			}
+		}
+	}
+}

@@ -1,0 +1,43 @@
+using UnityEngine;
+
+public class UFOAnim : MonoBehaviour
+{
+	public int speed = 30;
+	public Vector3 direction = new Vector3(0,1,0);
+	public float offset;
+	public float moveDist = 1;
+	public Quaternion started;
+	public float cnt;
+
+	public virtual void Start ()
+	{
+		started = transform.rotation;
+	}
+
+	public virtual void Update ()
+	{
+		// At speed 30 a full 360 takes 12 seconds. Then the rotation resets to the starting pose
+		// to stop drift from accumulating.
+		float step = Time.deltaTime * speed;
+	
+	
+		cnt += step;
+		if (cnt >= 360) 
+		{
+			cnt = 0;
+			transform.rotation = started;
+		}
+		
+		transform.Rotate(direction.x * step, direction.y * step, direction.z * step);
+		// The sine is added to the current y every frame rather than to a base height, so this
+		// moves by a per-frame velocity and is not a fixed oscillation.
+		float bobY = transform.position.y + Mathf.Sin(Time.time + offset) * .5f * moveDist;
+		
+		
+		Vector3 pos = transform.position;
+		float assignedY;
+		pos.y = assignedY = bobY;
+		Vector3 assignedPos;
+		transform.position = assignedPos = pos;
+	}
+}
