@@ -6,7 +6,7 @@ using Xunit;
 
 /// <summary>
 /// Drives the example's levels through the stand-in's player loop, as the console does, from a
-/// fresh start: no objects, Globals and XInput as at launch, saved keys only those given.
+/// fresh start (a level, or none for null): no objects, Globals and XInput as at launch, saved keys only those given.
 /// </summary>
 static class Play
 {
@@ -23,7 +23,7 @@ static class Play
 		foreach ((string key, string value) in saved) PlayerPrefs.SetString (key, value);
 		if (!registered) Levels.Register ();
 		registered = true;
-		Do ("level " + level);
+		if (level != null) Do ("level " + level);
 	}
 
 	/// <summary>Runs console commands; a script's error fails the test.</summary>
