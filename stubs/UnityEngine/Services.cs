@@ -76,16 +76,6 @@ namespace UnityEngine
 			return values.TryGetValue (key, out string value) ? value : defaultValue;
 		}
 
-		public static string GetString (string key)
-		{
-			return GetString (key, "");
-		}
-
-		public static bool HasKey (string key)
-		{
-			return values.ContainsKey (key);
-		}
-
 		public static void SetString (string key, string value)
 		{
 			values [key] = value;
@@ -111,9 +101,6 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static int loadedLevel { get { return PlayerLoop.loadedLevel; } }
-		public static string loadedLevelName { get { return PlayerLoop.loadedLevelName; } }
-
 		/// <summary>Takes effect at the end of the frame.</summary>
 		public static void LoadLevel (int level)
 		{
