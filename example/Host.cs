@@ -87,11 +87,11 @@ public static class Host
 		StringBuilder output = new StringBuilder (Level () + "\n");
 		foreach (GameObject go in Shown ()) {
 			TextMesh mesh = go.GetComponent<TextMesh> ();
-			if (mesh != null && mesh.text != "" && (go.renderer == null || go.renderer.enabled))
+			if (mesh != null && !string.IsNullOrEmpty (mesh.text) && (go.renderer == null || go.renderer.enabled))
 				output.AppendLine ("text " + go.name + ": " + OneLine (mesh.text));
 			else if (go.renderer != null && go.renderer.enabled && go.renderer.material.mainTexture != null)
 				output.AppendLine ("texture " + go.name + ": " + go.renderer.material.mainTexture.name);
-			if (go.guiText != null && go.guiText.enabled && go.guiText.text != "")
+			if (go.guiText != null && go.guiText.enabled && !string.IsNullOrEmpty (go.guiText.text))
 				output.AppendLine ("guitext " + go.name + ": " + OneLine (go.guiText.text));
 			if (go.guiTexture != null && go.guiTexture.enabled && go.guiTexture.color.a > 0 && go.guiTexture.texture != null)
 				output.AppendLine ("guitexture " + go.name + ": " + go.guiTexture.texture.name + FormattableString.Invariant ($" alpha {go.guiTexture.color.a:0.00}"));
@@ -127,6 +127,6 @@ public static class Host
 
 	static string OneLine (string text)
 	{
-		return text.Replace ("\n", " / ").Trim ();
+		return (text ?? "").Replace ("\n", " / ").Trim ();
 	}
 }

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -12,11 +13,14 @@ static class Play
 {
 	static bool registered;
 
+	/// <summary>The static fields of Globals and XInput as at launch, taken before any test runs.</summary>
+	static readonly (FieldInfo field, object value) [] launch = typeof(Globals).GetFields (BindingFlags.Static | BindingFlags.Public)
+		.Concat (typeof(XInput).GetFields (BindingFlags.Static | BindingFlags.Public)).Select (f => (f, f.GetValue (null))).ToArray ();
+
 	public static void Start (string level, params (string key, string value) [] saved)
 	{
 		PlayerLoop.Reset ();
-		typeof(Globals).TypeInitializer.Invoke (null, null);
-		typeof(XInput).TypeInitializer?.Invoke (null, null);
+		foreach ((FieldInfo field, object value) in launch) field.SetValue (null, value);
 		XInputDotNetPure.GamePad.Reset ();
 		PlayerPrefs.path = null;
 		PlayerPrefs.DeleteAll ();
