@@ -52,6 +52,7 @@ public static partial class Levels
 			zone.size = size;
 			return go;
 		}
+		// The lap line across the start straight at z 0; the jump over the hill's crest.
 		Trigger ("lapline", R, 0, 0, new Vector3 (20, 10, 3)).Add<LapCounterScript> ();
 		Trigger ("inair", R, 5, 90, new Vector3 (16, 10, 14)).Add<InAirScript> ();
 		void Chevron (string tag, float x, float y, float z)
@@ -68,7 +69,8 @@ public static partial class Levels
 		Chevron ("ChevUp", R + 6, 2, 60);
 		Chevron ("ChevDown", R + 6, 2, 110);
 
-		// The racers, in rows of two facing +z: player0 and player1 at z 12, then 8, then 4.
+		// The racers, in rows of two facing +z just past the line: player0 and player1 at z 12,
+		// then 8, then 4 (in reverse they cross the line at once).
 		string [] hud = { "hudtextlap", "hudlap", "hudtextpos", "hudpos", "hudtextspeed", "hudspeed", "hudtextboost", "hudboost" };
 		GameObject [] pause = new GameObject [4];
 		for (int p = 0; p < 6; p++) {
