@@ -4,13 +4,6 @@ using Xunit;
 /// <summary>The logo, attract loop, tutorial, controls, unlock, ending and credits screens.</summary>
 public class ScreenTests
 {
-	/// <summary>Play.Start's rerun of Globals' static constructor leaves these as the last test set them.</summary>
-	public ScreenTests ()
-	{
-		Globals.isvr = 0;
-		Globals.nextlev = Globals.lvl_title;
-	}
-
 	static float Fade { get { return GameObject.Find ("fade").guiTexture.color.a; } }
 
 	static MovieTexture Movie (string name)
