@@ -40,8 +40,8 @@ public class TitleNewUILogic : MonoBehaviour {
         Globals.firstTime = UnityBuiltins.parseInt(PlayerPrefs.GetString("FirstTime", "1"));
         Globals.upgrades = UnityBuiltins.parseInt(PlayerPrefs.GetString("upgrades0", "0"));
         Globals.modaccel = UnityBuiltins.parseFloat(PlayerPrefs.GetString("modaccel0", "1"));
-        Globals.modtopspeed = UnityBuiltins.parseFloat(PlayerPrefs.GetString("modtopspeed0", "1"));
-        Globals.modsteering = UnityBuiltins.parseFloat(PlayerPrefs.GetString("modsteering0", "1"));
+        Globals.modtopspeed = UnityBuiltins.parseFloat(PlayerPrefs.GetString("modtopspeed0", "0.5"));
+        Globals.modsteering = UnityBuiltins.parseFloat(PlayerPrefs.GetString("modsteering0", "0.7"));
         Globals.modweight = UnityBuiltins.parseFloat(PlayerPrefs.GetString("modweight0", "1"));
         // Slots 1 to 3 are overwritten with the slot 0 values on every start, so all four slots
         // always hold the same upgrades after this menu loads.
@@ -104,13 +104,15 @@ public class TitleNewUILogic : MonoBehaviour {
             ((Button)GameObject.Find("vrmode").GetComponent(typeof(Button))).locked = 0;
             if (Globals.prevunlock == "race" && (Globals.prevunlockdirection == "FORWARD" && Globals.prevunlocklev == "1")) {
                 // Globals.unlocked alternates between visits. When it is 1, the unlock scene is
-                // loaded and the flag is cleared, while prevunlock is left set. On the next visit
-                // the else branch shows the text, clears prevunlock and sets the flag back to 1.
+                // loaded, the flag is cleared and Start returns, so prevunlock is left set. On the
+                // next visit the else branch shows the text, clears prevunlock and sets the flag
+                // back to 1.
                 if (Globals.unlocked == 1) {
                     Globals.unlocked = 0;
                     UnityEngine.Object.Destroy(GameObject.Find("soundMusic"));
                     QualitySettings.vSyncCount = 1;
                     Application.LoadLevel(Globals.lvl_unlock01);
+                    return;
                 } else {
                     text = string.Empty;
                     text = RuntimeServices.op_Addition(text, RuntimeServices.op_Addition(RuntimeServices.op_Addition(Globals.track2name, string.Empty), "\n"));
@@ -174,6 +176,7 @@ public class TitleNewUILogic : MonoBehaviour {
                         Application.LoadLevel(Globals.lvl_unlock02VR);
                     else
                         Application.LoadLevel(Globals.lvl_unlock02);
+                    return;
                 } else {
                     text = RuntimeServices.op_Addition(text, RuntimeServices.op_Addition(RuntimeServices.op_Addition(Globals.track4name, string.Empty), "\n"));
                     text = RuntimeServices.op_Addition(text, RuntimeServices.op_Addition(RuntimeServices.op_Addition(Globals.track5name, string.Empty), "\n"));
@@ -204,6 +207,7 @@ public class TitleNewUILogic : MonoBehaviour {
                         Application.LoadLevel(Globals.lvl_unlock03VR);
                     else
                         Application.LoadLevel(Globals.lvl_unlock03);
+                    return;
                 } else {
                     text = RuntimeServices.op_Addition(text, RuntimeServices.op_Addition(RuntimeServices.op_Addition(Globals.track7name, string.Empty), "\n"));
                     text = RuntimeServices.op_Addition(text, RuntimeServices.op_Addition(RuntimeServices.op_Addition(Globals.track8name, string.Empty), "\n"));

@@ -74,7 +74,7 @@ public static partial class Levels
 		menu.mapscreen = mapscreen;
 
 		// Options: credits, controls, screen size, the four player names, delete saved data.
-		GameObject options = Group ("options", 7, 0, "MenuUD");
+		GameObject options = Group ("optionsscreen", 7, 0, "MenuUD");
 		OptionsScript optionsScript = options.Add<OptionsScript> ();
 		optionsScript.credits = MenuButton ("credits", options, 0, 0);
 		optionsScript.keys = MenuButton ("keys", options, 1, 0);
