@@ -17,7 +17,7 @@ public static partial class Levels
 		AudioSource music = Scene.Sound ("soundMusic", 120);
 		music.loop = true;
 		music.gameObject.Add<DontDestroyOnLoad> ();
-		Scene.Quad ("BG", null, 0, 0, 50).Add<PlayMovie> ().movie = Scene.Movie ("titlebg");
+		Scene.Quad ("BG").Add<PlayMovie> ().movie = Scene.Movie ("titlebg");
 		Scene.GuiText ("loadingscreen", "LOADING...", false);
 
 		// The title screen first: its TitleLogoLogic must start before TitleNewUILogic clears
