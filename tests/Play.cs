@@ -22,6 +22,7 @@ static class Play
 		PlayerLoop.Reset ();
 		foreach ((FieldInfo field, object value) in launch) field.SetValue (null, value);
 		XInputDotNetPure.GamePad.Reset ();
+		UnityEngine.Screen.SetResolution (1280, 720, false);
 		PlayerPrefs.path = null;
 		PlayerPrefs.DeleteAll ();
 		foreach ((string key, string value) in saved) PlayerPrefs.SetString (key, value);

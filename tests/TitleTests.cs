@@ -18,21 +18,10 @@ public class TitleTests
 			Play.Do ("axis " + axis + " " + Math.Sign (steps), "wait 0.034", "axis " + axis + " 0", "wait 0.25");
 	}
 
-	/// <summary>
-	/// Play.Start on the title, with the Globals it reads back as at launch: Play.Start's
-	/// TypeInitializer call does not rerun Globals' initialisers on .NET.
-	/// </summary>
-	static void Start (params (string, string) [] saved)
-	{
-		Play.Start ("10", saved);
-		(Globals.juststarted, Globals.unlocked, Globals.isvr) = (true, 1, 0);
-		Globals.prevunlock = Globals.prevunlocklev = Globals.prevunlockdirection = "";
-	}
-
 	/// <summary>The title as a race leaves it: straight into the main menu.</summary>
 	static void MainMenu (params (string, string) [] saved)
 	{
-		Start (saved);
+		Play.Start ("10", saved);
 		Globals.juststarted = false;
 		Play.Do ("wait 0.6");
 	}
@@ -40,7 +29,7 @@ public class TitleTests
 	[Fact]
 	public void TitleScreen_FadesInRestoresSavesOpensWonTracksAndLeadsToTheMainMenu ()
 	{
-		Start (("upgrades0", "4"), ("modaccel0", "1.3"), ("posraceforward1", "1"), ("posmarathonforward1", "1"), ("posmarathonreverse5", "1"));
+		Play.Start ("10", ("upgrades0", "4"), ("modaccel0", "1.3"), ("posraceforward1", "1"), ("posmarathonforward1", "1"), ("posmarathonreverse5", "1"));
 		Play.Do ("wait 0.5");
 		Assert.Contains ("guitexture fade: fade alpha 0.50", Play.Screen ());
 		Play.Do ("wait 0.7");
@@ -52,7 +41,7 @@ public class TitleTests
 		Assert.Contains ("texture track4: track4_imglocked", screen);
 		Assert.Contains ("texture vrmode: vrmode_img\n", screen);
 		Assert.Equal ("WIN 1 MORE MARATHON\nEVENT TO UNLOCK\nEPISODE 2", Play.Text ("lbl_objective"));
-		Assert.Equal (("4", "1.3"), (PlayerPrefs.GetString ("upgrades3"), PlayerPrefs.GetString ("modaccel2")));
+		Assert.Equal (("4", "1.3"), (PlayerPrefs.GetString ("upgrades3", null), PlayerPrefs.GetString ("modaccel2", null)));
 		Play.Press ("MenuOK");
 		Play.Do ("wait 0.5");
 		Assert.Equal ((10000f, 0f), (X ("titleScreen"), X ("mainMenu")));
@@ -61,9 +50,9 @@ public class TitleTests
 	[Fact]
 	public void TitleScreen_FreshSaveGivesEverySlotTheDefaultsAndLocksAllButTrack1 ()
 	{
-		Start ();
+		Play.Start ("10");
 		Play.Do ("wait 0.1");
-		Assert.Equal (("0.5", "0.7"), (PlayerPrefs.GetString ("modtopspeed3"), PlayerPrefs.GetString ("modsteering1")));
+		Assert.Equal (("0.5", "0.7"), (PlayerPrefs.GetString ("modtopspeed3", null), PlayerPrefs.GetString ("modsteering1", null)));
 		Assert.Equal ("WIN THE FIRST RACE\nTO UNLOCK EPISODE 1", Play.Text ("lbl_objective"));
 		string screen = Play.Screen ();
 		Assert.Contains ("texture track1: track1_img\n", screen);
@@ -74,7 +63,7 @@ public class TitleTests
 	[Fact]
 	public void TitleScreen_FirstRaceWinShowsTheUnlockLevelThenTheNewTracksAndLaterUnlocksStillLoad ()
 	{
-		Start (("posraceforward1", "1"));
+		Play.Start ("10", ("posraceforward1", "1"));
 		(Globals.prevunlock, Globals.prevunlocklev, Globals.prevunlockdirection) = ("race", "1", "FORWARD");
 		Play.Do ("wait 0.1");
 		Assert.Equal (17, Play.Level);
@@ -99,7 +88,7 @@ public class TitleTests
 		foreach ((int wins, int vr, int level) in new [] { (9, 1, 24), (18, 0, 20) }) {
 			(string, string) [] saved = new (string, string) [wins];
 			for (int i = 0; i < wins; i++) saved [i] = ("posmarathon" + (i < 9 ? "forward" : "reverse") + (i % 9 + 1), "1");
-			Start (saved);
+			Play.Start ("10", saved);
 			(Globals.prevunlock, Globals.isvr) = ("marathon", vr);
 			Play.Do ("wait 0.1");
 			Assert.Equal (level, Play.Level);
@@ -157,13 +146,13 @@ public class TitleTests
 		Play.Do ("wait 0.6");
 		Step ("MenuUD", 2);
 		Play.Do ("axis MenuLR 1", "wait 0.034", "axis MenuLR 0");
-		Assert.Equal (("1920 x 1080", "1920"), (Play.Text ("res"), PlayerPrefs.GetString ("screenwidth")));
+		Assert.Equal (("1920 x 1080", "1920"), (Play.Text ("res"), PlayerPrefs.GetString ("screenwidth", null)));
 		Play.Do ("wait 0.6", "axis MenuLR -1", "wait 0.034", "axis MenuLR 0");
 		Assert.Equal (("1280 x 720", 1280), (Play.Text ("res"), Screen.width));
 		Step ("MenuUD", 1);
 		Assert.Equal ("TYPE YOUR TEXT WITH THE KEYBOARD", Play.Text ("lbl_name1"));
 		Play.Do ("type ZED");
-		Assert.Equal (("ZED", "ZED"), (Play.Text ("name1"), PlayerPrefs.GetString ("p0name")));
+		Assert.Equal (("ZED", "ZED"), (Play.Text ("name1"), PlayerPrefs.GetString ("p0name", null)));
 		Play.Press ("MenuCancel");
 		Play.Do ("wait 0.6");
 		Assert.Equal ((10000f, 0f), (X ("optionsscreen"), X ("mainMenu")));
@@ -173,6 +162,6 @@ public class TitleTests
 		Step ("MenuUD", -1);
 		Play.Press ("MenuOK");
 		Play.Do ("wait 1.5");
-		Assert.Equal ((10, false), (Play.Level, PlayerPrefs.HasKey ("p0name")));
+		Assert.Equal ((10, false), (Play.Level, PlayerPrefs.GetString ("p0name", null) != null));
 	}
 }
