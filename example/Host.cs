@@ -81,13 +81,19 @@ public static class Host
 		return "level " + (PlayerLoop.loadedLevel >= 0 ? PlayerLoop.loadedLevel + " " : "") + PlayerLoop.loadedLevelName;
 	}
 
+	/// <summary>How far from a camera a world object can be seen; menus park theirs at x 10000, off screen.</summary>
+	const float InView = 1000;
+
 	/// <summary>The level, then every text, GUI text and texture shown, one a line.</summary>
 	public static string Show ()
 	{
 		StringBuilder output = new StringBuilder (Level () + "\n");
+		Camera [] cameras = Shown ().Select (g => g.camera).Where (c => c != null && c.enabled).ToArray ();
 		foreach (GameObject go in Shown ()) {
+			bool inView = cameras.Length == 0 || cameras.Any (c => Vector3.Distance (c.transform.position, go.transform.position) < InView);
 			TextMesh mesh = go.GetComponent<TextMesh> ();
-			if (mesh != null && !string.IsNullOrEmpty (mesh.text) && (go.renderer == null || go.renderer.enabled))
+			if (!inView) {
+			} else if (mesh != null && !string.IsNullOrEmpty (mesh.text) && (go.renderer == null || go.renderer.enabled))
 				output.AppendLine ("text " + go.name + ": " + OneLine (mesh.text));
 			else if (go.renderer != null && go.renderer.enabled && go.renderer.material.mainTexture != null)
 				output.AppendLine ("texture " + go.name + ": " + go.renderer.material.mainTexture.name);

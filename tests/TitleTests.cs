@@ -11,6 +11,12 @@ public class TitleTests
 		return GameObject.Find (name).transform.position.x;
 	}
 
+	/// <summary>The texture a button shows, where its group is parked off screen.</summary>
+	static string Tex (string name)
+	{
+		return GameObject.Find (name).renderer.material.mainTexture.name;
+	}
+
 	/// <summary>Pushes a menu axis one way for a frame, steps times (negative: the other way).</summary>
 	static void Step (string axis, int steps)
 	{
@@ -37,9 +43,7 @@ public class TitleTests
 		Assert.DoesNotContain ("guitexture fade", screen);
 		Assert.Contains ("texture titlelogo: titlelogo_imghover", screen);
 		Assert.Contains ("texture pressstart: pressstartKey", screen);
-		Assert.Contains ("texture track12: track12_img\n", screen);
-		Assert.Contains ("texture track4: track4_imglocked", screen);
-		Assert.Contains ("texture vrmode: vrmode_img\n", screen);
+		Assert.Equal (("track12_img", "track4_imglocked", "vrmode_img"), (Tex ("track12"), Tex ("track4"), Tex ("vrmode")));
 		Assert.Equal ("WIN 1 MORE MARATHON\nEVENT TO UNLOCK\nEPISODE 2", Play.Text ("lbl_objective"));
 		Assert.Equal (("4", "1.3"), (PlayerPrefs.GetString ("upgrades3", null), PlayerPrefs.GetString ("modaccel2", null)));
 		Play.Press ("MenuOK");
@@ -54,10 +58,7 @@ public class TitleTests
 		Play.Do ("wait 0.1");
 		Assert.Equal (("0.5", "0.7"), (PlayerPrefs.GetString ("modtopspeed3", null), PlayerPrefs.GetString ("modsteering1", null)));
 		Assert.Equal ("WIN THE FIRST RACE\nTO UNLOCK EPISODE 1", Play.Text ("lbl_objective"));
-		string screen = Play.Screen ();
-		Assert.Contains ("texture track1: track1_img\n", screen);
-		Assert.Contains ("texture track2: track2_imglocked", screen);
-		Assert.Contains ("texture twoplayer: twoplayer_imglocked", screen);
+		Assert.Equal (("track1_img", "track2_imglocked", "twoplayer_imglocked"), (Tex ("track1"), Tex ("track2"), Tex ("twoplayer")));
 	}
 
 	[Fact]
