@@ -14,11 +14,16 @@ public static partial class Levels
 		script.marathon = EventButton (group, "marathon", 2);
 		script.survival = EventButton (group, "survival", 3);
 		script.time = EventButton (group, "time", 4);
+		// The hovered event's name and result; the map copies each into its shadow.
+		Scene.Text ("lbl_eventname", "", group.transform, 0, 3);
+		Scene.Text ("lbl_eventnameShad", "", group.transform, 0.1f, 2.9f, 1);
+		Scene.Text ("lbl_eventstats", "", group.transform, 0, -3);
+		Scene.Text ("lbl_eventstatsShad", "", group.transform, 0.1f, -3.1f, 1);
 	}
 
 	static GameObject EventButton (GameObject group, string mode, int order)
 	{
-		GameObject go = Scene.Quad ("event_" + mode, group.transform, order * 4);
+		GameObject go = Scene.Quad ("event_" + mode, group.transform, order * 4 - 8);
 		Button button = go.Add<Button> ();
 		button.renderworld = go;
 		button.parentGrp = group;
