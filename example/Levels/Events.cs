@@ -6,7 +6,7 @@ public static partial class Levels
 	static void EventChoice ()
 	{
 		GameObject group = Scene.Obj ("eventSel");
-		// Focus runs from 0 to buttoncount: five stops, one a button.
+		// Focus runs from 0 to buttoncount: five stops, one per button.
 		group.Add<ButtonGroup> ().buttoncount = 4;
 		EventScript script = group.Add<EventScript> ();
 		script.race = EventButton (group, "race", 0);
