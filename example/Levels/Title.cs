@@ -17,7 +17,7 @@ public static partial class Levels
 		AudioSource music = Scene.Sound ("soundMusic", 120);
 		music.loop = true;
 		music.gameObject.Add<DontDestroyOnLoad> ();
-		Scene.Quad ("BG", null, 0, 0, 50).Add<PlayMovie> ().movie = Scene.Movie ("titlebg");
+		Scene.Quad ("BG").Add<PlayMovie> ().movie = Scene.Movie ("titlebg");
 		Scene.GuiText ("loadingscreen", "LOADING...", false);
 
 		// The title screen first: its TitleLogoLogic must start before TitleNewUILogic clears
@@ -74,7 +74,7 @@ public static partial class Levels
 		menu.mapscreen = mapscreen;
 
 		// Options: credits, controls, screen size, the four player names, delete saved data.
-		GameObject options = Group ("options", 7, 0, "MenuUD");
+		GameObject options = Group ("optionsscreen", 7, 0, "MenuUD");
 		OptionsScript optionsScript = options.Add<OptionsScript> ();
 		optionsScript.credits = MenuButton ("credits", options, 0, 0);
 		optionsScript.keys = MenuButton ("keys", options, 1, 0);
