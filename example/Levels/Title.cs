@@ -100,11 +100,7 @@ public static partial class Levels
 		menu.optionsscreen = options;
 
 		EventChoice ();
-		// What the map finds of the event choice group; bare ones stand in for those EventChoice
-		// has not made.
-		foreach (string name in new [] { "lbl_eventname", "lbl_eventnameShad", "lbl_eventstats", "lbl_eventstatsShad" })
-			if (GameObject.Find (name) == null) Scene.Text (name);
-		map.eventSel = GameObject.Find ("eventSel") ?? Group ("eventSel", 4, 0, "MenuLR");
+		map.eventSel = GameObject.Find ("eventSel");
 
 		static GameObject Group (string name, int buttoncount, int actived, string sel)
 		{
