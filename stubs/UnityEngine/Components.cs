@@ -55,21 +55,13 @@ namespace UnityEngine
 			set { SetTextureOffset ("_MainTex", value); }
 		}
 
-		public Color color {
-			get { return GetColor ("_Color"); }
-			set { SetColor ("_Color", value); }
-		}
-
 		public void SetTexture (string property, Texture texture) { textures [property] = texture; }
 		public Texture GetTexture (string property) { return textures.GetValueOrDefault (property); }
 		public void SetTextureOffset (string property, Vector2 offset) { offsets [property] = offset; }
 		public Vector2 GetTextureOffset (string property) { return offsets.GetValueOrDefault (property); }
 		public void SetTextureScale (string property, Vector2 scale) { scales [property] = scale; }
-		public Vector2 GetTextureScale (string property) { return scales.GetValueOrDefault (property, new Vector2 (1, 1)); }
 		public void SetFloat (string property, float value) { floats [property] = value; }
-		public float GetFloat (string property) { return floats.GetValueOrDefault (property); }
 		public void SetColor (string property, Color value) { colors [property] = value; }
-		public Color GetColor (string property) { return colors.GetValueOrDefault (property, Color.white); }
 	}
 
 	public class Renderer : Component

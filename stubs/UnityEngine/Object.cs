@@ -95,11 +95,6 @@ namespace UnityEngine
 			return GetComponent (typeof(T)) as T;
 		}
 
-		public Component GetComponent (string type)
-		{
-			return components.FirstOrDefault (c => c.GetType ().Name == type);
-		}
-
 		public T AddComponent<T> () where T : Component, new()
 		{
 			return (T)AddComponent (typeof(T));
@@ -149,11 +144,6 @@ namespace UnityEngine
 			return gameObject.GetComponent<T> ();
 		}
 
-		public Component GetComponent (string type)
-		{
-			return gameObject.GetComponent (type);
-		}
-
 		public AudioSource audio { get { return gameObject.audio; } }
 		public Renderer renderer { get { return gameObject.renderer; } }
 		public Camera camera { get { return gameObject.camera; } }
@@ -173,10 +163,5 @@ namespace UnityEngine
 	{
 		/// <summary>Set once the player loop has called Start.</summary>
 		internal bool started;
-	}
-
-	[AttributeUsage (AttributeTargets.Field)]
-	public class SerializeField : Attribute
-	{
 	}
 }
