@@ -202,6 +202,284 @@ public class GameLogic : MonoBehaviour
 		bdLOD = 60;
 	}
 
+	public virtual void Start()
+	{
+		// In time trial only the human players race; the other racers are taken off the track.
+		numberofplayers = totalnumberofplayers;
+		if (Globals.mode == "time")
+		{
+			numberofplayers = Globals.players + 1;
+		}
+
+		for (ic = numberofplayers; ic < totalnumberofplayers; ic++)
+		{
+			GameObject.Find(RuntimeServices.op_Addition("player", ic)).active = false;
+		}
+
+		countdown = new float[numberofplayers];
+		steeramount = new float[numberofplayers];
+		modweight = new float[numberofplayers];
+		modaccel = new float[numberofplayers];
+		modsteering = new float[numberofplayers];
+		modtopspeed = new float[numberofplayers];
+		raceTime = new float[numberofplayers];
+		finalpos = new int[numberofplayers];
+		inair = new int[numberofplayers];
+		lockspeed = new float[numberofplayers];
+		curtilt = new int[numberofplayers];
+		curdir = new int[numberofplayers];
+		currentpos = new int[numberofplayers];
+		firstpoint = new int[numberofplayers];
+		introloop = new float[numberofplayers];
+		camfirstpos = new Vector3[numberofplayers];
+		camfirstrot = new Quaternion[numberofplayers];
+		isboosting = new int[numberofplayers];
+		totallaps = new int[numberofplayers];
+		t = new float[numberofplayers];
+		speed = new float[numberofplayers];
+		accel = new float[numberofplayers];
+		one = new Transform[numberofplayers];
+		two = new Transform[numberofplayers];
+		three = new Transform[numberofplayers];
+		begin = new Vector3[numberofplayers];
+		rot = new float[numberofplayers];
+		oldx = new float[numberofplayers];
+		oldy = new float[numberofplayers];
+		boostamount = new float[numberofplayers];
+		waitforboost = new float[numberofplayers];
+		laps = new int[numberofplayers];
+		posi = new int[numberofplayers];
+		distancetravelled = new float[numberofplayers];
+		eliminated = new int[numberofplayers];
+		ghost = new int[numberofplayers];
+		distances = new float[32];
+		distancesRV = new float[32];
+		GetMods();
+		for (ic = 0; ic <= Globals.players; ic++)
+		{
+			camfirstpos[ic] = GameObject.Find(RuntimeServices.op_Addition("thecamera", ic)).transform.position;
+			camfirstrot[ic] = GameObject.Find(RuntimeServices.op_Addition("thecamera", ic)).transform.rotation;
+		}
+
+		DoPlayThru();
+		// Each racer starts on the path. In reverse it is turned round first; DoIntro turns it
+		// back only while it puts the camera at the pose kept above.
+		for (i = 0; i < numberofplayers; i++)
+		{
+			cam = GameObject.Find(RuntimeServices.op_Addition("player", i)).transform;
+			if (Globals.direction == "reverse")
+			{
+				cam.Rotate(0, 180, 0);
+			}
+
+			FindFirstPoint();
+			FindNearestThree();
+			totallaps[i] = 3;
+			if (Globals.mode == "elim")
+			{
+				totallaps[i] = 5;
+			}
+
+			if (Globals.mode == "survival")
+			{
+				totallaps[i] = 2;
+			}
+
+			if (Globals.mode == "marathon")
+			{
+				totallaps[i] = 6;
+			}
+
+			countdown[i] = 30;
+			steeramount[i] = 120;
+			boostamount[i] = 1;
+			waitforboost[i] = modaccel[i] * 3;
+		}
+
+		topspeed = 30;
+		waitforhud = 1;
+		HideChevs();
+		BlankNames();
+	}
+
+	public virtual void Update()
+	{
+		if (introloop[0] < 6)
+		{
+			DoIntro();
+			return;
+		}
+
+		// Racers still racing keep time and take their player's input; a finished racer drives
+		// on as the computer racers do, so later finishers stay behind it, and an eliminated one
+		// stops.
+		for (i = 0; i < numberofplayers; i++)
+		{
+			if (eliminated[i] == 0)
+			{
+				cam = GameObject.Find(RuntimeServices.op_Addition("player", i)).transform;
+				h = 0;
+				if (finalpos[i] == 0)
+				{
+					raceTime[i] = raceTime[i] + Time.deltaTime;
+				}
+
+				if (finalpos[i] == 0 && Globals.mode == "survival")
+				{
+					countdown[i] = countdown[i] - Time.deltaTime;
+				}
+
+				// A human steers with its axis or pad, and boosts with its button or pad's A.
+				if (finalpos[i] == 0 && i <= Globals.players)
+				{
+					DriverAnimLogic a = (DriverAnimLogic)GameObject.Find(RuntimeServices.op_Addition("driver", i)).GetComponent(typeof(DriverAnimLogic));
+					h = Input.GetAxis(a.joyread);
+					if (h == 0)
+					{
+						h = new float[] { XInput.h1, XInput.h2, XInput.h3, XInput.h4 }[i];
+					}
+
+					if (isboosting[i] == 0 && !(boostamount[i] < 1) && (Input.GetButton(RuntimeServices.op_Addition("Fire", i + 1)) || new bool[] { XInput.buttonA1, XInput.buttonA2, XInput.buttonA3, XInput.buttonA4 }[i]))
+					{
+						isboosting[i] = 1;
+						randomiseboost(i);
+						GameObject.Find(RuntimeServices.op_Addition("turbo", i)).GetComponent<AudioSource>().Play();
+						a.playboost = 1;
+						HandleTheBlur(1);
+					}
+				}
+
+				// A boost lasts as long as boostamount, which then fills again over waitforboost
+				// seconds: a stronger turbo (modaccel) takes longer.
+				if (isboosting[i] == 1)
+				{
+					boostamount[i] = boostamount[i] - Time.deltaTime;
+					if (!(boostamount[i] > 0))
+					{
+						isboosting[i] = 0;
+						HandleTheBlur(0);
+					}
+				}
+				else if (boostamount[i] < 1)
+				{
+					boostamount[i] = boostamount[i] + Time.deltaTime / waitforboost[i];
+				}
+
+				// accel heads for the racer's top speed, plus its turbo while boosting; in the air
+				// it stays where InAirScript holds it. topspeed is the distance a second at accel 1.
+				if (inair[i] == 0)
+				{
+					accel[i] = Mathf.Lerp(accel[i], modtopspeed[i] + isboosting[i] * modaccel[i], modaccel[i] * Time.deltaTime);
+				}
+
+				rot[i] = rot[i] + h * steeramount[i] * modsteering[i] * Time.deltaTime;
+				t[i] = t[i] + speed[i] * accel[i] * topspeed * Time.deltaTime;
+				Vector3 b = cam.position;
+				cam.position = Linear(begin[i], one[i].position, t[i]);
+				distancetravelled[i] = distancetravelled[i] + (cam.position - b).magnitude;
+				if (!(t[i] < 1))
+				{
+					FindNearestThree();
+				}
+
+				cam.LookAt(one[i]);
+				cam.Rotate(0, 0, rot[i]);
+			}
+		}
+
+		// The HUD waits while checkLaps shows lap times, then shows speed, boost and laps done.
+		if (waitforhud > 0)
+		{
+			waitforhud = waitforhud - Time.deltaTime;
+		}
+		else
+		{
+			for (ic = 0; ic <= Globals.players; ic++)
+			{
+				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudspeed", ic)).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(string.Empty, (int)(accel[ic] * 100));
+				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudboost", ic)).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, (int)(boostamount[ic] * 100)), "%");
+				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudlap", ic)).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, laps[ic]), "/"), totallaps[ic]);
+				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudtextspeed", ic)).GetComponent(typeof(TextMesh))).text = "speed";
+				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudtextboost", ic)).GetComponent(typeof(TextMesh))).text = "boost";
+				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudtextlap", ic)).GetComponent(typeof(TextMesh))).text = "lap";
+				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudtextpos", ic)).GetComponent(typeof(TextMesh))).text = "pos";
+				GameObject.Find(RuntimeServices.op_Addition("hudQuad", ic)).GetComponent<Renderer>().enabled = finalpos[ic] != 0;
+			}
+		}
+
+		checkLaps();
+		checkPositions();
+		checkforCollisions();
+		checkTimes();
+		checkCountdown();
+		// A racer is done at its last lap, when eliminated, or when its survival time runs out.
+		everyonefinished = 1;
+		for (ic = 0; ic < numberofplayers; ic++)
+		{
+			if (finalpos[ic] == 0 && (laps[ic] >= totallaps[ic] || eliminated[ic] == 1 || Globals.mode == "survival" && !(countdown[ic] > 0)))
+			{
+				finalpos[ic] = posi[ic];
+				if (posi[ic] == 1)
+				{
+					((DriverAnimLogic)GameObject.Find(RuntimeServices.op_Addition("driver", ic)).GetComponent(typeof(DriverAnimLogic))).playwin = 1;
+				}
+				else
+				{
+					((DriverAnimLogic)GameObject.Find(RuntimeServices.op_Addition("driver", ic)).GetComponent(typeof(DriverAnimLogic))).playlose = 1;
+				}
+
+				if (ic <= Globals.players)
+				{
+					GameObject.Find(RuntimeServices.op_Addition("hudQuad", ic)).GetComponent<Renderer>().material.SetTexture("_MainTex", texFINISH);
+					GameObject.Find(RuntimeServices.op_Addition("hudQuad", ic)).GetComponent<Renderer>().enabled = true;
+				}
+			}
+
+			if (ic <= Globals.players && finalpos[ic] == 0)
+			{
+				everyonefinished = 0;
+			}
+		}
+
+		// Once every human is done, player 0's place and best lap on this track are kept at
+		// their best; a first win opens the next events, and in race or marathon an upgrade.
+		if (everyonefinished == 1 && playonce == 0)
+		{
+			playonce = 1;
+			posteventstuff.active = true;
+			string c = RuntimeServices.op_Addition(RuntimeServices.op_Addition(Globals.mode, Globals.direction), Globals.lev);
+			string d = PlayerPrefs.GetString(RuntimeServices.op_Addition("pos", c), "0");
+			if (Globals.mode != "time" && (d == "0" || finalpos[0] < UnityBuiltins.parseInt(d)))
+			{
+				PlayerPrefs.SetString(RuntimeServices.op_Addition("pos", c), RuntimeServices.op_Addition(string.Empty, finalpos[0]));
+				if (finalpos[0] == 1)
+				{
+					Globals.prevunlock = Globals.mode;
+					Globals.prevunlocklev = RuntimeServices.op_Addition(string.Empty, Globals.lev);
+					Globals.prevunlockdirection = Globals.direction.ToUpper();
+					if (Globals.mode == "race" || Globals.mode == "marathon")
+					{
+						PlayerPrefs.SetString("upgrades0", RuntimeServices.op_Addition(string.Empty, UnityBuiltins.parseInt(PlayerPrefs.GetString("upgrades0", "0")) + 1));
+					}
+				}
+			}
+
+			float e = UnityBuiltins.parseFloat(PlayerPrefs.GetString(RuntimeServices.op_Addition("time", c), "0"));
+			if (besttime > 0 && (e == 0 || besttime < e))
+			{
+				PlayerPrefs.SetString(RuntimeServices.op_Addition("time", c), RuntimeServices.op_Addition(string.Empty, besttime));
+			}
+
+			PlayerPrefs.SetString("FirstTime", "0");
+			Globals.firstTime = 0;
+		}
+
+		if (playonce == 1 && Input.GetButton("MenuOK"))
+		{
+			Application.LoadLevel(Globals.lvl_title);
+		}
+	}
+
 	public virtual Vector3 CubeInterp(Vector3 s, Vector3 st, Vector3 et, Vector3 e, float t)
 	{
 		// Cubic Bezier in nested (Horner) form; it gives s at t = 0 and e at t = 1.

@@ -1,0 +1,66 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The race on a track level: intro, racing, laps and places, the modes' rules, the finish.</summary>
+public class RaceTests
+{
+	/// <summary>Runs half seconds until the condition holds, failing after the given seconds.</summary>
+	static void WaitFor (Func<bool> condition, float seconds)
+	{
+		for (float waited = 0; !condition (); waited += 0.5f) {
+			Assert.True (waited < seconds, "still waiting after " + seconds + " s");
+			Play.Do ("wait 0.5");
+		}
+	}
+
+	[Fact]
+	public void OnePlayerRaceOnTrackOneFromTheMenuToTheUnlock ()
+	{
+		Play.Start ("10", ("FirstTime", "0"));
+		Play.Do ("wait 2");
+		Play.Press ("MenuOK");
+		Play.Do ("wait 1");
+		Play.Press ("MenuOK");
+		WaitFor (() => Play.Level == 1, 5);
+
+		// Three fly-bys, then 3, 2, 1 and GO from the player's own camera.
+		WaitFor (() => Play.Text ("hudtextpos0") == "ready...", 15);
+		Assert.Contains ("texture hudQuad0: count3", Play.Screen ());
+		Assert.Contains ("text placename1: CPU-PLAYER1", Play.Screen ());
+		Play.Do ("wait 3");
+		Assert.Contains ("texture hudQuad0: countGO", Play.Screen ());
+		Play.Do ("wait 1.5");
+		Assert.Equal ("0/3", Play.Text ("hudlap0"));
+		Assert.Equal ("pos", Play.Text ("hudtextpos0"));
+		Assert.Equal ("1st", Play.Text ("hudpos0"));
+		Assert.Equal ("100%", Play.Text ("hudboost0"));
+		int cruising = int.Parse (Play.Text ("hudspeed0"));
+
+		// Typed input: the boost button speeds the bike up and uses the boost; the axis turns it.
+		Play.Do ("hold Fire1", "axis Horizontal 1", "wait 0.5", "release Fire1", "axis Horizontal 0");
+		Assert.True (int.Parse (Play.Text ("hudspeed0")) > cruising);
+		Assert.NotEqual ("100%", Play.Text ("hudboost0"));
+		Assert.NotEqual (0, GameObject.Find ("player0").transform.eulerAngles.z);
+
+		// The lap line: the lap time shows for a second, then the lap count.
+		WaitFor (() => Play.Text ("hudtextlap0") == "best time", 60);
+		Assert.EndsWith ("sec", Play.Text ("hudlap0"));
+		Play.Do ("wait 1.5");
+		Assert.Equal ("1/3", Play.Text ("hudlap0"));
+
+		// The finish: the results show and are saved; MenuOK leads to the title, which opens the
+		// unlock screen for this first win.
+		WaitFor (() => GameObject.Find ("posteventstuff") != null, 120);
+		Assert.Contains ("texture hudQuad0: finish", Play.Screen ());
+		Assert.Equal ("1", PlayerPrefs.GetString ("posraceforward1"));
+		Assert.NotEqual ("0", PlayerPrefs.GetString ("timeraceforward1", "0"));
+		Assert.Equal ("1", PlayerPrefs.GetString ("upgrades0"));
+		Assert.Equal ("0", PlayerPrefs.GetString ("FirstTime"));
+		Play.Press ("MenuOK");
+		Play.Do ("wait 0.1");
+		Assert.Equal (17, Play.Level);
+		Play.Do ("level 10", "wait 1");
+		Assert.Equal ("1/90", Play.Text ("lbl_completed"));
+	}
+}
