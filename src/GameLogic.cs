@@ -290,7 +290,7 @@ public class GameLogic : MonoBehaviour
 				totallaps[i] = 6;
 			}
 
-			countdown[i] = 30;
+			countdown[i] = 45;
 			steeramount[i] = 120;
 			boostamount[i] = 1;
 			waitforboost[i] = modaccel[i] * 3;
@@ -322,11 +322,10 @@ public class GameLogic : MonoBehaviour
 				if (finalpos[i] == 0)
 				{
 					raceTime[i] = raceTime[i] + Time.deltaTime;
-				}
-
-				if (finalpos[i] == 0 && Globals.mode == "survival")
-				{
-					countdown[i] = countdown[i] - Time.deltaTime;
+					if (Globals.mode == "survival")
+					{
+						countdown[i] = countdown[i] - Time.deltaTime;
+					}
 				}
 
 				// A human steers with its axis or pad, and boosts with its button or pad's A.

@@ -5,6 +5,22 @@ using Xunit;
 /// <summary>The race on a track level: intro, racing, laps and places, the modes' rules, the finish.</summary>
 public class RaceTests
 {
+	/// <summary>
+	/// Play.Start leaves Globals as the last test left them (re-running their type initializer
+	/// does nothing here), so those these tests rest on are set as at launch.
+	/// </summary>
+	public RaceTests ()
+	{
+		Globals.mode = "race";
+		Globals.direction = "forward";
+		Globals.lev = 1;
+		Globals.players = Globals.progress = 0;
+		Globals.firstTime = Globals.unlocked = 1;
+		Globals.juststarted = true;
+		Globals.prevunlock = Globals.prevunlocklev = Globals.prevunlockdirection = "";
+		Globals.lapmsg = Globals.collisionmsgA = Globals.collisionmsgB = Globals.collisionmsgDIR = -1;
+	}
+
 	/// <summary>Runs half seconds until the condition holds, failing after the given seconds.</summary>
 	static void WaitFor (Func<bool> condition, float seconds)
 	{
@@ -62,5 +78,72 @@ public class RaceTests
 		Assert.Equal (17, Play.Level);
 		Play.Do ("level 10", "wait 1");
 		Assert.Equal ("1/90", Play.Text ("lbl_completed"));
+	}
+
+	static bool Heard (string sound)
+	{
+		return Play.Do ("show " + sound).Contains ("sound playing");
+	}
+
+	[Fact]
+	public void EliminatorTakesTheLastRacerOutAtEachOfTheFirstFourLaps ()
+	{
+		Play.Start ("2");
+		Globals.mode = "elim";
+		WaitFor (() => Play.Text ("hudlap0") == "0/5", 20);
+		foreach (string voice in new [] { "snd_elim5", "snd_elim4", "snd_elim3", "snd_elim2" })
+			WaitFor (() => Heard (voice), 90);
+		WaitFor (() => GameObject.Find ("posteventstuff") != null, 60);
+		Assert.Equal ("1", PlayerPrefs.GetString ("poselimforward1"));
+		Assert.Equal ("elim", Globals.prevunlock);
+		Assert.Equal ("0", PlayerPrefs.GetString ("upgrades0", "0"));
+	}
+
+	[Fact]
+	public void SurvivalCountdownGainsSevenSecondsALapAndEndsTheRaceAtZero ()
+	{
+		Play.Start ("2");
+		Globals.mode = "survival";
+		WaitFor (() => Play.Text ("hudtextpos0") == "time", 20);
+		Assert.Equal ("1st", Play.Text ("hudlap0"));
+		WaitFor (() => Play.Text ("hudtextlap0") == "best time", 45);
+		Assert.True (Heard ("snd_extend"));
+		Play.Do ("wait 1.5");
+		// 45 s, less a lap of about 38 s and the 1.5 s waited, plus 7.
+		Assert.InRange (int.Parse (Play.Text ("hudpos0").Replace ("sec", "")), 11, 13);
+		WaitFor (() => GameObject.Find ("posteventstuff") != null, 15);
+		Assert.Equal ("0 sec", Play.Text ("hudpos0"));
+		Assert.Equal ("1", PlayerPrefs.GetString ("possurvivalforward1"));
+	}
+
+	[Fact]
+	public void TimeTrialRacesAloneAndKeepsTheBestLapSaved ()
+	{
+		Play.Start ("2", ("timetimeforward1", "30"));
+		Globals.mode = "time";
+		Play.Do ("wait 1");
+		Assert.Null (GameObject.Find ("player1"));
+		WaitFor (() => Play.Text ("hudtextpos0") == "time", 20);
+		Assert.EndsWith ("sec", Play.Text ("hudpos0"));
+		WaitFor (() => GameObject.Find ("posteventstuff") != null, 130);
+		Assert.Equal ("30", PlayerPrefs.GetString ("timetimeforward1"));
+		Assert.False (PlayerPrefs.HasKey ("postimeforward1"));
+		Assert.Equal ("", Globals.prevunlock);
+	}
+
+	[Fact]
+	public void TutorialRaceOnTrackOneFliesItsOwnCamerasAndPausesForHints ()
+	{
+		Play.Start ("1");
+		Play.Do ("wait 1");
+		Assert.Equal (50, GameObject.Find ("thecamera0").transform.position.x, 1);
+		GUIText hint = GameObject.Find ("Tut_Sub").guiText;
+		WaitFor (() => hint.text == "STEER LEFT AND RIGHT", 16);
+		Assert.Equal (0, Time.timeScale);
+		Play.Do ("wait 4.1");
+		Assert.Null (hint.text);
+		Assert.Equal (1, Time.timeScale);
+		WaitFor (() => hint.text == "HOLD BOOST", 10);
+		Assert.Equal (0, Time.timeScale);
 	}
 }
