@@ -1,0 +1,151 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The race on a track level: intro, racing, laps and places, the modes' rules, the finish.</summary>
+public class RaceTests
+{
+	/// <summary>
+	/// Play.Start leaves Globals as the last test left them (re-running their type initializer
+	/// does nothing here), so those these tests rest on are set as at launch.
+	/// </summary>
+	public RaceTests ()
+	{
+		Globals.mode = "race";
+		Globals.direction = "forward";
+		Globals.lev = 1;
+		Globals.players = Globals.progress = 0;
+		Globals.firstTime = Globals.unlocked = 1;
+		Globals.juststarted = true;
+		Globals.prevunlock = Globals.prevunlocklev = Globals.prevunlockdirection = "";
+		Globals.lapmsg = Globals.collisionmsgA = Globals.collisionmsgB = Globals.collisionmsgDIR = -1;
+	}
+
+	/// <summary>Runs half seconds until the condition holds, failing after the given seconds.</summary>
+	static void WaitFor (Func<bool> condition, float seconds)
+	{
+		for (float waited = 0; !condition (); waited += 0.5f) {
+			Assert.True (waited < seconds, "still waiting after " + seconds + " s");
+			Play.Do ("wait 0.5");
+		}
+	}
+
+	[Fact]
+	public void OnePlayerRaceOnTrackOneFromTheMenuToTheUnlock ()
+	{
+		Play.Start ("10", ("FirstTime", "0"));
+		Play.Do ("wait 2");
+		Play.Press ("MenuOK");
+		Play.Do ("wait 1");
+		Play.Press ("MenuOK");
+		WaitFor (() => Play.Level == 1, 5);
+
+		// Three fly-bys, then 3, 2, 1 and GO from the player's own camera.
+		WaitFor (() => Play.Text ("hudtextpos0") == "ready...", 15);
+		Assert.Contains ("texture hudQuad0: count3", Play.Screen ());
+		Assert.Contains ("text placename1: CPU-PLAYER1", Play.Screen ());
+		Play.Do ("wait 3");
+		Assert.Contains ("texture hudQuad0: countGO", Play.Screen ());
+		Play.Do ("wait 1.5");
+		Assert.Equal ("0/3", Play.Text ("hudlap0"));
+		Assert.Equal ("pos", Play.Text ("hudtextpos0"));
+		Assert.Equal ("1st", Play.Text ("hudpos0"));
+		Assert.Equal ("100%", Play.Text ("hudboost0"));
+		int cruising = int.Parse (Play.Text ("hudspeed0"));
+
+		// Typed input: the boost button speeds the bike up and uses the boost; the axis turns it.
+		Play.Do ("hold Fire1", "axis Horizontal 1", "wait 0.5", "release Fire1", "axis Horizontal 0");
+		Assert.True (int.Parse (Play.Text ("hudspeed0")) > cruising);
+		Assert.NotEqual ("100%", Play.Text ("hudboost0"));
+		Assert.NotEqual (0, GameObject.Find ("player0").transform.eulerAngles.z);
+
+		// The lap line: the lap time shows for a second, then the lap count.
+		WaitFor (() => Play.Text ("hudtextlap0") == "best time", 60);
+		Assert.EndsWith ("sec", Play.Text ("hudlap0"));
+		Play.Do ("wait 1.5");
+		Assert.Equal ("1/3", Play.Text ("hudlap0"));
+
+		// The finish: the results show and are saved; MenuOK leads to the title, which opens the
+		// unlock screen for this first win, then (loaded here as that screen would) shows it.
+		WaitFor (() => GameObject.Find ("posteventstuff") != null, 120);
+		Assert.Contains ("texture hudQuad0: finish", Play.Screen ());
+		Assert.Equal ("1", PlayerPrefs.GetString ("posraceforward1"));
+		Assert.NotEqual ("0", PlayerPrefs.GetString ("timeraceforward1", "0"));
+		Assert.Equal ("1", PlayerPrefs.GetString ("upgrades0"));
+		Assert.Equal ("0", PlayerPrefs.GetString ("FirstTime"));
+		Play.Press ("MenuOK");
+		Play.Do ("wait 0.1");
+		Assert.Equal (17, Play.Level);
+		Play.Do ("level 10", "wait 1");
+		Assert.Equal ("NEW UPGRADE UNLOCKED\nNEW TRACKS UNLOCKED", Play.Text ("lbl_unlocktitle"));
+		Assert.StartsWith ("+1 VEHICLE UPGRADE\n" + Globals.track2name, Play.Text ("lbl_unlocks"));
+		Assert.Equal ("1/90", Play.Text ("lbl_completed"));
+	}
+
+	static bool Heard (string sound)
+	{
+		return Play.Do ("show " + sound).Contains ("sound playing");
+	}
+
+	[Fact]
+	public void EliminatorTakesTheLastRacerOutAtEachOfTheFirstFourLaps ()
+	{
+		Play.Start ("2");
+		Globals.mode = "elim";
+		WaitFor (() => Play.Text ("hudlap0") == "0/5", 20);
+		foreach (string voice in new [] { "snd_elim5", "snd_elim4", "snd_elim3", "snd_elim2" })
+			WaitFor (() => Heard (voice), 90);
+		WaitFor (() => GameObject.Find ("posteventstuff") != null, 60);
+		Assert.Equal ("1", PlayerPrefs.GetString ("poselimforward1"));
+		Assert.Equal ("elim", Globals.prevunlock);
+		Assert.Equal ("0", PlayerPrefs.GetString ("upgrades0", "0"));
+	}
+
+	[Fact]
+	public void SurvivalCountdownGainsSevenSecondsALapAndEndsTheRaceAtZero ()
+	{
+		Play.Start ("2");
+		Globals.mode = "survival";
+		WaitFor (() => Play.Text ("hudtextpos0") == "time", 20);
+		Assert.Equal ("1st", Play.Text ("hudlap0"));
+		WaitFor (() => Play.Text ("hudtextlap0") == "best time", 45);
+		Assert.True (Heard ("snd_extend"));
+		Play.Do ("wait 1.5");
+		// 45 s, less a lap of about 38 s and the 1.5 s waited, plus 7.
+		Assert.InRange (int.Parse (Play.Text ("hudpos0").Replace ("sec", "")), 11, 13);
+		WaitFor (() => GameObject.Find ("posteventstuff") != null, 15);
+		Assert.Equal ("0 sec", Play.Text ("hudpos0"));
+		Assert.Equal ("1", PlayerPrefs.GetString ("possurvivalforward1"));
+	}
+
+	[Fact]
+	public void TimeTrialRacesAloneAndKeepsTheBestLapSaved ()
+	{
+		Play.Start ("2", ("timetimeforward1", "30"));
+		Globals.mode = "time";
+		Play.Do ("wait 1");
+		Assert.Null (GameObject.Find ("player1"));
+		WaitFor (() => Play.Text ("hudtextpos0") == "time", 20);
+		Assert.EndsWith ("sec", Play.Text ("hudpos0"));
+		WaitFor (() => GameObject.Find ("posteventstuff") != null, 130);
+		Assert.Equal ("30", PlayerPrefs.GetString ("timetimeforward1"));
+		Assert.False (PlayerPrefs.HasKey ("postimeforward1"));
+		Assert.Equal ("", Globals.prevunlock);
+	}
+
+	[Fact]
+	public void TutorialRaceOnTrackOneFliesItsOwnCamerasAndPausesForHints ()
+	{
+		Play.Start ("1");
+		Play.Do ("wait 1");
+		Assert.Equal (50, GameObject.Find ("thecamera0").transform.position.x, 1);
+		GUIText hint = GameObject.Find ("Tut_Sub").guiText;
+		WaitFor (() => hint.text == "STEER LEFT AND RIGHT", 16);
+		Assert.Equal (0, Time.timeScale);
+		Play.Do ("wait 4.1");
+		Assert.Null (hint.text);
+		Assert.Equal (1, Time.timeScale);
+		WaitFor (() => hint.text == "HOLD BOOST", 10);
+		Assert.Equal (0, Time.timeScale);
+	}
+}
