@@ -5,22 +5,6 @@ using Xunit;
 /// <summary>The race on a track level: intro, racing, laps and places, the modes' rules, the finish.</summary>
 public class RaceTests
 {
-	/// <summary>
-	/// Play.Start leaves Globals as the last test left them (re-running their type initializer
-	/// does nothing here), so those these tests rest on are set as at launch.
-	/// </summary>
-	public RaceTests ()
-	{
-		Globals.mode = "race";
-		Globals.direction = "forward";
-		Globals.lev = 1;
-		Globals.players = Globals.progress = 0;
-		Globals.firstTime = Globals.unlocked = 1;
-		Globals.juststarted = true;
-		Globals.prevunlock = Globals.prevunlocklev = Globals.prevunlockdirection = "";
-		Globals.lapmsg = Globals.collisionmsgA = Globals.collisionmsgB = Globals.collisionmsgDIR = -1;
-	}
-
 	/// <summary>Runs half seconds until the condition holds, failing after the given seconds.</summary>
 	static void WaitFor (Func<bool> condition, float seconds)
 	{
@@ -69,10 +53,10 @@ public class RaceTests
 		// unlock screen for this first win, then (loaded here as that screen would) shows it.
 		WaitFor (() => GameObject.Find ("posteventstuff") != null, 120);
 		Assert.Contains ("texture hudQuad0: finish", Play.Screen ());
-		Assert.Equal ("1", PlayerPrefs.GetString ("posraceforward1"));
+		Assert.Equal ("1", PlayerPrefs.GetString ("posraceforward1", null));
 		Assert.NotEqual ("0", PlayerPrefs.GetString ("timeraceforward1", "0"));
-		Assert.Equal ("1", PlayerPrefs.GetString ("upgrades0"));
-		Assert.Equal ("0", PlayerPrefs.GetString ("FirstTime"));
+		Assert.Equal ("1", PlayerPrefs.GetString ("upgrades0", null));
+		Assert.Equal ("0", PlayerPrefs.GetString ("FirstTime", null));
 		Play.Press ("MenuOK");
 		Play.Do ("wait 0.1");
 		Assert.Equal (17, Play.Level);
@@ -96,7 +80,7 @@ public class RaceTests
 		foreach (string voice in new [] { "snd_elim5", "snd_elim4", "snd_elim3", "snd_elim2" })
 			WaitFor (() => Heard (voice), 90);
 		WaitFor (() => GameObject.Find ("posteventstuff") != null, 60);
-		Assert.Equal ("1", PlayerPrefs.GetString ("poselimforward1"));
+		Assert.Equal ("1", PlayerPrefs.GetString ("poselimforward1", null));
 		Assert.Equal ("elim", Globals.prevunlock);
 		Assert.Equal ("0", PlayerPrefs.GetString ("upgrades0", "0"));
 	}
@@ -115,7 +99,7 @@ public class RaceTests
 		Assert.InRange (int.Parse (Play.Text ("hudpos0").Replace ("sec", "")), 11, 13);
 		WaitFor (() => GameObject.Find ("posteventstuff") != null, 15);
 		Assert.Equal ("0 sec", Play.Text ("hudpos0"));
-		Assert.Equal ("1", PlayerPrefs.GetString ("possurvivalforward1"));
+		Assert.Equal ("1", PlayerPrefs.GetString ("possurvivalforward1", null));
 	}
 
 	[Fact]
@@ -128,8 +112,8 @@ public class RaceTests
 		WaitFor (() => Play.Text ("hudtextpos0") == "time", 20);
 		Assert.EndsWith ("sec", Play.Text ("hudpos0"));
 		WaitFor (() => GameObject.Find ("posteventstuff") != null, 130);
-		Assert.Equal ("30", PlayerPrefs.GetString ("timetimeforward1"));
-		Assert.False (PlayerPrefs.HasKey ("postimeforward1"));
+		Assert.Equal ("30", PlayerPrefs.GetString ("timetimeforward1", null));
+		Assert.False ((PlayerPrefs.GetString ("postimeforward1", null) != null));
 		Assert.Equal ("", Globals.prevunlock);
 	}
 
