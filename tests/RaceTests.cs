@@ -50,7 +50,7 @@ public class RaceTests
 		Assert.Equal ("1/3", Play.Text ("hudlap0"));
 
 		// The finish: the results show and are saved; MenuOK leads to the title, which opens the
-		// unlock screen for this first win, then (loaded here as that screen would) shows it.
+		// unlock screen for this first win, then shows it.
 		WaitFor (() => GameObject.Find ("posteventstuff") != null, 120);
 		Assert.Contains ("texture hudQuad0: finish", Play.Screen ());
 		Assert.Equal ("1", PlayerPrefs.GetString ("posraceforward1", null));
@@ -60,7 +60,8 @@ public class RaceTests
 		Play.Press ("MenuOK");
 		Play.Do ("wait 0.1");
 		Assert.Equal (17, Play.Level);
-		Play.Do ("level 10", "wait 1");
+		WaitFor (() => Play.Level == 10, 10);
+		Play.Do ("wait 1");
 		Assert.Equal ("NEW UPGRADE UNLOCKED\nNEW TRACKS UNLOCKED", Play.Text ("lbl_unlocktitle"));
 		Assert.StartsWith ("+1 VEHICLE UPGRADE\n" + Globals.track2name, Play.Text ("lbl_unlocks"));
 		Assert.Equal ("1/90", Play.Text ("lbl_completed"));
