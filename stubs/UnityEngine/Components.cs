@@ -137,7 +137,14 @@ namespace UnityEngine
 
 	public class TextMesh : Component
 	{
-		public string text = "";
+		string shown = "";
+
+		/// <summary>Set to null it holds "", as Unity's does.</summary>
+		public string text {
+			get { return shown; }
+			set { shown = value ?? ""; }
+		}
+
 		public Color color = Color.white;
 	}
 
