@@ -119,7 +119,7 @@ public class TrailerRig : MonoBehaviour {
                 follower.transform.rotation = GameObject.Find("player0").transform.rotation;
                 // Moves the camera 10 units along its facing from player0's position before it
                 // turns back to look at the driver.
-                follower.transform.Translate(follower.transform.forward*10);
+                follower.transform.Translate(Vector3.forward*10);
                 ((rdlblur2)follower.GetComponent(typeof(rdlblur2))).maskBottom = 2.0F;
             }
         }

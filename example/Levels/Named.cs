@@ -48,6 +48,25 @@ public static partial class Levels
 	/// <summary>The trailer's race: track 5 raced with the camera cutting between shots of player 0.</summary>
 	static void TrailerRace ()
 	{
+		Track (5);
+		Transform player = GameObject.Find ("player0").transform;
+		TrailerRig rig = Scene.Obj ("trailerrig", player).Add<TrailerRig> ();
+		rig.follower = GameObject.Find ("thecamera0");
+		rig.parents = player.gameObject;
+		rig.thedriver = GameObject.Find ("car4");
+		Transform Shot (string name, float x, float y, float z, float yaw)
+		{
+			Transform shot = Scene.Obj (name, player, x, y, z).transform;
+			shot.localEulerAngles = new Vector3 (10, yaw, 0);
+			return shot;
+		}
+		rig.cam1 = Shot ("cam1", 0, 2, -5, 0);
+		rig.cam2 = Shot ("cam2", 0, 1, 5, 180);
+		rig.cam3 = Shot ("cam3", 4, 1, 0, -90);
+		rig.cam4 = Shot ("cam4", -4, 1, 0, 90);
+		rig.cam5 = Shot ("cam5", 0, 8, -2, 0);
+		rig.cam7 = Shot ("cam7", 3, 0.5f, 8, 200);
+		rig.cam9 = Shot ("cam9", 0, 0.3f, -3, 0);
 	}
 
 	/// <summary>Touch instructions: a tapped page (MouseClick over it) in front of the intro it rewinds.</summary>
