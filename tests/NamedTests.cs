@@ -1,0 +1,79 @@
+using UnityEngine;
+using Xunit;
+
+public class NamedTests
+{
+	static GameObject Find (string name)
+	{
+		return GameObject.Find (name);
+	}
+
+	[Fact]
+	public void TrailerToursThePlacesThenLevel5AndShootsTheIntroWithTitlesAndTheTransform ()
+	{
+		Play.Start ("trailertour");
+		Play.Do ("wait 5");
+		Assert.Contains ("texture places: place1", Play.Screen ());
+		Play.Do ("wait 24");
+		Assert.Contains ("texture places: place7", Play.Screen ());
+		CustoTests.Until (() => Play.Level == 5);
+		Assert.Equal (5, Play.Level);
+
+		Play.Start ("trailershots");
+		Play.Do ("wait 15");
+		Assert.Contains ("guitexture caption: caption2 alpha 1.00", Play.Screen ());
+		Vector3 a = Find ("campos2a").transform.position, b = Find ("campos2b").transform.position;
+		Assert.True (Vector3.Distance (Find ("cam").transform.position, (a + b) / 2) < 0.1f);
+		Play.Do ("wait 16");
+		Assert.DoesNotContain ("caption", Play.Screen ());
+		Assert.Contains ("guitexture title: title alpha 1.00", Play.Screen ());
+		Play.Do ("wait 12");
+		Assert.DoesNotContain ("guitexture title", Play.Screen ());
+		Assert.True (Find ("car").animation.IsPlaying ("transform"));
+		Play.Do ("wait 6");
+		Assert.Contains ("guitexture whitefade: whitefade alpha 1.00", Play.Screen ());
+	}
+
+	[Fact]
+	public void TapsPageThroughFivePagesAndTheWrapRewindsTheIntro ()
+	{
+		Play.Start ("instructions");
+		Play.Do ("mouse 640 360", "wait 1");
+		for (int page = 2; page <= 5; page++) {
+			Play.Do ("hold MouseClick", "wait 0.034", "release MouseClick", "wait 1");
+			Assert.Contains ("texture instructions: instructions" + page, Play.Screen ());
+		}
+		IntroLogic intro = Find ("IntroLogic").GetComponent<IntroLogic> ();
+		int before = intro.page;
+		Play.Do ("hold MouseClick", "wait 0.034", "release MouseClick", "wait 0.4");
+		Assert.Contains ("texture instructions: instructions1", Play.Screen ());
+		Assert.InRange (intro.page, before - 30, before - 29);
+		Assert.True (Find ("selectok").audio.isPlaying);
+	}
+
+	[Fact]
+	public void TutorialScreensSlideBlinkToggleTheMessageAndLoad ()
+	{
+		Play.Start ("tutorialscreens");
+		Play.Do ("axis Horizontal 1", "wait 0.034", "axis Horizontal 0", "wait 1.5");
+		Assert.Equal (0, Find ("screen1").transform.position.x);
+		Assert.True (Find ("screen0").transform.position.x < -9);
+
+		Play.Do ("axis Horizontal -1", "wait 0.5", "axis Horizontal 0");
+		Assert.Equal ("LOADING TUTORIAL...", Play.Text ("loadingTitle"));
+		Assert.Equal ("ACTIVATING HOLO-PROJECTORS...\n\nHOLO-PROJECTORS ONLINE", Play.Text ("loadingLines"));
+
+		Play.Press ("MenuCancel");
+		Assert.Contains ("texture msg: msg", Play.Screen ());
+		Play.Do ("wait 1");
+		Play.Press ("MenuCancel");
+		Assert.DoesNotContain ("texture msg:", Play.Screen ());
+
+		bool on = false, off = false;
+		for (int frame = 0; frame < 15; frame++) {
+			Play.Do ("wait 0.034");
+			if (Find ("cr_txt_blink").renderer.enabled) on = true; else off = true;
+		}
+		Assert.True (on && off);
+	}
+}
