@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -32,6 +33,24 @@ public class NamedTests
 		Assert.True (Find ("car").animation.IsPlaying ("transform"));
 		Play.Do ("wait 6");
 		Assert.Contains ("guitexture whitefade: whitefade alpha 1.00", Play.Screen ());
+
+		Play.Start ("trailerrace");
+		TrailerRig rig = Find ("trailerrig").GetComponent<TrailerRig> ();
+		Transform player = Find ("player0").transform, follower = Find ("thecamera0").transform;
+		Play.Do ("wait 2.1");
+		Assert.Equal (1, Globals.istrailer);
+		player.eulerAngles = new Vector3 (0, 90, 0);
+		HashSet<int> shots = new HashSet<int> ();
+		CustoTests.Until (() => {
+			rig.remit = 2;
+			shots.Add (rig.r);
+			return rig.r == 10 && shots.Count > 4;
+		});
+		Assert.True (Vector3.Distance (player.position + player.forward * 10, follower.position) < 0.5f);
+		Play.Do ("wait 0.034");
+		Assert.True (Vector3.Distance ((Find ("car4").transform.position - follower.position).normalized, follower.forward) < 0.01f);
+		// Play.Start does not put Globals back (see the report), so the race tests after this one would run as a trailer.
+		Globals.istrailer = 0;
 	}
 
 	[Fact]
@@ -75,5 +94,32 @@ public class NamedTests
 			if (Find ("cr_txt_blink").renderer.enabled) on = true; else off = true;
 		}
 		Assert.True (on && off);
+	}
+
+	[Fact]
+	public void SceneryMovesSpinsScrollsFadesAndRespawns ()
+	{
+		Play.Start ("3");
+		Transform car = Find ("trafficcar").transform;
+		GUITexture drop = Find ("raindrop").guiTexture;
+		float leastZ = 0, leastAlpha = 1;
+		for (int frame = 0; frame < 150; frame++) {
+			Play.Do ("wait 0.034");
+			leastZ = Mathf.Min (leastZ, car.localPosition.z);
+			leastAlpha = Mathf.Min (leastAlpha, drop.color.a);
+		}
+		Assert.True (leastZ < -15 && car.localPosition.z > leastZ);
+		Assert.True (leastAlpha < 0.1f && drop.color.a > 0.3f);
+		Assert.Equal (Find ("thecamera0").transform.position, Find ("rain").transform.position);
+
+		Play.Start ("8");
+		Play.Do ("wait 3.5");
+		Assert.True (Find ("adboard").renderer.material.mainTextureOffset.x > 0);
+		Assert.Equal (0, Find ("billboard").transform.position.x);
+
+		Play.Start ("12");
+		Play.Do ("wait 1");
+		Assert.True (Find ("orbit").transform.eulerAngles.y > 25);
+		Assert.Equal (10 * 1280 / 720f, Find ("backdrop").transform.localScale.x, 3);
 	}
 }
