@@ -42,9 +42,10 @@ public class NamedTests
 		player.eulerAngles = new Vector3 (0, 90, 0);
 		HashSet<int> shots = new HashSet<int> ();
 		CustoTests.Until (() => {
-			rig.remit = 2;
 			shots.Add (rig.r);
-			return rig.r == 10 && shots.Count > 4;
+			if (rig.r == 10 && shots.Count > 4) return true;
+			rig.remit = 2;
+			return false;
 		});
 		Assert.True (Vector3.Distance (player.position + player.forward * 10, follower.position) < 0.5f);
 		Play.Do ("wait 0.034");
