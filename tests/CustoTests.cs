@@ -41,9 +41,9 @@ public class CustoTests
 		Assert.Equal ("BOB", Play.Text ("playerName"));
 		Assert.Equal ("REMAINING UPGRADES: 3", Play.Text ("upgrades"));
 		Assert.Equal (1.1f, Saved ("modaccel0"), 3);
-		Assert.Equal ("0", PlayerPrefs.GetString ("upgrades0"));
+		Assert.Equal ("0", PlayerPrefs.GetString ("upgrades0", ""));
 		Play.Do ("hold MenuColourSwap", "wait 0.034", "release MenuColourSwap");
-		Assert.Equal ("2", PlayerPrefs.GetString ("p1colour"));
+		Assert.Equal ("2", PlayerPrefs.GetString ("p1colour", ""));
 		Assert.Equal (new Color (0, 1, 0), GameObject.Find ("baselight1").light.color);
 		Push ("MenuUD", 1);
 		for (int slider = 0; slider < 3; slider++) {
@@ -58,7 +58,7 @@ public class CustoTests
 		Until (() => Play.Level != 12);
 		Assert.Equal (Globals.lvl_tutorial, Play.Level);
 		Assert.Equal (3, Globals.nextlev);
-		Assert.Equal ("0", PlayerPrefs.GetString ("upgrades1"));
+		Assert.Equal ("0", PlayerPrefs.GetString ("upgrades1", ""));
 		Assert.Equal (0.6f, Saved ("modaccel1"), 3);
 		Assert.Equal (1.1f, Saved ("modweight1"), 3);
 		Assert.Equal (0.8f, Saved ("modsteering1"), 3);

@@ -39,7 +39,7 @@ public class NamedTests
 		Transform player = Find ("player0").transform, follower = Find ("thecamera0").transform;
 		Play.Do ("wait 2.1");
 		Assert.Equal (1, Globals.istrailer);
-		player.eulerAngles = new Vector3 (0, 90, 0);
+		player.eulerAngles = new Vector3 (0, 90, 0); // as in a bend, where facing matters
 		HashSet<int> shots = new HashSet<int> ();
 		CustoTests.Until (() => {
 			shots.Add (rig.r);
@@ -47,11 +47,10 @@ public class NamedTests
 			rig.remit = 2;
 			return false;
 		});
+		Assert.Equal (10, rig.r);
 		Assert.True (Vector3.Distance (player.position + player.forward * 10, follower.position) < 0.5f);
 		Play.Do ("wait 0.034");
 		Assert.True (Vector3.Distance ((Find ("car4").transform.position - follower.position).normalized, follower.forward) < 0.01f);
-		// Play.Start does not put Globals back (see the report), so the race tests after this one would run as a trailer.
-		Globals.istrailer = 0;
 	}
 
 	[Fact]
