@@ -4,8 +4,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum Space { World, Self }
-
 	public class Transform : Component
 	{
 		Transform parentTransform;
@@ -80,14 +78,10 @@ namespace UnityEngine
 			return new Vector3 (p.x / s.x, p.y / s.y, p.z / s.z);
 		}
 
+		/// <summary>Moves along the transform's own axes.</summary>
 		public void Translate (Vector3 move)
 		{
-			Translate (move, Space.Self);
-		}
-
-		public void Translate (Vector3 move, Space space)
-		{
-			position += space == Space.Self ? rotation * move : move;
+			position += rotation * move;
 		}
 
 		public void Translate (float x, float y, float z)
@@ -95,21 +89,10 @@ namespace UnityEngine
 			Translate (new Vector3 (x, y, z));
 		}
 
-		public void Rotate (Vector3 euler)
-		{
-			Rotate (euler, Space.Self);
-		}
-
-		public void Rotate (Vector3 euler, Space space)
-		{
-			Quaternion turn = Quaternion.Euler (euler);
-			if (space == Space.Self) localRotation = localRotation * turn;
-			else rotation = turn * rotation;
-		}
-
+		/// <summary>Turns round the transform's own axes.</summary>
 		public void Rotate (float x, float y, float z)
 		{
-			Rotate (new Vector3 (x, y, z));
+			localRotation = localRotation * Quaternion.Euler (x, y, z);
 		}
 
 		public void LookAt (Vector3 target)
