@@ -49,6 +49,8 @@ public static class Host
 				break;
 			case "level":
 				if (!PlayerLoop.IsLevel (rest)) throw new ArgumentException ("no level " + rest);
+				// A track loaded here, not from the track map, saves its results under its own number.
+				if (int.TryParse (rest, out int track) && track >= Globals.lvl_track1 && track <= Globals.lvl_track9) Globals.lev = track;
 				PlayerLoop.Load (rest);
 				output.AppendLine (Level ());
 				break;
@@ -105,7 +107,7 @@ public static class Host
 		return output.ToString ();
 	}
 
-	/// <summary>One object: active, pose, renderer and texture, text, colour alpha, sound.</summary>
+	/// <summary>One object: active, pose, renderer, texture, its offset and the material's floats, text, colour alpha, animation, sound and volume.</summary>
 	public static string ShowObject (string name)
 	{
 		GameObject go = Shown (false).FirstOrDefault (g => g.name == name);
@@ -116,13 +118,18 @@ public static class Host
 		output.Append (" position " + t.position + " rotation " + t.eulerAngles + " scale " + t.localScale);
 		if (go.renderer != null) {
 			output.Append (" renderer " + (go.renderer.enabled ? "on" : "off"));
-			if (go.renderer.material.mainTexture != null) output.Append (" texture " + go.renderer.material.mainTexture.name);
+			Material material = go.renderer.material;
+			if (material.mainTexture != null) output.Append (" texture " + material.mainTexture.name);
+			Vector2 offset = material.mainTextureOffset;
+			if (offset.x != 0 || offset.y != 0) output.Append (FormattableString.Invariant ($" offset {offset.x:0.00} {offset.y:0.00}"));
+			foreach (var property in material.floats) output.Append (FormattableString.Invariant ($" {property.Key} {property.Value:0.00}"));
 		}
 		TextMesh mesh = go.GetComponent<TextMesh> ();
 		if (mesh != null) output.Append (" text \"" + OneLine (mesh.text) + "\"" + FormattableString.Invariant ($" alpha {mesh.color.a:0.00}"));
 		if (go.guiText != null) output.Append (" guitext " + (go.guiText.enabled ? "on" : "off") + " \"" + OneLine (go.guiText.text) + "\"");
 		if (go.guiTexture != null) output.Append (" guitexture " + (go.guiTexture.enabled ? "on" : "off") + FormattableString.Invariant ($" alpha {go.guiTexture.color.a:0.00}") + (go.guiTexture.texture != null ? " " + go.guiTexture.texture.name : ""));
-		if (go.audio != null) output.Append (go.audio.isPlaying ? " sound playing" : " sound stopped");
+		if (go.animation != null) output.Append (" animation " + (go.animation.playing != null && go.animation.IsPlaying (go.animation.playing) ? go.animation.playing : "none"));
+		if (go.audio != null) output.Append ((go.audio.isPlaying ? " sound playing" : " sound stopped") + FormattableString.Invariant ($" volume {go.audio.volume:0.00}"));
 		return output.AppendLine ().ToString ();
 	}
 

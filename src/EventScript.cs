@@ -45,7 +45,7 @@ public class EventScript : MonoBehaviour
 	}
 	
 	// The hovered event shows its saved result on this track and direction, with the keys MapScript
-	// reads; a click picks the event and fades out to bike customisation.
+	// reads (time trial saves no place); a click picks the event and fades out to bike customisation.
 	void UpdateEvent(GameObject button, string mode, string eventname)
 	{
 		if (button.GetComponent<Button>().hovered == 1 && gameObject.GetComponent<ButtonGroup>().actived == 3)
@@ -56,7 +56,7 @@ public class EventScript : MonoBehaviour
 			GameObject.Find("lbl_eventname").GetComponent<TextMesh>().text = eventname;
 			GameObject.Find("lbl_eventstats").GetComponent<TextMesh>().text = "NOT TRIED";
 			if (besttime != "0")
-				GameObject.Find("lbl_eventstats").GetComponent<TextMesh>().text = "POSITION: " + pos + "\nTIME: " + besttime;
+				GameObject.Find("lbl_eventstats").GetComponent<TextMesh>().text = (mode == "time" ? "" : "POSITION: " + pos + "\n") + "TIME: " + besttime;
 		}
 		
 		if (button.GetComponent<Button>().clicked == 1) 

@@ -263,13 +263,15 @@ public class GameLogic : MonoBehaviour
 
 		DoPlayThru();
 		// Each racer starts on the path. In reverse it is turned round first; DoIntro turns it
-		// back only while it puts the camera at the pose kept above.
+		// back only while it puts the camera at the pose kept above. Turned round, it crosses the
+		// lap line just after the start, which opens lap 0.
 		for (i = 0; i < numberofplayers; i++)
 		{
 			cam = GameObject.Find(RuntimeServices.op_Addition("player", i)).transform;
 			if (Globals.direction == "reverse")
 			{
 				cam.Rotate(0, 180, 0);
+				laps[i] = -1;
 			}
 
 			FindFirstPoint();
@@ -386,7 +388,8 @@ public class GameLogic : MonoBehaviour
 			}
 		}
 
-		// The HUD waits while checkLaps shows lap times, then shows speed, boost and laps done.
+		// The HUD waits while checkLaps shows lap times or a hit shows "impact", then shows speed,
+		// boost and laps done, from none to the total.
 		if (waitforhud > 0)
 		{
 			waitforhud = waitforhud - Time.deltaTime;
@@ -397,7 +400,7 @@ public class GameLogic : MonoBehaviour
 			{
 				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudspeed", ic)).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(string.Empty, (int)(accel[ic] * 100));
 				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudboost", ic)).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, (int)(boostamount[ic] * 100)), "%");
-				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudlap", ic)).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, laps[ic]), "/"), totallaps[ic]);
+				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudlap", ic)).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, Mathf.Clamp(laps[ic], 0, totallaps[ic])), "/"), totallaps[ic]);
 				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudtextspeed", ic)).GetComponent(typeof(TextMesh))).text = "speed";
 				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudtextboost", ic)).GetComponent(typeof(TextMesh))).text = "boost";
 				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudtextlap", ic)).GetComponent(typeof(TextMesh))).text = "lap";
@@ -1178,6 +1181,7 @@ public class GameLogic : MonoBehaviour
 					}
 
 					eliminated[Globals.lapmsg] = 1;
+					ghost[Globals.lapmsg] = 1;
 				}
 			}
 
@@ -1185,7 +1189,7 @@ public class GameLogic : MonoBehaviour
 			// less skips it, which blocks a crossing right at the start.
 			if (Globals.lapmsg <= Globals.players && !(raceTime[Globals.lapmsg] <= 1))
 			{
-				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudlap", Globals.lapmsg)).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, laps[Globals.lapmsg]), "/"), totallaps[Globals.lapmsg]);
+				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudlap", Globals.lapmsg)).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, Mathf.Clamp(laps[Globals.lapmsg], 0, totallaps[Globals.lapmsg])), "/"), totallaps[Globals.lapmsg]);
 				if (laps[Globals.lapmsg] > 0)
 				{
 					int b = 0;
@@ -1227,10 +1231,10 @@ public class GameLogic : MonoBehaviour
 					}
 				}
 
-				// In single-player, the lap HUD shows best and last lap times in whole seconds.
-				// waitforhud is set so that checkPositions and the other HUD writers leave this
-				// text alone for a while.
-				if (Globals.players == 0)
+				// In single-player, the lap HUD shows best and last lap times in whole seconds once
+				// a lap is done. waitforhud is set so that checkPositions and the other HUD writers
+				// leave this text alone for a while.
+				if (Globals.players == 0 && laps[Globals.lapmsg] > 0)
 				{
 					waitforhud = 1;
 					((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudspeed", Globals.lapmsg)).GetComponent(typeof(TextMesh))).text = string.Empty;
@@ -1447,6 +1451,16 @@ public class GameLogic : MonoBehaviour
 			if (d.isshaking != 0)
 			{
 				((DriverAnimLogic)GameObject.Find(RuntimeServices.op_Addition("driver", Globals.collisionmsgB)).GetComponent(typeof(DriverAnimLogic))).playshunt = 1;
+			}
+
+			// A human racer that is hit has its lap label read "impact" while the HUD waits.
+			for (int f = 0; f <= Globals.players; f++)
+			{
+				if (f == Globals.collisionmsgA && (c.iscrashing != 0 || c.isshaking != 0) || f == Globals.collisionmsgB && (d.iscrashing != 0 || d.isshaking != 0))
+				{
+					waitforhud = 1;
+					((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudtextlap", f)).GetComponent(typeof(TextMesh))).text = "impact";
+				}
 			}
 
 			Globals.collisionmsgA = -1;

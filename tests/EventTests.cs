@@ -27,7 +27,7 @@ public class EventTests
 		Play.Do ("wait 1");
 		Step (-1);
 		Assert.Equal ("TIME TRIAL", Play.Text ("lbl_eventname"));
-		Assert.Equal ("POSITION: 0\nTIME: 61.5", Play.Text ("lbl_eventstats"));
+		Assert.Equal ("TIME: 61.5", Play.Text ("lbl_eventstats"));
 		Play.Press ("MenuOK");
 		Play.Do ("wait 2");
 		Assert.Equal ("time", Globals.mode);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -67,6 +68,31 @@ public class RaceTests
 		Assert.Equal ("1/90", Play.Text ("lbl_completed"));
 	}
 
+	[Fact]
+	public void ReverseRaceCountsOnlyRealLapsAndSavesARealLapTime ()
+	{
+		Play.Start ("2");
+		Globals.direction = "reverse";
+		WaitFor (() => Play.Text ("hudlap0") == "0/3", 30);
+		float go = Time.time;
+		// Turned round, the racers cross the lap line just after the start, which is no lap; each
+		// lap done shows its time.
+		List<float> lapsDone = new List<float> ();
+		bool timing = false;
+		WaitFor (() => {
+			if (Play.Text ("hudlap0").EndsWith ("sec") && !timing) lapsDone.Add (Time.time - go);
+			timing = Play.Text ("hudlap0").EndsWith ("sec");
+			return GameObject.Find ("posteventstuff") != null;
+		}, 200);
+		Assert.Equal (3, lapsDone.Count);
+		Assert.True (lapsDone [0] > 30, "a lap after " + lapsDone [0] + " s");
+		Assert.InRange (float.Parse (PlayerPrefs.GetString ("timeracereverse2", "0")), 30, 60);
+		// The finished racer drives on, and its lap count stays at the total.
+		Play.Do ("wait 60");
+		WaitFor (() => !Play.Text ("hudlap0").EndsWith ("sec"), 20);
+		Assert.Equal ("3/3", Play.Text ("hudlap0"));
+	}
+
 	static bool Heard (string sound)
 	{
 		return Play.Do ("show " + sound).Contains ("sound playing");
@@ -81,7 +107,9 @@ public class RaceTests
 		foreach (string voice in new [] { "snd_elim5", "snd_elim4", "snd_elim3", "snd_elim2" })
 			WaitFor (() => Heard (voice), 90);
 		WaitFor (() => GameObject.Find ("posteventstuff") != null, 60);
-		Assert.Equal ("1", PlayerPrefs.GetString ("poselimforward1", null));
+		Assert.Equal ("1", PlayerPrefs.GetString ("poselimforward2", null));
+		GameLogic logic = GameObject.Find ("GameLogic").GetComponent<GameLogic> ();
+		Assert.Equal (logic.eliminated, logic.ghost);
 		Assert.Equal ("elim", Globals.prevunlock);
 		Assert.Equal ("0", PlayerPrefs.GetString ("upgrades0", "0"));
 	}
@@ -100,21 +128,21 @@ public class RaceTests
 		Assert.InRange (int.Parse (Play.Text ("hudpos0").Replace ("sec", "")), 11, 13);
 		WaitFor (() => GameObject.Find ("posteventstuff") != null, 15);
 		Assert.Equal ("0 sec", Play.Text ("hudpos0"));
-		Assert.Equal ("1", PlayerPrefs.GetString ("possurvivalforward1", null));
+		Assert.Equal ("1", PlayerPrefs.GetString ("possurvivalforward2", null));
 	}
 
 	[Fact]
 	public void TimeTrialRacesAloneAndKeepsTheBestLapSaved ()
 	{
-		Play.Start ("2", ("timetimeforward1", "30"));
+		Play.Start ("2", ("timetimeforward2", "30"));
 		Globals.mode = "time";
 		Play.Do ("wait 1");
 		Assert.Null (GameObject.Find ("player1"));
 		WaitFor (() => Play.Text ("hudtextpos0") == "time", 20);
 		Assert.EndsWith ("sec", Play.Text ("hudpos0"));
 		WaitFor (() => GameObject.Find ("posteventstuff") != null, 130);
-		Assert.Equal ("30", PlayerPrefs.GetString ("timetimeforward1", null));
-		Assert.False ((PlayerPrefs.GetString ("postimeforward1", null) != null));
+		Assert.Equal ("30", PlayerPrefs.GetString ("timetimeforward2", null));
+		Assert.False ((PlayerPrefs.GetString ("postimeforward2", null) != null));
 		Assert.Equal ("", Globals.prevunlock);
 	}
 
@@ -132,5 +160,12 @@ public class RaceTests
 		Assert.Equal (1, Time.timeScale);
 		WaitFor (() => hint.text == "HOLD BOOST", 10);
 		Assert.Equal (0, Time.timeScale);
+		// The last hint waits for the player's first impact, and shows once.
+		WaitFor (() => hint.text == "RAM OTHER RIDERS", 130);
+		Assert.Equal ("impact", Play.Text ("hudtextlap0"));
+		Assert.Equal (0, Time.timeScale);
+		Play.Do ("wait 4.1");
+		WaitFor (() => Play.Text ("hudtextlap0") == "impact" && Time.timeScale == 1, 60);
+		Assert.Null (hint.text);
 	}
 }

@@ -40,7 +40,7 @@ namespace UnityEngine
 		readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture> ();
 		readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2> ();
 		readonly Dictionary<string, Vector2> scales = new Dictionary<string, Vector2> ();
-		readonly Dictionary<string, float> floats = new Dictionary<string, float> ();
+		public readonly Dictionary<string, float> floats = new Dictionary<string, float> ();
 		readonly Dictionary<string, Color> colors = new Dictionary<string, Color> ();
 
 		public Shader shader;

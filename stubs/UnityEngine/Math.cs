@@ -255,6 +255,7 @@ namespace UnityEngine
 		public static int RoundToInt (float f) { return (int)Math.Round (f, MidpointRounding.ToEven); }
 		public static int FloorToInt (float f) { return (int)Math.Floor (f); }
 		public static float Clamp (float v, float min, float max) { return v < min ? min : v > max ? max : v; }
+		public static int Clamp (int v, int min, int max) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01 (float v) { return Clamp (v, 0, 1); }
 		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp01 (t); }
 
@@ -269,6 +270,11 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random source = new System.Random (1);
+
+		public static void InitState (int seed)
+		{
+			source = new System.Random (seed);
+		}
 
 		/// <summary>A whole number from min up to, not including, max.</summary>
 		public static int Range (int min, int max)
