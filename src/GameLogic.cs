@@ -306,6 +306,14 @@ public class GameLogic : MonoBehaviour
 
 	public virtual void Update()
 	{
+		// After the fly-bys the black fade clears at their rate and stays clear.
+		if (!(introloop[0] < 3) && GameObject.Find("blackfade").GetComponent<GUITexture>().color.a > 0)
+		{
+			Color fade = GameObject.Find("blackfade").GetComponent<GUITexture>().color;
+			fade.a = fade.a - Time.deltaTime * 2;
+			GameObject.Find("blackfade").GetComponent<GUITexture>().color = fade;
+		}
+
 		if (introloop[0] < 6)
 		{
 			DoIntro();

@@ -31,6 +31,8 @@ public class RaceTests
 		Assert.Contains ("text placename1: CPU-PLAYER1", Play.Screen ());
 		Play.Do ("wait 3");
 		Assert.Contains ("texture hudQuad0: countGO", Play.Screen ());
+		GUITexture fade = GameObject.Find ("blackfade").guiTexture;
+		Assert.True (fade.color.a <= 0);
 		Play.Do ("wait 1.5");
 		Assert.Equal ("0/3", Play.Text ("hudlap0"));
 		Assert.Equal ("pos", Play.Text ("hudtextpos0"));
@@ -49,6 +51,7 @@ public class RaceTests
 		Assert.EndsWith ("sec", Play.Text ("hudlap0"));
 		Play.Do ("wait 1.5");
 		Assert.Equal ("1/3", Play.Text ("hudlap0"));
+		Assert.True (fade.color.a <= 0);
 
 		// The finish: the results show and are saved; MenuOK leads to the title, which opens the
 		// unlock screen for this first win, then shows it.
