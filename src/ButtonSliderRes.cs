@@ -43,8 +43,7 @@ public class ButtonSliderRes : MonoBehaviour
 		// If no entry matches the current screen, the second-to-last entry is used as the starting
 		// index.
 		val = res.Length - 2;
-		// The loop stops before max, so the last resolution is never matched here.
-		for (int i = 0; i < max; i++) {
+		for (int i = 0; i <= max; i++) {
 			if (res [i].width == Screen.width && res [i].height == Screen.height) {
 				val = i;
 			}

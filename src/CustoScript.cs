@@ -106,28 +106,26 @@ public class CustoScript : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Only seeds a colour for players 1 to 3 when none is saved yet ("0" counts as unset). Each of
+	/// Only seeds a colour for players 1 to 3 when none is saved yet. Each of
 	/// them gets a different default, col2 to col4, so they don't share a colour.
 	/// </summary>
 	public virtual void RandomiseCol()
 	{
-		// Because "0" is treated as unset, a player who deliberately picks col1 (index 0) is reset
-		// to the default here on the next Start.
-		if (PlayerPrefs.GetString("p1colour", "0") == "0")
+		if (PlayerPrefs.GetString("p1colour", string.Empty) == string.Empty)
 		{
 			PlayerPrefs.SetString("p1colour", "1");
 			PlayerPrefs.SetString("p1colourR", ((string.Empty + col2.r) as string));
 			PlayerPrefs.SetString("p1colourG", ((string.Empty + col2.g) as string));
 			PlayerPrefs.SetString("p1colourB", ((string.Empty + col2.b) as string));
 		}
-		if (PlayerPrefs.GetString("p2colour", "0") == "0")
+		if (PlayerPrefs.GetString("p2colour", string.Empty) == string.Empty)
 		{
 			PlayerPrefs.SetString("p2colour", "2");
 			PlayerPrefs.SetString("p2colourR", ((string.Empty + col3.r) as string));
 			PlayerPrefs.SetString("p2colourG", ((string.Empty + col3.g) as string));
 			PlayerPrefs.SetString("p2colourB", ((string.Empty + col3.b) as string));
 		}
-		if (PlayerPrefs.GetString("p3colour", "0") == "0")
+		if (PlayerPrefs.GetString("p3colour", string.Empty) == string.Empty)
 		{
 			PlayerPrefs.SetString("p3colour", "3");
 			PlayerPrefs.SetString("p3colourR", ((string.Empty + col4.r) as string));

@@ -1697,9 +1697,9 @@ public class GameLogic : MonoBehaviour
 			}
 
 			ic = 0;
-			// The step clause sets the rotation after the body sets the position. Lerping Euler
-			// angles can spin the long way round when the angles wrap past 360.
-			for (; ic <= Globals.players;GameObject.Find(RuntimeServices.op_Addition("thecamera", ic)).transform.eulerAngles = Linear(intropointA.eulerAngles, intropointB.eulerAngles, camt), ic++)
+			// The step clause sets the rotation after the body sets the position, turning the
+			// shorter way round.
+			for (; ic <= Globals.players;GameObject.Find(RuntimeServices.op_Addition("thecamera", ic)).transform.rotation = Quaternion.Lerp(intropointA.rotation, intropointB.rotation, camt), ic++)
 			{
 				GameObject.Find(RuntimeServices.op_Addition("thecamera", ic)).transform.position = Linear(intropointA.position, intropointB.position, camt);
 			}

@@ -367,11 +367,11 @@
         for (int i = 0; i < audios.Length; i++)
         {
             if (soundoff == 1) {
-                audios[i].audio.mute = true;
+                audios[i].mute = true;
             }
             if (soundoff == 0)
             {
-                audios[i].audio.mute = false;
+                audios[i].mute = false;
             }
         }                  
     }

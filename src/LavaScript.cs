@@ -23,7 +23,7 @@ public class LavaScript : MonoBehaviour
         // Offset steps only every 0.04 s (3/75), giving a deliberately choppy animation.
         if (stutter > (3 / 75f))
         {
-            offsetX += Time.deltaTime * (speed * 3);
+            offsetX += stutter * (speed * 3);
             stutter = 0;
         }
    

@@ -16,7 +16,7 @@ public class ScrollFast : MonoBehaviour
 
 		if (stutter > 0.04f)
 		{
-			offsetX += (Time.deltaTime *(speed*3));
+			offsetX += (stutter *(speed*3));
 			stutter = 0;
 		}
 		float offsetY = 0;

@@ -54,7 +54,9 @@ public class TrailerRig : MonoBehaviour {
         // current shot continues.
         if (remit > 2) {
             remit = 0;
-            r = UnityEngine.Random.Range(0, 11);
+            int roll = UnityEngine.Random.Range(0, 11);
+            if (roll == 0) return;
+            r = roll;
             if (r == 1) {
                 ParentObj();
                 follower.transform.position = cam1.position;

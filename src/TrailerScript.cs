@@ -110,9 +110,10 @@ public class TrailerScript : MonoBehaviour
 		if (go > 1) 
 		{
 			go += Time.deltaTime;
-			// Fast turn until yaw drops to 30 degrees, then a slow drift. At 120 degrees per
-			// second, going from 90 to 30 takes about half a second.
-			if (transform.eulerAngles.y > 30) 
+			// Fast turn until yaw drops to 30 degrees, then a slow drift, which carries on past 0
+			// where the yaw wraps to 359. At 120 degrees per second, going from 90 to 30 takes
+			// about half a second.
+			if (transform.eulerAngles.y > 30 && transform.eulerAngles.y < 180) 
 			{
 				transform.Rotate(0, -120 * Time.deltaTime, 0);
 				float movedX = pl.transform.position.x + 8 * Time.deltaTime;
@@ -123,7 +124,7 @@ public class TrailerScript : MonoBehaviour
 				pl.transform.position = assignedPos = movedPos;
 				pl.light.intensity = pl.light.intensity + Time.deltaTime * 2;
 			}
-			if (transform.eulerAngles.y <= 30) 
+			if (transform.eulerAngles.y <= 30 || transform.eulerAngles.y >= 180) 
 			{
 				transform.Rotate(0, -10 * Time.deltaTime, 0);
 				float movedX = pl.transform.position.x + 0.5f * Time.deltaTime;

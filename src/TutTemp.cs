@@ -154,7 +154,7 @@ public class TutTemp : MonoBehaviour
 				GameObject.Find("msgTxt").renderer.enabled = true;
 			}
 		}
-		else
+		else if (GameObject.Find("msg") != null)
 		{
 			GameObject.Find("msg").renderer.enabled = false;
 			GameObject.Find("msgTxt").renderer.enabled = false;

@@ -29,9 +29,9 @@ public class UFOAnim : MonoBehaviour
 		}
 		
 		transform.Rotate(direction.x * step, direction.y * step, direction.z * step);
-		// The sine is added to the current y every frame rather than to a base height, so this
-		// moves by a per-frame velocity and is not a fixed oscillation.
-		float bobY = transform.position.y + Mathf.Sin(Time.time + offset) * .5f * moveDist;
+		// The sine is a vertical speed scaled by the frame time, so the height bobs by half of
+		// moveDist either way at any frame rate.
+		float bobY = transform.position.y + Mathf.Sin(Time.time + offset) * .5f * moveDist * Time.deltaTime;
 		
 		
 		Vector3 pos = transform.position;

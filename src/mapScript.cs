@@ -319,8 +319,7 @@ public class MapScript : UnityEngine.MonoBehaviour
 			renderworld.transform.localScale = scale;
 			
 			// A click is acted on only while the button is also hovered. Clearing "clicked" keeps
-			// the selection from repeating every frame. The click is accepted even when the button
-			// is locked, because the lock check comes after it.
+			// the selection from repeating every frame. A locked button never sets "clicked".
 			if(track1.GetComponent<Button>().clicked == 1)
 			{
 				eventSel.GetComponent<ButtonGroup>().actived = 1;

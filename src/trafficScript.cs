@@ -13,7 +13,7 @@ public class trafficScript : MonoBehaviour {
 	public float offset = 0;
 	
 	public virtual void  Start (){
-		start = transform.localPosition.z;
+		start = (dir == 2) ? transform.localPosition.y : transform.localPosition.z;
 		// Random.Range with integers returns 0, 1 or 2, delaying the start by up to two seconds.
 		offset = Random.Range (0, 3);
 	}
@@ -47,8 +47,7 @@ public class trafficScript : MonoBehaviour {
 				pos.y = transform.localPosition.y + speed * Time.deltaTime;
 				transform.localPosition = pos;
 			}
-			// Resets y to start, which was taken from z, so it suits only objects whose start z
-			// matches the intended y.
+			// Resets y to start, which for dir 2 was taken from y.
 			if ((dir == 2) && (transform.localPosition.y > limit)) {
 				Vector3 pos = transform.localPosition;
 				pos.y = start;

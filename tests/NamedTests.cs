@@ -13,7 +13,9 @@ public class NamedTests
 	public void TrailerToursThePlacesThenLevel5AndShootsTheIntroWithTitlesAndTheTransform ()
 	{
 		Play.Start ("trailertour");
-		Play.Do ("wait 5");
+		Play.Do ("wait 3.9");
+		Assert.True (Find ("places").transform.eulerAngles.y > 350); // the slow drift past 0
+		Play.Do ("wait 1.1");
 		Assert.Contains ("texture places: place1", Play.Screen ());
 		Play.Do ("wait 24");
 		Assert.Contains ("texture places: place7", Play.Screen ());
@@ -94,21 +96,27 @@ public class NamedTests
 			if (Find ("cr_txt_blink").renderer.enabled) on = true; else off = true;
 		}
 		Assert.True (on && off);
+		Object.Destroy (Find ("msg"));
+		Play.Do ("wait 0.1");
 	}
 
 	[Fact]
 	public void SceneryMovesSpinsScrollsFadesAndRespawns ()
 	{
 		Play.Start ("3");
-		Transform car = Find ("trafficcar").transform;
+		Transform car = Find ("trafficcar").transform, lift = Find ("traffic").transform.GetChild (2);
+		lift.localPosition = new Vector3 (8, -5, 0); // rises from a height other than its depth
 		GUITexture drop = Find ("raindrop").guiTexture;
-		float leastZ = 0, leastAlpha = 1;
+		float leastZ = 0, leastAlpha = 1, wrapY = 0;
 		for (int frame = 0; frame < 150; frame++) {
+			float y = lift.localPosition.y;
 			Play.Do ("wait 0.034");
+			if (lift.localPosition.y < y) wrapY = lift.localPosition.y;
 			leastZ = Mathf.Min (leastZ, car.localPosition.z);
 			leastAlpha = Mathf.Min (leastAlpha, drop.color.a);
 		}
 		Assert.True (leastZ < -15 && car.localPosition.z > leastZ);
+		Assert.Equal (-5, wrapY);
 		Assert.True (leastAlpha < 0.1f && drop.color.a > 0.3f);
 		Assert.Equal (Find ("thecamera0").transform.position, Find ("rain").transform.position);
 
@@ -118,7 +126,9 @@ public class NamedTests
 		Assert.Equal (0, Find ("billboard").transform.position.x);
 
 		Play.Start ("12");
+		Find ("orbit").GetComponent<UFOAnim> ().moveDist = 1;
 		Play.Do ("wait 1");
+		Assert.InRange (Find ("orbit").transform.position.y, 0, 0.5f); // a small bob
 		Assert.True (Find ("orbit").transform.eulerAngles.y > 25);
 		Assert.Equal (10 * 1280 / 720f, Find ("backdrop").transform.localScale.x, 3);
 	}

@@ -32,14 +32,15 @@ public class PresetTests
 	{
 		Play.Start (null);
 		AudioSource music = new GameObject ("music").AddComponent<AudioSource> ();
+		AudioSource second = music.gameObject.AddComponent<AudioSource> ();
 		AudioSource hidden = new GameObject ("hidden").AddComponent<AudioSource> ();
 		hidden.gameObject.active = false;
 		Globals.soundoff = 1;
 		Globals.ToggleSound ();
-		Assert.True (music.mute);
+		Assert.True (music.mute && second.mute);
 		Assert.False (hidden.mute);
 		Globals.soundoff = 0;
 		Globals.ToggleSound ();
-		Assert.False (music.mute);
+		Assert.False (music.mute || second.mute);
 	}
 }

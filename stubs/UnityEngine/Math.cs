@@ -195,6 +195,13 @@ namespace UnityEngine
 			return q.Normalised ();
 		}
 
+		/// <summary>Blends the shorter way round from a to b and normalises the result.</summary>
+		public static Quaternion Lerp (Quaternion a, Quaternion b, float t)
+		{
+			float s = a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w < 0 ? -1 : 1;
+			return new Quaternion (a.x + (s * b.x - a.x) * t, a.y + (s * b.y - a.y) * t, a.z + (s * b.z - a.z) * t, a.w + (s * b.w - a.w) * t).Normalised ();
+		}
+
 		Quaternion Normalised ()
 		{
 			float m = (float)Math.Sqrt (x * x + y * y + z * z + w * w);
