@@ -10,9 +10,9 @@
 	/// named exactly "car4" and carry a CarScript. A GameLogic object must exist in the scene.
 	/// </summary>
 	public virtual void OnTriggerEnter (UnityEngine.Collider collision){
-		if (((UnityEngine.Object)collision.gameObject).name == "car4") {
-			int playerid = ((CarScript)(object)collision.gameObject.GetComponent(typeof(CarScript))).playerid;
-			((GameLogic)(object)UnityEngine.GameObject.Find("GameLogic").GetComponent(typeof(GameLogic))).lockspeed[playerid] = ((GameLogic)(object)UnityEngine.GameObject.Find("GameLogic").GetComponent(typeof(GameLogic))).accel[playerid];
+		if (collision.gameObject.name == "car4") {
+			int playerid = ((CarScript)collision.gameObject.GetComponent(typeof(CarScript))).playerid;
+			((GameLogic)UnityEngine.GameObject.Find("GameLogic").GetComponent(typeof(GameLogic))).lockspeed[playerid] = ((GameLogic)UnityEngine.GameObject.Find("GameLogic").GetComponent(typeof(GameLogic))).accel[playerid];
 		}
 
 	}
@@ -23,16 +23,16 @@
 	/// value does nothing.
 	/// </summary>
 	public virtual void OnTriggerStay (UnityEngine.Collider collision){
-		if (((UnityEngine.Object)collision.gameObject).name == "car4") {
-			int playerid = ((CarScript)(object)collision.gameObject.GetComponent(typeof(CarScript))).playerid;
+		if (collision.gameObject.name == "car4") {
+			int playerid = ((CarScript)collision.gameObject.GetComponent(typeof(CarScript))).playerid;
 			if (gravity == 0){
-                ((GameLogic)(object)UnityEngine.GameObject.Find("GameLogic").GetComponent(typeof(GameLogic))).inair[playerid] = 1; //Jump
+                ((GameLogic)UnityEngine.GameObject.Find("GameLogic").GetComponent(typeof(GameLogic))).inair[playerid] = 1; //Jump
             }
 			if (gravity == 1){
-                ((GameLogic)(object)UnityEngine.GameObject.Find("GameLogic").GetComponent(typeof(GameLogic))).inair[playerid] = 2; //Fall
+                ((GameLogic)UnityEngine.GameObject.Find("GameLogic").GetComponent(typeof(GameLogic))).inair[playerid] = 2; //Fall
             }
 			if (gravity == 0){
-			  ((GameLogic)(object)UnityEngine.GameObject.Find("GameLogic").GetComponent(typeof(GameLogic))).accel[playerid] = ((GameLogic)(object)UnityEngine.GameObject.Find("GameLogic").GetComponent(typeof(GameLogic))).lockspeed[playerid];
+			  ((GameLogic)UnityEngine.GameObject.Find("GameLogic").GetComponent(typeof(GameLogic))).accel[playerid] = ((GameLogic)UnityEngine.GameObject.Find("GameLogic").GetComponent(typeof(GameLogic))).lockspeed[playerid];
 			}
         } 
 	}
@@ -42,11 +42,11 @@
 	/// "smash" + playerid, e.g. "smash2" for player 2.
 	/// </summary>
 	public virtual void OnTriggerExit (UnityEngine.Collider collision){
-		if (((UnityEngine.Object)collision.gameObject).name == "car4") {
-			int playerid = ((CarScript)(object)collision.gameObject.GetComponent(typeof(CarScript))).playerid;
-			((CarScript)(object)collision.gameObject.GetComponent(typeof(CarScript))).isshaking = 1;
-			((UnityEngine.GameObject)UnityEngine.GameObject.Find("smash" + playerid)).audio.Play();
-			((GameLogic)(object)UnityEngine.GameObject.Find("GameLogic").GetComponent(typeof(GameLogic))).inair[playerid] = 0; //Landed  
+		if (collision.gameObject.name == "car4") {
+			int playerid = ((CarScript)collision.gameObject.GetComponent(typeof(CarScript))).playerid;
+			((CarScript)collision.gameObject.GetComponent(typeof(CarScript))).isshaking = 1;
+			UnityEngine.GameObject.Find("smash" + playerid).audio.Play();
+			((GameLogic)UnityEngine.GameObject.Find("GameLogic").GetComponent(typeof(GameLogic))).inair[playerid] = 0; //Landed  
 		}
 	}
 }
