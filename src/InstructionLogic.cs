@@ -28,29 +28,29 @@
         {
             delay -= UnityEngine.Time.deltaTime;
         }
-        if (((CheapJoystick)(object)this.gameObject.GetComponent(typeof(CheapJoystick))).tapCount > 0 && !(delay > 0)) {
+        if (((CheapJoystick)this.gameObject.GetComponent(typeof(CheapJoystick))).tapCount > 0 && !(delay > 0)) {
             delay = 1;
 			this.cnt++;
 			// cnt runs 1 to 5, one texture per page. The tap that would reach 6 wraps to page 1,
 			// shows tex1, moves IntroLogic's page back by 30 and plays the select sound.
 			if (this.cnt == 2) {
-				((UnityEngine.Component)this).renderer.material.SetTexture("_MainTex", this.tex2);
+				renderer.material.SetTexture("_MainTex", this.tex2);
 			}
 			if (this.cnt == 3) {
-				((UnityEngine.Component)this).renderer.material.SetTexture("_MainTex", this.tex3);
+				renderer.material.SetTexture("_MainTex", this.tex3);
 			}
 			if (this.cnt == 4) {
-				((UnityEngine.Component)this).renderer.material.SetTexture("_MainTex", this.tex4);
+				renderer.material.SetTexture("_MainTex", this.tex4);
 			}
 			if (this.cnt == 5) {
-				((UnityEngine.Component)this).renderer.material.SetTexture("_MainTex", this.tex5);
+				renderer.material.SetTexture("_MainTex", this.tex5);
 			}
 			if (this.cnt == 6) {
 				this.cnt = 1;
-				((UnityEngine.Component)this).renderer.material.SetTexture("_MainTex", this.tex1);
-                ((IntroLogic)(object)UnityEngine.GameObject.Find("IntroLogic").GetComponent(typeof(IntroLogic))).shuffleR = 0.25f;
-                ((IntroLogic)(object)UnityEngine.GameObject.Find("IntroLogic").GetComponent(typeof(IntroLogic))).delay = 0.5f;
-				((IntroLogic)(object)UnityEngine.GameObject.Find("IntroLogic").GetComponent(typeof(IntroLogic))).page = ((IntroLogic)(object)UnityEngine.GameObject.Find("IntroLogic").GetComponent(typeof(IntroLogic))).page - 30;
+				renderer.material.SetTexture("_MainTex", this.tex1);
+                ((IntroLogic)UnityEngine.GameObject.Find("IntroLogic").GetComponent(typeof(IntroLogic))).shuffleR = 0.25f;
+                ((IntroLogic)UnityEngine.GameObject.Find("IntroLogic").GetComponent(typeof(IntroLogic))).delay = 0.5f;
+				((IntroLogic)UnityEngine.GameObject.Find("IntroLogic").GetComponent(typeof(IntroLogic))).page = ((IntroLogic)UnityEngine.GameObject.Find("IntroLogic").GetComponent(typeof(IntroLogic))).page - 30;
 				this.selectok.audio.Play();
 			}
 		}
