@@ -35,9 +35,7 @@ public class UFOAnim : MonoBehaviour
 		
 		
 		Vector3 pos = transform.position;
-		float assignedY;
-		pos.y = assignedY = bobY;
-		Vector3 assignedPos;
-		transform.position = assignedPos = pos;
+		pos.y = bobY;
+		transform.position = pos;
 	}
 }
