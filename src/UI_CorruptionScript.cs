@@ -26,7 +26,6 @@ public class UI_CorruptionScript : MonoBehaviour {
 	}
 	
 	public virtual void  Update (){
-		 bool True = true;
 		framedelta = Time.deltaTime * 15;
 		
 		float chromedge = 0.5f;
@@ -34,7 +33,7 @@ public class UI_CorruptionScript : MonoBehaviour {
 		
 		// Shrinking only runs while visible, so setting trans to 2 on a hidden panel leaves trans
 		// at 2 until it is shown again.
-		if (trans == 2 && renderer.enabled == True) {
+		if (trans == 2 && renderer.enabled) {
 			if (transform.localScale.x > 0) {
 				Vector3 scale = transform.localScale;
 				scale.x = transform.localScale.x - Time.deltaTime * (100 * transspeed);

@@ -24,7 +24,6 @@ public class UnlockScreenLogic : MonoBehaviour {
 	public int ispart1 = 0;
 	
 	public virtual void  Update (){
-		 bool True = true;
 		// Waits at least one second before checking the sound, then loads as soon as it has
 		// stopped.
 		wait = wait + Time.deltaTime;
@@ -36,7 +35,7 @@ public class UnlockScreenLogic : MonoBehaviour {
 				if (Globals.isvr == 0) {
 					((Temp_AttractVid)this.GetComponent (typeof(Temp_AttractVid))).StopVid ();
 				}
-				if (iscredits == True)
+				if (iscredits)
 					Application.LoadLevel (Globals.lvl_credits);
 				else
 					Application.LoadLevel (Globals.lvl_title);
