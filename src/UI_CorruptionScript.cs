@@ -18,7 +18,7 @@ public class UI_CorruptionScript : MonoBehaviour {
 	public int trans = 0;
 	public float ox = 0;
 	public float oy = 0;
-	public float transspeed = (float) 1;
+	public float transspeed = 1;
 	
 	public virtual void  Start (){
 		ox = transform.localScale.x;

@@ -4,7 +4,7 @@ using UnityEngine;
 public class trafficScript : MonoBehaviour {
 	
 	public float speed = 10;
-	public float limit = (float) -18;
+	public float limit = -18;
 	
 	public float start = 0;
 	
