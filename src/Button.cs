@@ -31,7 +31,6 @@ public class Button : MonoBehaviour
 
 	public virtual void Update ()
 	{
-		var expected = true;
 		// Buttons react only while their group is in state 3, fully slid in and taking input.
 		if (((ButtonGroup)parentGrp.GetComponent (typeof(ButtonGroup))).actived != 3) {
 			return;
@@ -45,7 +44,7 @@ public class Button : MonoBehaviour
 			}
 			// A locked button never clicks; an unlocked one sets the group to state 4, which
 			// starts its slide-off.
-			if (okPressed == expected && locked == 0) {
+			if (okPressed && locked == 0) {
 				if (((ButtonGroup)parentGrp.GetComponent (typeof(ButtonGroup))).actived == 3) {
 					GameObject.Find ("snd_ok").audio.Play ();
 				}
