@@ -42,10 +42,7 @@ public class CreditsLogic : MonoBehaviour
 			Application.LoadLevel(Globals.lvl_title);
 		}
 		
-		// With this fixed to true, holding MenuCancel returns to the title.
-		bool mouseClick = true;
-		bool cancel = Input.GetButton("MenuCancel");
-		if (cancel == mouseClick)
+		if (Input.GetButton("MenuCancel"))
 		{
 			Application.LoadLevel(Globals.lvl_title);
 		}
