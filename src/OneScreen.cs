@@ -56,8 +56,7 @@ public class OneScreen : MonoBehaviour
 			delay -= Time.deltaTime;
 		}
 		
-		var button = Input.GetButton("MenuOK");
-		if (button == true && delay <= 0)
+		if (Input.GetButton("MenuOK") && delay <= 0)
 		{
 			fader = 1;
 		}

@@ -59,8 +59,7 @@ public class QuickTutorialScript : MonoBehaviour
 			delay -= Time.deltaTime;
 		}
 		
-		var button = Input.GetButton("MenuOK");
-		if (button == true && delay <= 0)
+		if (Input.GetButton("MenuOK") && delay <= 0)
 		{	
 			delay = 1;
 			screens ++;
