@@ -32,9 +32,8 @@ public class ButtonGroup : MonoBehaviour
 		// A group that starts at state 0 is parked at x 10000 so it is out of view until
 		// activated.
 		if (actived == 0) {
-			var offscreenX = 10000;
 			var pos = transform.position;
-			pos.x = offscreenX;
+			pos.x = 10000;
 			transform.position = pos;
 		}
 	}
@@ -44,9 +43,8 @@ public class ButtonGroup : MonoBehaviour
 		if (actived == 1) {
 			// Sliding on starts 40 units right of the rest position and moves left at speed units
 			// per second; at 100 that takes about 0.4 s.
-			var startX = startPos.x + 40;
 			var pos = transform.position;
-			pos.x = startX;
+			pos.x = startPos.x + 40;
 			transform.position = pos;
 			actived = 2;
 		}
@@ -57,9 +55,8 @@ public class ButtonGroup : MonoBehaviour
 				movedPos.x = movedX;
 				transform.position = movedPos;
 			} else {
-				var finalX = startPos.x;
 				var finalPos = transform.position;
-				finalPos.x = finalX;
+				finalPos.x = startPos.x;
 				transform.position = finalPos;
 				// Focus resets to the first button each time the group arrives.
 				actived = 3;
@@ -71,9 +68,8 @@ public class ButtonGroup : MonoBehaviour
 	public virtual void transitionOff ()
 	{
 		if (actived == 4) {
-			var startX = startPos.x;
 			var pos = transform.position;
-			pos.x = startX;
+			pos.x = startPos.x;
 			transform.position = pos;
 			actived = 5;
 		}
@@ -86,14 +82,12 @@ public class ButtonGroup : MonoBehaviour
 				movedPos.x = movedX;
 				transform.position = movedPos;
 			} else {
-				var resetX = startPos.x;
 				var resetPos = transform.position;
-				resetPos.x = resetX;
+				resetPos.x = startPos.x;
 				transform.position = resetPos;
 				actived = 6;
-				var offscreenX = 10000;
 				var offscreenPos = transform.position;
-				offscreenPos.x = offscreenX;
+				offscreenPos.x = 10000;
 				transform.position = offscreenPos;
 			}
 		}

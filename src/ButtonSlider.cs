@@ -33,9 +33,8 @@ public class ButtonSlider : MonoBehaviour
 
 	public virtual void Start ()
 	{
-		var scaleX = inc;
 		var scale = renderworld.transform.localScale;
-		scale.x = scaleX;
+		scale.x = inc;
 		renderworld.transform.localScale = scale;
 	}
 
@@ -73,9 +72,8 @@ public class ButtonSlider : MonoBehaviour
 			delay = 0.1f;
 		}
 		// The bar is centred on max / 2; with max 1 and val 0.7 it sits at x 2.
-		var barX = (val - max / 2) * 10;
 		var barPos = renderworld.transform.localPosition;
-		barPos.x = barX;
+		barPos.x = (val - max / 2) * 10;
 		renderworld.transform.localPosition = barPos;
 		if (((ButtonGroup)parentGrp.GetComponent (typeof(ButtonGroup))).focus == focusorder) {
 			hovered = 1;
