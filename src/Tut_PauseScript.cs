@@ -39,10 +39,10 @@ public class Tut_PauseScript : MonoBehaviour
 	{
 		if (collision.gameObject.name == "car4" && triggered == 0) 
 		{
-			int car = ((CarScript)collision.gameObject.GetComponent(typeof(CarScript))).playerid;
+			int playerid = ((CarScript)collision.gameObject.GetComponent(typeof(CarScript))).playerid;
 			
 			//if the object is the player
-			if (car == 0 && ((GameLogic)GameObject.Find("GameLogic").GetComponent(typeof(GameLogic))).laps[0] == lap-1) 
+			if (playerid == 0 && ((GameLogic)GameObject.Find("GameLogic").GetComponent(typeof(GameLogic))).laps[0] == lap-1) 
 			{
 				PauseGame();
 			}
