@@ -28,12 +28,12 @@ public class DriverAnimLogic : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		((Component)(this)).animation.CrossFade("Idle");
+		animation.CrossFade("Idle");
 		// Only a CarScript parent assigns the input axis. Without one, joyread stays unset and pid
 		// stays 0.
-		if ((CarScript)(((Component)(((Component)(this)).transform.parent as Transform)).GetComponent(typeof(CarScript) as Type)) != null)
+		if ((CarScript)transform.parent.GetComponent(typeof(CarScript)) != null)
 		{
-			pid = (int)((CarScript)(((Component)(((Component)(this)).transform.parent as Transform)).GetComponent(typeof(CarScript) as Type))).playerid;
+			pid = ((CarScript)transform.parent.GetComponent(typeof(CarScript))).playerid;
 			if (pid == 0)
 			{
 				joyread = "Horizontal";
@@ -61,34 +61,34 @@ public class DriverAnimLogic : MonoBehaviour
 		}
 		// The keyboard/joystick axis takes priority. The XInput value for this player is used only
 		// when the axis reads exactly zero.
-		float h = (float)Input.GetAxisRaw(joyread);
+		float h = Input.GetAxisRaw(joyread);
 		if (h == 0 && pid == 0)
 		{
-			h = (float)XInput.h1;
+			h = XInput.h1;
 		}
 		if (h == 0 && pid == 1)
 		{
-			h = (float)XInput.h2;
+			h = XInput.h2;
 		}
 		if (h == 0 && pid == 2)
 		{
-			h = (float)XInput.h3;
+			h = XInput.h3;
 		}
 		if (h == 0 && pid == 3)
 		{
-			h = (float)XInput.h4;
+			h = XInput.h4;
 		}
 		if (playwin == 1)
 		{
-			playwin = (int)0;
-			((Component)(this)).animation.CrossFade("ANIM_win");
+			playwin = 0;
+			animation.CrossFade("ANIM_win");
 		}
 		else
 		{
 			if (playlose == 1)
 			{
-				playlose = (int)0;
-				((Component)(this)).animation.CrossFade("ANIM_lose");
+				playlose = 0;
+				animation.CrossFade("ANIM_lose");
 			}
 			else
 			{
@@ -96,39 +96,39 @@ public class DriverAnimLogic : MonoBehaviour
 				// elsewhere. It does not interrupt the win or lose animations.
 				if (playfall == 1)
 				{
-					if (!((Component)(this)).animation.IsPlaying("ANIM_win") && !((Component)(this)).animation.IsPlaying("ANIM_lose"))
+					if (!animation.IsPlaying("ANIM_win") && !animation.IsPlaying("ANIM_lose"))
 					{
-						((Component)(this)).animation.Play("ANIM_fall");
+						animation.Play("ANIM_fall");
 					}
 				}
 				else
 				{
 					if (playknock == 1)
 					{
-						playknock = (int)0;
-						if (!((Component)(this)).animation.IsPlaying("ANIM_win") && !((Component)(this)).animation.IsPlaying("ANIM_lose") && !((Component)(this)).animation.IsPlaying("ANIM_shunt") && !((Component)(this)).animation.IsPlaying("ANIM_fall"))
+						playknock = 0;
+						if (!animation.IsPlaying("ANIM_win") && !animation.IsPlaying("ANIM_lose") && !animation.IsPlaying("ANIM_shunt") && !animation.IsPlaying("ANIM_fall"))
 						{
-							((Component)(this)).animation.CrossFade("ANIM_knock");
+							animation.CrossFade("ANIM_knock");
 						}
 					}
 					else
 					{
 						if (playshunt == 1)
 						{
-							playshunt = (int)0;
-							if (!((Component)(this)).animation.IsPlaying("ANIM_win") && !((Component)(this)).animation.IsPlaying("ANIM_lose") && !((Component)(this)).animation.IsPlaying("ANIM_knock") && !((Component)(this)).animation.IsPlaying("ANIM_fall"))
+							playshunt = 0;
+							if (!animation.IsPlaying("ANIM_win") && !animation.IsPlaying("ANIM_lose") && !animation.IsPlaying("ANIM_knock") && !animation.IsPlaying("ANIM_fall"))
 							{
-								((Component)(this)).animation.CrossFade("ANIM_shunt");
+								animation.CrossFade("ANIM_shunt");
 							}
 						}
 						else
 						{
 							if (playboost == 1)
 							{
-								playboost = (int)0;
-								if (!((Component)(this)).animation.IsPlaying("ANIM_win") && !((Component)(this)).animation.IsPlaying("ANIM_lose") && !((Component)(this)).animation.IsPlaying("ANIM_knock") && !((Component)(this)).animation.IsPlaying("ANIM_shunt") && !((Component)(this)).animation.IsPlaying("ANIM_fall"))
+								playboost = 0;
+								if (!animation.IsPlaying("ANIM_win") && !animation.IsPlaying("ANIM_lose") && !animation.IsPlaying("ANIM_knock") && !animation.IsPlaying("ANIM_shunt") && !animation.IsPlaying("ANIM_fall"))
 								{
-									((Component)(this)).animation.CrossFade("ANIM_boost");
+									animation.CrossFade("ANIM_boost");
 								}
 							}
 							else
@@ -136,27 +136,27 @@ public class DriverAnimLogic : MonoBehaviour
 								// The ±0.5 dead zone avoids twitching between turn and idle.
 								// Steering blends over 1 s and never interrupts any event
 								// animation.
-								if ((float)h < -0.5f)
+								if (h < -0.5f)
 								{
-									if (!((Component)(this)).animation.IsPlaying("ANIM_boost") && !((Component)(this)).animation.IsPlaying("ANIM_win") && !((Component)(this)).animation.IsPlaying("ANIM_lose") && !((Component)(this)).animation.IsPlaying("ANIM_knock") && !((Component)(this)).animation.IsPlaying("ANIM_shunt") && !((Component)(this)).animation.IsPlaying("ANIM_fall"))
+									if (!animation.IsPlaying("ANIM_boost") && !animation.IsPlaying("ANIM_win") && !animation.IsPlaying("ANIM_lose") && !animation.IsPlaying("ANIM_knock") && !animation.IsPlaying("ANIM_shunt") && !animation.IsPlaying("ANIM_fall"))
 									{
-										((Component)(this)).animation.CrossFade("TurnLeft", (float)1);
+										animation.CrossFade("TurnLeft", 1);
 									}
 								}
 								else
 								{
-									if ((float)h > 0.5f)
+									if (h > 0.5f)
 									{
-										if (!((Component)(this)).animation.IsPlaying("ANIM_boost") && !((Component)(this)).animation.IsPlaying("ANIM_win") && !((Component)(this)).animation.IsPlaying("ANIM_lose") && !((Component)(this)).animation.IsPlaying("ANIM_knock") && !((Component)(this)).animation.IsPlaying("ANIM_shunt") && !((Component)(this)).animation.IsPlaying("ANIM_fall"))
+										if (!animation.IsPlaying("ANIM_boost") && !animation.IsPlaying("ANIM_win") && !animation.IsPlaying("ANIM_lose") && !animation.IsPlaying("ANIM_knock") && !animation.IsPlaying("ANIM_shunt") && !animation.IsPlaying("ANIM_fall"))
 										{
-											((Component)(this)).animation.CrossFade("TurnRight", (float)1);
+											animation.CrossFade("TurnRight", 1);
 										}
 									}
 									else
 									{
-										if (!((Component)(this)).animation.IsPlaying("ANIM_boost") && !((Component)(this)).animation.IsPlaying("ANIM_win") && !((Component)(this)).animation.IsPlaying("ANIM_lose") && !((Component)(this)).animation.IsPlaying("ANIM_knock") && !((Component)(this)).animation.IsPlaying("ANIM_shunt") && !((Component)(this)).animation.IsPlaying("ANIM_fall"))
+										if (!animation.IsPlaying("ANIM_boost") && !animation.IsPlaying("ANIM_win") && !animation.IsPlaying("ANIM_lose") && !animation.IsPlaying("ANIM_knock") && !animation.IsPlaying("ANIM_shunt") && !animation.IsPlaying("ANIM_fall"))
 										{
-											((Component)(this)).animation.CrossFade("Idle", (float)1);
+											animation.CrossFade("Idle", 1);
 										}
 									}
 								}
