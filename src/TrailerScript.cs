@@ -29,44 +29,38 @@ public class TrailerScript : MonoBehaviour
 		{
 			float startY = 1.396253f;
 			Vector3 startPos = pl.transform.position;
-			float newY;
-			startPos.y = newY = startY;
-			Vector3 newPos;
-			pl.transform.position = newPos = startPos;
+			startPos.y = startY;
+			pl.transform.position = startPos;
 			if (place == 1) 
 			{
 				float placeY = 1.20735f;
 				Vector3 placePos = pl.transform.position;
-				placePos.y = newY = placeY;
-				pl.transform.position = newPos = placePos;
+				placePos.y = placeY;
+				pl.transform.position = placePos;
 			}
 			if (place == 2) 
 			{
 				float placeY = 1.021254f;
 				Vector3 placePos = pl.transform.position;
-				placePos.y = newY = placeY;
-				pl.transform.position = newPos = placePos;
+				placePos.y = placeY;
+				pl.transform.position = placePos;
 			}
 			if (place == 3) 
 			{
 				float placeY = 1.033523f;
 				Vector3 placePos = pl.transform.position;
-				placePos.y = newY = placeY;
-				pl.transform.position = newPos = placePos;
+				placePos.y = placeY;
+				pl.transform.position = placePos;
 			}
 			// Rotation goes on this object, while the position changes go on pl.
 			int startAngle = 90;
 			Vector3 angles = transform.eulerAngles;
-			float newAngle;
-			angles.y = newAngle = startAngle;
-			Vector3 newAngles;
-			transform.eulerAngles = newAngles = angles;
+			angles.y = startAngle;
+			transform.eulerAngles = angles;
 			float startX = -3.5f;
 			Vector3 startXPos = pl.transform.position;
-			float newX;
-			startXPos.x = newX = startX;
-			Vector3 newXPos;
-			pl.transform.position = newXPos = startXPos;
+			startXPos.x = startX;
+			pl.transform.position = startXPos;
 			if (place == 1) 
 			{
 				renderer.material.SetTexture("_MainTex",tex1);
@@ -118,10 +112,8 @@ public class TrailerScript : MonoBehaviour
 				transform.Rotate(0, -120 * Time.deltaTime, 0);
 				float movedX = pl.transform.position.x + 8 * Time.deltaTime;
 				Vector3 movedPos = pl.transform.position;
-				float assignedX;
-				movedPos.x = assignedX = movedX;
-				Vector3 assignedPos;
-				pl.transform.position = assignedPos = movedPos;
+				movedPos.x = movedX;
+				pl.transform.position = movedPos;
 				pl.light.intensity = pl.light.intensity + Time.deltaTime * 2;
 			}
 			if (transform.eulerAngles.y <= 30 || transform.eulerAngles.y >= 180) 
@@ -129,10 +121,8 @@ public class TrailerScript : MonoBehaviour
 				transform.Rotate(0, -10 * Time.deltaTime, 0);
 				float movedX = pl.transform.position.x + 0.5f * Time.deltaTime;
 				Vector3 movedPos = pl.transform.position;
-				float assignedX;
-				movedPos.x = assignedX = movedX;
-				Vector3 assignedPos;
-				pl.transform.position = assignedPos = movedPos;
+				movedPos.x = movedX;
+				pl.transform.position = movedPos;
 			}
 			// go starts just above 1 and grows by deltaTime, so each scene lasts about 4 seconds
 			// before setup runs again.
