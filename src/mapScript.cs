@@ -179,10 +179,10 @@ public class MapScript : UnityEngine.MonoBehaviour
 				actived = 6;
 				
 				// Parks the panel off-screen at the same x used by Start.
-				int x2 = 10000;
-				Vector3 v32 = this.transform.position;
-				v32.x = x2;
-				this.transform.position = v32;
+				int parkX = 10000;
+				Vector3 parkPos = this.transform.position;
+				parkPos.x = parkX;
+				this.transform.position = parkPos;
 			}
 		}
 	}
@@ -228,10 +228,10 @@ public class MapScript : UnityEngine.MonoBehaviour
 			if(i > 9)
 				lev -= 9;
 			
-			String move = PlayerPrefs.GetString("pos"+sType+dir+lev,"0");
+			String savedPos = PlayerPrefs.GetString("pos"+sType+dir+lev,"0");
 			String time = PlayerPrefs.GetString("time"+sType+dir+lev,"0");
 			
-			if(move == "1")
+			if(savedPos == "1")
 				wins++;
 			
 			if(time != "0")
