@@ -55,26 +55,26 @@ public class MapScript : UnityEngine.MonoBehaviour
 	/// Count of event types on the hovered track whose saved finishing position is "1". UpdateLevs
 	/// recomputes it on every call.
 	/// </summary>
-	public int wins = new int();
+	public int wins;
 	/// <summary>
 	/// Count of event types on the hovered track with any saved time other than "0". This is
 	/// displayed out of 5.
 	/// </summary>
-	public int tries = new int();
+	public int tries;
 	
 	public UnityEngine.Vector3 startPos;
 	/// <summary>
 	/// Panel state: 0 idle, 1 start slide-in, 2 sliding in, 3 shown and interactive, 4 start
 	/// slide-out, 5 sliding out, 6 hidden. Update only advances it from 1, 2, 4 and 5.
 	/// </summary>
-	public int actived = new int();
+	public int actived;
 	
 	public int speed = 100;
 	/// <summary>
 	/// Guards the selection sound so it plays only once, the first frame trackSel's group reaches
 	/// state 2. Nothing shown here resets it.
 	/// </summary>
-	public int justonce = new int();
+	public int justonce;
 	/// <summary>
 	/// The preview's x scale. Reverse tracks use its negation, so the same texture is shown
 	/// mirrored.
@@ -85,7 +85,7 @@ public class MapScript : UnityEngine.MonoBehaviour
 	/// Set to 1 when the marathon for the hovered track and direction has a saved position of "1".
 	/// It is reset by every UpdateLevs call.
 	/// </summary>
-	public int triesm = new int();
+	public int triesm;
 	
 	/// <summary>
 	/// Records the resting position before anything moves the panel. Both transitions slide
