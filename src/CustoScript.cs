@@ -99,10 +99,10 @@ public class CustoScript : MonoBehaviour
 		GameObject.Find("biker").renderer.materials[1].SetColor("_Color", colcur);
 		// Stores both the palette index and the RGB floats. The index is read back in Start, while
 		// the RGB strings are kept for other readers of the same keys.
-		PlayerPrefs.SetString(((("p" + curpl) + "colour") as string), ((string.Empty + curcount) as string));
-		PlayerPrefs.SetString(((("p" + curpl) + "colourR") as string), ((string.Empty + colcur.r) as string));
-		PlayerPrefs.SetString(((("p" + curpl) + "colourG") as string), ((string.Empty + colcur.g) as string));
-		PlayerPrefs.SetString(((("p" + curpl) + "colourB") as string), ((string.Empty + colcur.b) as string));
+		PlayerPrefs.SetString(("p" + curpl) + "colour", string.Empty + curcount);
+		PlayerPrefs.SetString(("p" + curpl) + "colourR", string.Empty + colcur.r);
+		PlayerPrefs.SetString(("p" + curpl) + "colourG", string.Empty + colcur.g);
+		PlayerPrefs.SetString(("p" + curpl) + "colourB", string.Empty + colcur.b);
 	}
 	
 	/// <summary>
@@ -114,88 +114,88 @@ public class CustoScript : MonoBehaviour
 		if (PlayerPrefs.GetString("p1colour", string.Empty) == string.Empty)
 		{
 			PlayerPrefs.SetString("p1colour", "1");
-			PlayerPrefs.SetString("p1colourR", ((string.Empty + col2.r) as string));
-			PlayerPrefs.SetString("p1colourG", ((string.Empty + col2.g) as string));
-			PlayerPrefs.SetString("p1colourB", ((string.Empty + col2.b) as string));
+			PlayerPrefs.SetString("p1colourR", string.Empty + col2.r);
+			PlayerPrefs.SetString("p1colourG", string.Empty + col2.g);
+			PlayerPrefs.SetString("p1colourB", string.Empty + col2.b);
 		}
 		if (PlayerPrefs.GetString("p2colour", string.Empty) == string.Empty)
 		{
 			PlayerPrefs.SetString("p2colour", "2");
-			PlayerPrefs.SetString("p2colourR", ((string.Empty + col3.r) as string));
-			PlayerPrefs.SetString("p2colourG", ((string.Empty + col3.g) as string));
-			PlayerPrefs.SetString("p2colourB", ((string.Empty + col3.b) as string));
+			PlayerPrefs.SetString("p2colourR", string.Empty + col3.r);
+			PlayerPrefs.SetString("p2colourG", string.Empty + col3.g);
+			PlayerPrefs.SetString("p2colourB", string.Empty + col3.b);
 		}
 		if (PlayerPrefs.GetString("p3colour", string.Empty) == string.Empty)
 		{
 			PlayerPrefs.SetString("p3colour", "3");
-			PlayerPrefs.SetString("p3colourR", ((string.Empty + col4.r) as string));
-			PlayerPrefs.SetString("p3colourG", ((string.Empty + col4.g) as string));
-			PlayerPrefs.SetString("p3colourB", ((string.Empty + col4.b) as string));
+			PlayerPrefs.SetString("p3colourR", string.Empty + col4.r);
+			PlayerPrefs.SetString("p3colourG", string.Empty + col4.g);
+			PlayerPrefs.SetString("p3colourB", string.Empty + col4.b);
 		}
 	}
 	
 	public virtual void Start()
 	{
 		// Mirrors the VR flag into PlayerPrefs so the value is also available from storage.
-		PlayerPrefs.SetString("isvr", ((string.Empty + Globals.isvr) as string));
+		PlayerPrefs.SetString("isvr", string.Empty + Globals.isvr);
 		// In VR the mono and ortho cameras are swapped for the left/right and VR ortho cameras.
 		// The menu is re-parented to the left eye so it follows the head.
 		if (Globals.isvr == 1)
 		{
-			((UFOAnim)(GameObject.Find("orbit") as GameObject).GetComponent(typeof(UFOAnim) as Type)).speed = 0;
-			((Behaviour)(GameObject.Find("cam") as GameObject).camera).enabled = false;
-			((Behaviour)(GameObject.Find("CameraLeft") as GameObject).camera).enabled = true;
-			((Behaviour)(GameObject.Find("CameraRight") as GameObject).camera).enabled = true;
-			((Behaviour)(GameObject.Find("orthoCam") as GameObject).camera).enabled = false;
-			((Behaviour)(GameObject.Find("orthoCamVR") as GameObject).camera).enabled = true;
+			((UFOAnim)GameObject.Find("orbit").GetComponent(typeof(UFOAnim))).speed = 0;
+			GameObject.Find("cam").camera.enabled = false;
+			GameObject.Find("CameraLeft").camera.enabled = true;
+			GameObject.Find("CameraRight").camera.enabled = true;
+			GameObject.Find("orthoCam").camera.enabled = false;
+			GameObject.Find("orthoCamVR").camera.enabled = true;
 			// This order matters: the menu is parented first, so the position, rotation and scale
 			// that follow are relative to CameraLeft.
-			GameObject.Find("mainMenu").transform.parent = (GameObject.Find("CameraLeft") as GameObject).transform;
+			GameObject.Find("mainMenu").transform.parent = GameObject.Find("CameraLeft").transform;
 			GameObject.Find("mainMenu").transform.localPosition = new Vector3(0.3f, -0.314f, 3.421f);
-			GameObject.Find("mainMenu").transform.localEulerAngles = new Vector3((float)0, (float)0, (float)0);
+			GameObject.Find("mainMenu").transform.localEulerAngles = new Vector3(0, 0, 0);
 			GameObject.Find("mainMenu").transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
 		}
 		else if (GameObject.Find("OVRCameraControllerD") != null)
 		{
-			(GameObject.Find("OVRCameraControllerD") as GameObject).active = false;
+			GameObject.Find("OVRCameraControllerD").active = false;
 		}
 		// With Globals.players at 0, the player slider is taken out of focus order (-1) and focus
 		// starts on boost. The remaining controls are ordered 0..4 for navigation.
 		if (Globals.players == 0)
 		{
-			((ButtonGroup)(GetComponent(typeof(ButtonGroup) as Type))).buttoncount = 4;
-			((ButtonSlider2)(players.GetComponent(typeof(ButtonSlider2) as Type))).hovered = 0;
-			((ButtonSlider2)(players.GetComponent(typeof(ButtonSlider2) as Type))).focusorder = -1;
-			((ButtonSlider)(boost.GetComponent(typeof(ButtonSlider) as Type))).hovered = 1;
-			((ButtonSlider)(boost.GetComponent(typeof(ButtonSlider) as Type))).focusorder = 0;
-			((ButtonSlider)(weight.GetComponent(typeof(ButtonSlider) as Type))).focusorder = 1;
-			((ButtonSlider)(steering.GetComponent(typeof(ButtonSlider) as Type))).focusorder = 2;
-			((ButtonSlider)(topspeed.GetComponent(typeof(ButtonSlider) as Type))).focusorder = 3;
-			((Button)(playe.GetComponent(typeof(Button) as Type))).focusorder = 4;
+			((ButtonGroup)(GetComponent(typeof(ButtonGroup)))).buttoncount = 4;
+			((ButtonSlider2)(players.GetComponent(typeof(ButtonSlider2)))).hovered = 0;
+			((ButtonSlider2)(players.GetComponent(typeof(ButtonSlider2)))).focusorder = -1;
+			((ButtonSlider)(boost.GetComponent(typeof(ButtonSlider)))).hovered = 1;
+			((ButtonSlider)(boost.GetComponent(typeof(ButtonSlider)))).focusorder = 0;
+			((ButtonSlider)(weight.GetComponent(typeof(ButtonSlider)))).focusorder = 1;
+			((ButtonSlider)(steering.GetComponent(typeof(ButtonSlider)))).focusorder = 2;
+			((ButtonSlider)(topspeed.GetComponent(typeof(ButtonSlider)))).focusorder = 3;
+			((Button)(playe.GetComponent(typeof(Button)))).focusorder = 4;
 		}
 		// This must run before curcount is read, so a first run finds a seeded index instead of
 		// the "0" default.
 		RandomiseCol();
 		// Defaults when nothing is saved: accel 1, top speed 0.5, steering 0.7, weight 1. Values
 		// are parsed from strings because they are stored with SetString.
-		Globals.upgrades = (int)UnityBuiltins.parseInt(PlayerPrefs.GetString(((("upgrades" + curpl) as string)), "0"));
-		Globals.modaccel = (float)UnityBuiltins.parseFloat(PlayerPrefs.GetString(((("modaccel" + curpl) as string)), "1"));
-		Globals.modtopspeed = (float)UnityBuiltins.parseFloat(PlayerPrefs.GetString(((("modtopspeed" + curpl) as string)), "0.5"));
-		Globals.modsteering = (float)UnityBuiltins.parseFloat(PlayerPrefs.GetString(((("modsteering" + curpl) as string)), "0.7"));
-		Globals.modweight = (float)UnityBuiltins.parseFloat(PlayerPrefs.GetString(((("modweight" + curpl) as string)), "1"));
-		((TextMesh)(info.GetComponent(typeof(TextMesh) as Type))).text = string.Empty;
+		Globals.upgrades = UnityBuiltins.parseInt(PlayerPrefs.GetString("upgrades" + curpl, "0"));
+		Globals.modaccel = UnityBuiltins.parseFloat(PlayerPrefs.GetString("modaccel" + curpl, "1"));
+		Globals.modtopspeed = UnityBuiltins.parseFloat(PlayerPrefs.GetString("modtopspeed" + curpl, "0.5"));
+		Globals.modsteering = UnityBuiltins.parseFloat(PlayerPrefs.GetString("modsteering" + curpl, "0.7"));
+		Globals.modweight = UnityBuiltins.parseFloat(PlayerPrefs.GetString("modweight" + curpl, "1"));
+		((TextMesh)(info.GetComponent(typeof(TextMesh)))).text = string.Empty;
 		// The fade overlay starts fully opaque, then fades in while whentofade stays at the
 		// sentinel.
 		Color startColour = fade.guiTexture.color;
-		startColour.a = (float)1;
+		startColour.a = 1;
 		fade.guiTexture.color = startColour;
-		((ButtonSlider)(boost.GetComponent(typeof(ButtonSlider) as Type))).val = (float)(Globals.modaccel - 0.5f);
-		((ButtonSlider)(steering.GetComponent(typeof(ButtonSlider) as Type))).val = (float)(Globals.modsteering - 0.5f);
-		((ButtonSlider)(weight.GetComponent(typeof(ButtonSlider) as Type))).val = (float)(Globals.modweight - 0.5f);
-		((ButtonSlider)(topspeed.GetComponent(typeof(ButtonSlider) as Type))).val = (float)(Globals.modtopspeed - 0.5f);
+		((ButtonSlider)(boost.GetComponent(typeof(ButtonSlider)))).val = Globals.modaccel - 0.5f;
+		((ButtonSlider)(steering.GetComponent(typeof(ButtonSlider)))).val = Globals.modsteering - 0.5f;
+		((ButtonSlider)(weight.GetComponent(typeof(ButtonSlider)))).val = Globals.modweight - 0.5f;
+		((ButtonSlider)(topspeed.GetComponent(typeof(ButtonSlider)))).val = Globals.modtopspeed - 0.5f;
 		// curcount is restored before SwapCol, so the saved colour is reapplied. SwapCol then
 		// writes the same values back.
-		curcount = (int)UnityBuiltins.parseInt(PlayerPrefs.GetString(((("p" + curpl) + "colour") as string), "0"));
+		curcount = UnityBuiltins.parseInt(PlayerPrefs.GetString(("p" + curpl) + "colour", "0"));
 		SwapCol();
 	}
 	
@@ -206,45 +206,45 @@ public class CustoScript : MonoBehaviour
 		// loads scene index 0.
 		if (Globals.lev == 1 || Globals.lev == 10)
 		{
-			res = (int)Globals.lvl_track1;
+			res = Globals.lvl_track1;
 		}
 		if (Globals.lev == 2 || Globals.lev == 11)
 		{
-			res = (int)Globals.lvl_track2;
+			res = Globals.lvl_track2;
 		}
 		if (Globals.lev == 3 || Globals.lev == 12)
 		{
-			res = (int)Globals.lvl_track3;
+			res = Globals.lvl_track3;
 		}
 		if (Globals.lev == 4 || Globals.lev == 13)
 		{
-			res = (int)Globals.lvl_track4;
+			res = Globals.lvl_track4;
 		}
 		if (Globals.lev == 5 || Globals.lev == 14)
 		{
-			res = (int)Globals.lvl_track5;
+			res = Globals.lvl_track5;
 		}
 		if (Globals.lev == 6 || Globals.lev == 15)
 		{
-			res = (int)Globals.lvl_track6;
+			res = Globals.lvl_track6;
 		}
 		if (Globals.lev == 7 || Globals.lev == 16)
 		{
-			res = (int)Globals.lvl_track7;
+			res = Globals.lvl_track7;
 		}
 		if (Globals.lev == 8 || Globals.lev == 17)
 		{
-			res = (int)Globals.lvl_track8;
+			res = Globals.lvl_track8;
 		}
 		if (Globals.lev == 9 || Globals.lev == 18)
 		{
-			res = (int)Globals.lvl_track9;
+			res = Globals.lvl_track9;
 		}
 		// nextlev records the real track even when the tutorial is loaded instead.
-		Globals.nextlev = (int)res;
+		Globals.nextlev = res;
 		if (Globals.firstTime == 1)
 		{
-			res = (int)Globals.lvl_tutorial;
+			res = Globals.lvl_tutorial;
 		}
 		Application.LoadLevel(res);
 	}
@@ -258,51 +258,49 @@ public class CustoScript : MonoBehaviour
 		// Frame-rate independent cooldown for the colour swap button.
 		if (!(delay <= 0))
 		{
-			float delayStep = Time.deltaTime;
-			delay = (float)(delay - delayStep);
+			delay -= Time.deltaTime;
 		}
 		// Sliders store value minus 0.5, and the globals are val + 0.5. For example, a slider val
 		// of 0.2 gives a modifier of 0.7, the default steering. This undoes the offset applied in
 		// Start.
-		Globals.modaccel = (float)(((ButtonSlider)(boost.GetComponent(typeof(ButtonSlider) as Type))).val + 0.5f);
-		Globals.modweight = (float)(((ButtonSlider)(weight.GetComponent(typeof(ButtonSlider) as Type))).val + 0.5f);
-		Globals.modsteering = (float)(((ButtonSlider)(steering.GetComponent(typeof(ButtonSlider) as Type))).val + 0.5f);
-		Globals.modtopspeed = (float)(((ButtonSlider)(topspeed.GetComponent(typeof(ButtonSlider) as Type))).val + 0.5f);
-		upgrades.text = ((("REMAINING UPGRADES: " + Globals.upgrades) as string));
+		Globals.modaccel = ((ButtonSlider)(boost.GetComponent(typeof(ButtonSlider)))).val + 0.5f;
+		Globals.modweight = ((ButtonSlider)(weight.GetComponent(typeof(ButtonSlider)))).val + 0.5f;
+		Globals.modsteering = ((ButtonSlider)(steering.GetComponent(typeof(ButtonSlider)))).val + 0.5f;
+		Globals.modtopspeed = ((ButtonSlider)(topspeed.GetComponent(typeof(ButtonSlider)))).val + 0.5f;
+		upgrades.text = "REMAINING UPGRADES: " + Globals.upgrades;
 		// While the button is held, the colour advances once every 0.2 s and wraps from 7 back to
 		// 0.
 		if (Input.GetButton("MenuColourSwap") && !(delay > 0))
 		{
-			delay = (float)0.2f;
+			delay = 0.2f;
 			curcount++;
 			if (curcount > 7)
 			{
-				curcount = (int)0;
+				curcount = 0;
 			}
 			SwapCol();
 		}
-		if (((Button)(playe.GetComponent(typeof(Button) as Type))).hovered == 1)
+		if (((Button)(playe.GetComponent(typeof(Button)))).hovered == 1)
 		{
 			lbl_OK.enabled = true;
 			lbl_modify.enabled = false;
 		}
 		// justonce stops a repeated click from re-saving and restarting the 2 s countdown.
-		if (((Button)(playe.GetComponent(typeof(Button) as Type))).clicked == 1 && justonce == 0)
+		if (((Button)(playe.GetComponent(typeof(Button)))).clicked == 1 && justonce == 0)
 		{
-			PlayerPrefs.SetString(((("upgrades" + curpl) as string)), ((string.Empty + Globals.upgrades) as string));
-			PlayerPrefs.SetString(((("modsteering" + curpl) as string)), ((string.Empty + Globals.modsteering) as string));
-			PlayerPrefs.SetString(((("modweight" + curpl) as string)), ((string.Empty + Globals.modweight) as string));
-			PlayerPrefs.SetString(((("modaccel" + curpl) as string)), ((string.Empty + Globals.modaccel) as string));
-			PlayerPrefs.SetString(((("modtopspeed" + curpl) as string)), ((string.Empty + Globals.modtopspeed) as string));
-			justonce = (int)1;
-			((CarNewTransformer)(car.GetComponent(typeof(CarNewTransformer) as Type))).activate = (int)1;
+			PlayerPrefs.SetString("upgrades" + curpl, string.Empty + Globals.upgrades);
+			PlayerPrefs.SetString("modsteering" + curpl, string.Empty + Globals.modsteering);
+			PlayerPrefs.SetString("modweight" + curpl, string.Empty + Globals.modweight);
+			PlayerPrefs.SetString("modaccel" + curpl, string.Empty + Globals.modaccel);
+			PlayerPrefs.SetString("modtopspeed" + curpl, string.Empty + Globals.modtopspeed);
+			justonce = 1;
+			((CarNewTransformer)(car.GetComponent(typeof(CarNewTransformer)))).activate = 1;
 			// The fade-out waits 2 s, presumably so the CarNewTransformer activation can be seen.
-			whentofade = (float)2;
+			whentofade = 2;
 		}
 		if (!(whentofade <= 0))
 		{
-			float fadeStep = Time.deltaTime;
-			whentofade = (float)(whentofade - fadeStep);
+			whentofade -= Time.deltaTime;
 		}
 		// Once the countdown reaches zero and a fade was requested, alpha rises by deltaTime per
 		// frame, so the fade takes about one second. Music volume drops at the same rate.
@@ -310,13 +308,13 @@ public class CustoScript : MonoBehaviour
 		{
 			if (!(fade.guiTexture.color.a >= 1))
 			{
-				float fadeOutAlpha = (float)(fade.guiTexture.color.a + Time.deltaTime);
+				float fadeOutAlpha = fade.guiTexture.color.a + Time.deltaTime;
 				Color fadeOutColour = fade.guiTexture.color;
 				fadeOutColour.a = fadeOutAlpha;
 				fade.guiTexture.color = fadeOutColour;
 				if (GameObject.Find("soundMusic") != null)
 				{
-					(GameObject.Find("soundMusic") as GameObject).audio.volume = (float)((GameObject.Find("soundMusic") as GameObject).audio.volume - Time.deltaTime);
+					GameObject.Find("soundMusic").audio.volume = GameObject.Find("soundMusic").audio.volume - Time.deltaTime;
 				}
 			}
 		}
@@ -329,7 +327,7 @@ public class CustoScript : MonoBehaviour
 			{
 				if (GameObject.Find("soundMusic") != null)
 				{
-					UnityEngine.Object.Destroy(GameObject.Find("soundMusic") as GameObject);
+					UnityEngine.Object.Destroy(GameObject.Find("soundMusic"));
 				}
 				GoToNext();
 			}
@@ -339,7 +337,7 @@ public class CustoScript : MonoBehaviour
 		{
 			if (!(fade.guiTexture.color.a <= 0))
 			{
-				float fadeInAlpha = (float)(fade.guiTexture.color.a - Time.deltaTime);
+				float fadeInAlpha = fade.guiTexture.color.a - Time.deltaTime;
 				Color fadeInColour = fade.guiTexture.color;
 				fadeInColour.a = fadeInAlpha;
 				fade.guiTexture.color = fadeInColour;
@@ -347,123 +345,123 @@ public class CustoScript : MonoBehaviour
 		}
 		// Hover blocks run in a fixed order. If several controls report hovered in the same frame,
 		// the last one wins the shared labels.
-		if (((ButtonSlider)(boost.GetComponent(typeof(ButtonSlider) as Type))).hovered == 1)
+		if (((ButtonSlider)(boost.GetComponent(typeof(ButtonSlider)))).hovered == 1)
 		{
 			lbl_infobox.position = boost.transform.position;
 			lbl_modify.enabled = true;
 			lbl_OK.enabled = false;
-			((TextMesh)(info.GetComponent(typeof(TextMesh) as Type))).text = "Balance your turbo acceleration against the recharge rate.";
+			((TextMesh)(info.GetComponent(typeof(TextMesh)))).text = "Balance your turbo acceleration against the recharge rate.";
 			// lastpress values here: 1 increase, -1 decrease, 2 increase refused for lack of
 			// upgrades, 0 no press, which also hides the plate.
-			if (((ButtonSlider)(boost.GetComponent(typeof(ButtonSlider) as Type))).lastpress == 1)
+			if (((ButtonSlider)(boost.GetComponent(typeof(ButtonSlider)))).lastpress == 1)
 			{
 				info2.text = "Increased turbo accelerates faster,\nbut takes longer to recharge.";
 			}
-			if (((ButtonSlider)(boost.GetComponent(typeof(ButtonSlider) as Type))).lastpress == -1)
+			if (((ButtonSlider)(boost.GetComponent(typeof(ButtonSlider)))).lastpress == -1)
 			{
 				info2.text = "Decreased turbo doesn't accelerate\nas quickly, but recharges faster.";
 			}
-			if (((ButtonSlider)(boost.GetComponent(typeof(ButtonSlider) as Type))).lastpress == 2)
+			if (((ButtonSlider)(boost.GetComponent(typeof(ButtonSlider)))).lastpress == 2)
 			{
 				info2.text = "You need more upgrades to increase\nthis item. Unlock more upgrades by\nwinning race or marathon events.";
 				info2.color = Color.red;
 				upgrades.color = Color.red;
 			}
-			if (((ButtonSlider)(boost.GetComponent(typeof(ButtonSlider) as Type))).lastpress == 0)
+			if (((ButtonSlider)(boost.GetComponent(typeof(ButtonSlider)))).lastpress == 0)
 			{
 				info2.text = string.Empty;
 				lbl_infoplate.renderer.enabled = false;
 			}
 		}
-		if (((ButtonSlider2)(players.GetComponent(typeof(ButtonSlider2) as Type))).hovered == 1)
+		if (((ButtonSlider2)(players.GetComponent(typeof(ButtonSlider2)))).hovered == 1)
 		{
 			lbl_modify.enabled = true;
 			lbl_OK.enabled = false;
-			((TextMesh)(info.GetComponent(typeof(TextMesh) as Type))).text = "Customise the vehicles of other human players.";
+			((TextMesh)(info.GetComponent(typeof(TextMesh)))).text = "Customise the vehicles of other human players.";
 			info2.text = string.Empty;
 			lbl_infoplate.renderer.enabled = false;
 		}
-		if (((Button)(playe.GetComponent(typeof(Button) as Type))).hovered == 1)
+		if (((Button)(playe.GetComponent(typeof(Button)))).hovered == 1)
 		{
 			lbl_modify.enabled = false;
 			lbl_OK.enabled = true;
-			((TextMesh)(info.GetComponent(typeof(TextMesh) as Type))).text = "Begin the event.";
+			((TextMesh)(info.GetComponent(typeof(TextMesh)))).text = "Begin the event.";
 			info2.text = string.Empty;
 			lbl_infoplate.renderer.enabled = false;
 		}
-		if (((ButtonSlider)(steering.GetComponent(typeof(ButtonSlider) as Type))).hovered == 1)
+		if (((ButtonSlider)(steering.GetComponent(typeof(ButtonSlider)))).hovered == 1)
 		{
 			lbl_infobox.position = steering.transform.position;
 			lbl_modify.enabled = true;
 			lbl_OK.enabled = false;
-			((TextMesh)(info.GetComponent(typeof(TextMesh) as Type))).text = "Alter the responsiveness of the steering.";
-			if (((ButtonSlider)(steering.GetComponent(typeof(ButtonSlider) as Type))).lastpress == 1)
+			((TextMesh)(info.GetComponent(typeof(TextMesh)))).text = "Alter the responsiveness of the steering.";
+			if (((ButtonSlider)(steering.GetComponent(typeof(ButtonSlider)))).lastpress == 1)
 			{
 				info2.text = "The steering becomes more responsive.";
 			}
-			if (((ButtonSlider)(steering.GetComponent(typeof(ButtonSlider) as Type))).lastpress == -1)
+			if (((ButtonSlider)(steering.GetComponent(typeof(ButtonSlider)))).lastpress == -1)
 			{
 				info2.text = "The steering becomes less responsive.";
 			}
-			if (((ButtonSlider)(steering.GetComponent(typeof(ButtonSlider) as Type))).lastpress == 2)
+			if (((ButtonSlider)(steering.GetComponent(typeof(ButtonSlider)))).lastpress == 2)
 			{
 				info2.text = "You need more upgrades to increase\nthis item. Unlock more upgrades by\nwinning race or marathon events.";
 				info2.color = Color.red;
 				upgrades.color = Color.red;
 			}
-			if (((ButtonSlider)(steering.GetComponent(typeof(ButtonSlider) as Type))).lastpress == 0)
+			if (((ButtonSlider)(steering.GetComponent(typeof(ButtonSlider)))).lastpress == 0)
 			{
 				info2.text = string.Empty;
 				lbl_infoplate.renderer.enabled = false;
 			}
 		}
-		if (((ButtonSlider)(weight.GetComponent(typeof(ButtonSlider) as Type))).hovered == 1)
+		if (((ButtonSlider)(weight.GetComponent(typeof(ButtonSlider)))).hovered == 1)
 		{
 			lbl_infobox.position = weight.transform.position;
 			lbl_modify.enabled = true;
 			lbl_OK.enabled = false;
-			((TextMesh)(info.GetComponent(typeof(TextMesh) as Type))).text = "Alter the weight of your vehicle.";
-			if (((ButtonSlider)(weight.GetComponent(typeof(ButtonSlider) as Type))).lastpress == 1)
+			((TextMesh)(info.GetComponent(typeof(TextMesh)))).text = "Alter the weight of your vehicle.";
+			if (((ButtonSlider)(weight.GetComponent(typeof(ButtonSlider)))).lastpress == 1)
 			{
 				info2.text = "Heavier bikes go faster down hill,\nbut slower up hill. They also slow\ndown less after a crash.";
 			}
-			if (((ButtonSlider)(weight.GetComponent(typeof(ButtonSlider) as Type))).lastpress == -1)
+			if (((ButtonSlider)(weight.GetComponent(typeof(ButtonSlider)))).lastpress == -1)
 			{
 				info2.text = "Lighter bikes go faster up hill,\nbut slower down hill. They slow down\nmore after a crash.";
 			}
-			if (((ButtonSlider)(weight.GetComponent(typeof(ButtonSlider) as Type))).lastpress == 2)
+			if (((ButtonSlider)(weight.GetComponent(typeof(ButtonSlider)))).lastpress == 2)
 			{
 				info2.text = "You need more upgrades to increase\nthis item. Unlock more upgrades by\nwinning race or marathon events.";
 				info2.color = Color.red;
 				upgrades.color = Color.red;
 			}
-			if (((ButtonSlider)(weight.GetComponent(typeof(ButtonSlider) as Type))).lastpress == 0)
+			if (((ButtonSlider)(weight.GetComponent(typeof(ButtonSlider)))).lastpress == 0)
 			{
 				info2.text = string.Empty;
 				lbl_infoplate.renderer.enabled = false;
 			}
 		}
-		if (((ButtonSlider)(topspeed.GetComponent(typeof(ButtonSlider) as Type))).hovered == 1)
+		if (((ButtonSlider)(topspeed.GetComponent(typeof(ButtonSlider)))).hovered == 1)
 		{
 			lbl_infobox.position = topspeed.transform.position;
 			lbl_modify.enabled = true;
 			lbl_OK.enabled = false;
-			((TextMesh)(info.GetComponent(typeof(TextMesh) as Type))).text = "Balance the maximum speed against its acceleration.";
-			if (((ButtonSlider)(topspeed.GetComponent(typeof(ButtonSlider) as Type))).lastpress == 1)
+			((TextMesh)(info.GetComponent(typeof(TextMesh)))).text = "Balance the maximum speed against its acceleration.";
+			if (((ButtonSlider)(topspeed.GetComponent(typeof(ButtonSlider)))).lastpress == 1)
 			{
 				info2.text = "A higher top speed will decrease the\nbike's acceleration time.";
 			}
-			if (((ButtonSlider)(topspeed.GetComponent(typeof(ButtonSlider) as Type))).lastpress == -1)
+			if (((ButtonSlider)(topspeed.GetComponent(typeof(ButtonSlider)))).lastpress == -1)
 			{
 				info2.text = "A lower top speed will increase the\nbike's acceleration time.";
 			}
-			if (((ButtonSlider)(topspeed.GetComponent(typeof(ButtonSlider) as Type))).lastpress == 2)
+			if (((ButtonSlider)(topspeed.GetComponent(typeof(ButtonSlider)))).lastpress == 2)
 			{
 				info2.text = "You need more upgrades to increase\nthis item. Unlock more upgrades by\nwinning race or marathon events.";
 				info2.color = Color.red;
 				upgrades.color = Color.red;
 			}
-			if (((ButtonSlider)(topspeed.GetComponent(typeof(ButtonSlider) as Type))).lastpress == 0)
+			if (((ButtonSlider)(topspeed.GetComponent(typeof(ButtonSlider)))).lastpress == 0)
 			{
 				info2.text = string.Empty;
 				lbl_infoplate.renderer.enabled = false;
@@ -472,7 +470,7 @@ public class CustoScript : MonoBehaviour
 		// Any non-empty detail text triggers the info plate transition on this frame.
 		if (info2.text != string.Empty)
 		{
-			((UI_CorruptionScript)(lbl_infoplate.GetComponent(typeof(UI_CorruptionScript) as Type))).trans = (int)1;
+			((UI_CorruptionScript)(lbl_infoplate.GetComponent(typeof(UI_CorruptionScript)))).trans = 1;
 		}
 	}
 	
