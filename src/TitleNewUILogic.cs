@@ -22,13 +22,13 @@ public class TitleNewUILogic : MonoBehaviour {
 
     public virtual void Start() {
         if (Globals.isvr == 1) {
-            ((Camera)GameObject.Find("cam").camera).enabled = false;
-            ((Camera)GameObject.Find("CameraLeft").camera).enabled = true;
-            ((Camera)GameObject.Find("CameraRight").camera).enabled = true;
+            GameObject.Find("cam").camera.enabled = false;
+            GameObject.Find("CameraLeft").camera.enabled = true;
+            GameObject.Find("CameraRight").camera.enabled = true;
         } else {
-            ((Camera)GameObject.Find("cam").camera).enabled = true;
-            ((Camera)GameObject.Find("CameraLeft").camera).enabled = false;
-            ((Camera)GameObject.Find("CameraRight").camera).enabled = false;
+            GameObject.Find("cam").camera.enabled = true;
+            GameObject.Find("CameraLeft").camera.enabled = false;
+            GameObject.Find("CameraRight").camera.enabled = false;
         }
         // The screen starts fully covered so Update can fade it in from alpha 1.
         int alpha = 1;
@@ -330,7 +330,7 @@ public class TitleNewUILogic : MonoBehaviour {
                 fade.guiTexture.color = fadeColor;
                 if (nextlevel != Globals.lvl_carsel)
                     UnityEngine.Object.Destroy(GameObject.Find("soundMusic"));
-                ((GUIText)GameObject.Find("loadingscreen").guiText).enabled = true;
+                GameObject.Find("loadingscreen").guiText.enabled = true;
                 ((PlayMovie)GameObject.Find("BG").GetComponent(typeof(PlayMovie))).movie.Stop();
                 Application.LoadLevel(nextlevel);
             }
