@@ -88,11 +88,11 @@ public class TitleNewUILogic : MonoBehaviour {
         // Shared buffer for the unlock list; the race and marathon sections below keep appending
         // to it.
         string text = default(string);
-        string posraceforward1 = PlayerPrefs.GetString("posraceforward1", "0");
+        string savedPos = PlayerPrefs.GetString("posraceforward1", "0");
         // Winning the first forward race opens tracks 2, 3, 10, 11 and 12 plus the multiplayer and
         // VR buttons. Tracks 2 to 18 were all locked just above, so only these saved wins reopen
         // them.
-        if (posraceforward1 == "1") {
+        if (savedPos == "1") {
             ((Button)GameObject.Find("track2").GetComponent(typeof(Button))).locked = 0;
             ((Button)GameObject.Find("track3").GetComponent(typeof(Button))).locked = 0;
             ((Button)GameObject.Find("track10").GetComponent(typeof(Button))).locked = 0;
@@ -133,14 +133,14 @@ public class TitleNewUILogic : MonoBehaviour {
         string direction = default(string);
         for (int level = 1; level <= 9; ++level) {
             direction = "forward";
-            posraceforward1 = PlayerPrefs.GetString(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("posmarathon", direction), string.Empty), (object)level), "0");
-            if (posraceforward1 == "1")
+            savedPos = PlayerPrefs.GetString(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("posmarathon", direction), string.Empty), (object)level), "0");
+            if (savedPos == "1")
                 wins = wins + 1;
         }
         for (int level = 1; level <= 9; ++level) {
             direction = "reverse";
-            posraceforward1 = PlayerPrefs.GetString(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("posmarathon", direction), string.Empty), (object)level), "0");
-            if (posraceforward1 == "1")
+            savedPos = PlayerPrefs.GetString(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("posmarathon", direction), string.Empty), (object)level), "0");
+            if (savedPos == "1")
                 wins = wins + 1;
         }
         Globals.marathonwins = wins;
@@ -254,9 +254,9 @@ public class TitleNewUILogic : MonoBehaviour {
             Globals.prevunlocklev = string.Empty;
             Globals.prevunlockdirection = string.Empty;
         }
-        posraceforward1 = PlayerPrefs.GetString("posraceforward1", "0");
+        savedPos = PlayerPrefs.GetString("posraceforward1", "0");
         // Before any race or marathon win, the objective points at the first race.
-        if ((Globals.marathonwins == 0 && posraceforward1 != "1")) ((TextMesh)GameObject.Find("lbl_objective").GetComponent(typeof(TextMesh))).text = "WIN THE FIRST RACE\nTO UNLOCK EPISODE 1"; else {
+        if ((Globals.marathonwins == 0 && savedPos != "1")) ((TextMesh)GameObject.Find("lbl_objective").GetComponent(typeof(TextMesh))).text = "WIN THE FIRST RACE\nTO UNLOCK EPISODE 1"; else {
             int remaining = default(int);
             string goal = null;
             // The checks run from the largest threshold down, so the nearest goal wins. For
