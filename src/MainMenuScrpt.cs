@@ -33,18 +33,18 @@ public class MainMenuScrpt : MonoBehaviour
 
 	public virtual void Start ()
 	{
-        string v;
-        string m = null;
+        string saved;
+        string mode = null;
         int totalcomplete = 0;
         string dir = null;
         // Counts completed events: 5 modes by 2 directions by 9 tracks gives the 90 used below.
         for (int pp = 1; pp <= 5; pp++)
         {
-            if (pp == 1) { m = "race"; }
-            if (pp == 2) { m = "elim"; }
-            if (pp == 3) { m = "survival"; }
-            if (pp == 4) { m = "marathon"; }
-            if (pp == 5) { m = "time"; }
+            if (pp == 1) { mode = "race"; }
+            if (pp == 2) { mode = "elim"; }
+            if (pp == 3) { mode = "survival"; }
+            if (pp == 4) { mode = "marathon"; }
+            if (pp == 5) { mode = "time"; }
             for (int p = 0; p <= 1; p++)
             {
                 for (int i = 1; i <= 9; i++)
@@ -55,13 +55,13 @@ public class MainMenuScrpt : MonoBehaviour
                     // first-place finish, stored as "1".
                     if (pp == 5)
                     {
-                        v = PlayerPrefs.GetString("time" + m + dir + i, "0");
-                        if (v != "0") { totalcomplete += 1; }
+                        saved = PlayerPrefs.GetString("time" + mode + dir + i, "0");
+                        if (saved != "0") { totalcomplete += 1; }
                     }
                     else
                     {
-                        v = PlayerPrefs.GetString("pos" + m + dir + i, "0");
-                        if (v == "1") { totalcomplete += 1; }
+                        saved = PlayerPrefs.GetString("pos" + mode + dir + i, "0");
+                        if (saved == "1") { totalcomplete += 1; }
                     }
                 }
             }
