@@ -20,7 +20,7 @@ public class TutTemp : MonoBehaviour
 
 	public virtual void Update ()
 	{
-		bool hg = true;
+		bool on = true;
 		
 		bool fire = Input.GetButton("Fire1");
 		
@@ -142,7 +142,7 @@ public class TutTemp : MonoBehaviour
 		}
 		
 		//Chaos Message Stuff----------------------------------------------------
-		if (msgonn == hg && GameObject.Find("msg") != null)
+		if (msgonn == on && GameObject.Find("msg") != null)
 		{
 			GameObject.Find("msg").renderer.enabled = true;
 			if (counter > .5f) 
@@ -161,7 +161,7 @@ public class TutTemp : MonoBehaviour
 		}
 		
 		//Transition--------------------------------------------------------------
-		if (fire == hg && delay <= 0) 
+		if (fire == on && delay <= 0) 
 		{
 			delay = .5f;
 			if (trans == 0) 
