@@ -215,9 +215,9 @@ public class TutTemp : MonoBehaviour
 					
 					Vector3 scaleX = transform.localScale;
 					
-					float assignedX = scaleX.x = grownX;
+					scaleX.x = grownX;
 					
-					Vector3 assignedScaleX = transform.localScale = scaleX;
+					transform.localScale = scaleX;
 					
 					
 					float grownY = transform.localScale.y + Time.deltaTime * speed;
@@ -225,18 +225,18 @@ public class TutTemp : MonoBehaviour
 					Vector3 scaleY = transform.localScale;
 					
 					
-					float assignedY = scaleY.y = grownY;
+					scaleY.y = grownY;
 					
-					Vector3 assignedScaleY = transform.localScale = scaleY;
+					transform.localScale = scaleY;
 					
 					
 					float grownZ = transform.localScale.z + Time.deltaTime * speed;
 					
 					Vector3 scaleZ = transform.localScale;
 					
-					float assignedZ = scaleZ.z = grownZ;
+					scaleZ.z = grownZ;
 					
-					Vector3 assignedScaleZ = transform.localScale = scaleZ;
+					transform.localScale = scaleZ;
 				}
 				
 				if (transform.localScale.x > 1.8f) 
@@ -245,27 +245,27 @@ public class TutTemp : MonoBehaviour
 					
 					Vector3 scaleX = transform.localScale;
 					
-					float assignedX = scaleX.x = maxX;
+					scaleX.x = maxX;
 					
-					Vector3 assignedScaleX = transform.localScale = scaleX;
+					transform.localScale = scaleX;
 					
 					
 					float maxY = 1.8f;
 					
 					Vector3 scaleY = transform.localScale;
 					
-					float assignedY = scaleY.y = maxY;
+					scaleY.y = maxY;
 					
-					Vector3 assignedScaleY = transform.localScale = scaleY;
+					transform.localScale = scaleY;
 					
 					
 					float maxZ = 1.8f;
 					
 					Vector3 scaleZ = transform.localScale;
 					
-					float assignedZ = scaleZ.z = maxZ;
+					scaleZ.z = maxZ;
 					
-					Vector3 assignedScaleZ = transform.localScale = scaleZ;
+					transform.localScale = scaleZ;
 				}
 			}
 		}
@@ -279,27 +279,27 @@ public class TutTemp : MonoBehaviour
 				
 				Vector3 scaleX = transform.localScale;
 				
-				float assignedX = scaleX.x = shrunkX;
+				scaleX.x = shrunkX;
 				
-				Vector3 assignedScaleX = transform.localScale = scaleX;
+				transform.localScale = scaleX;
 				
 				
 				float shrunkY = transform.localScale.y - Time.deltaTime * speed;
 				
 				Vector3 scaleY = transform.localScale;
 				
-				float assignedY = scaleY.y = shrunkY;
+				scaleY.y = shrunkY;
 				
-				Vector3 assignedScaleY = transform.localScale = scaleY;
+				transform.localScale = scaleY;
 				
 				
 				float shrunkZ = transform.localScale.z - Time.deltaTime * speed;
 				
 				Vector3 scaleZ = transform.localScale;
 				
-				float assignedZ = scaleZ.z = shrunkZ;
+				scaleZ.z = shrunkZ;
 				
-				Vector3 assignedScaleZ = transform.localScale = scaleZ;
+				transform.localScale = scaleZ;
 			}
 			
 			if (transform.localScale.x < .4f) 
@@ -308,27 +308,27 @@ public class TutTemp : MonoBehaviour
 				
 				Vector3 scaleX = transform.localScale;
 				
-				float assignedX = scaleX.x = minX;
+				scaleX.x = minX;
 				
-				Vector3 assignedScaleX = transform.localScale = scaleX;
+				transform.localScale = scaleX;
 				
 				
 				float minY = .4f;
 				
 				Vector3 scaleY = transform.localScale;
 				
-				float assignedY = scaleY.y = minY;
+				scaleY.y = minY;
 				
-				Vector3 assignedScaleY = transform.localScale = scaleY;
+				transform.localScale = scaleY;
 				
 				
 				float minZ = .4f;
 				
 				Vector3 scaleZ = transform.localScale;
 				
-				float assignedZ = scaleZ.z = minZ;
+				scaleZ.z = minZ;
 				
-				Vector3 assignedScaleZ = transform.localScale = scaleZ;
+				transform.localScale = scaleZ;
 			}
 			
 			if (transform.localScale.x == .4f) 
@@ -339,9 +339,9 @@ public class TutTemp : MonoBehaviour
 					
 					Vector3 movedPos = transform.position;
 					
-					float assignedX = movedPos.x = movedX;
+					movedPos.x = movedX;
 					
-					Vector3 assignedPos = transform.position = movedPos;
+					transform.position = movedPos;
 				}
 				
 				if (transform.position.x < -1) 
@@ -350,9 +350,9 @@ public class TutTemp : MonoBehaviour
 					
 					Vector3 hiddenPos = transform.position;
 					
-					float assignedX = hiddenPos.x = hiddenX;
+					hiddenPos.x = hiddenX;
 					
-					Vector3 assignedPos = transform.position = hiddenPos;
+					transform.position = hiddenPos;
 				}
 			}
 		}
