@@ -20,7 +20,6 @@ public class TutTemp : MonoBehaviour
 
 	public virtual void Update ()
 	{
-		bool on = true;
 		
 		bool fire = Input.GetButton("Fire1");
 		
@@ -48,15 +47,13 @@ public class TutTemp : MonoBehaviour
 			{
 				float screenX = GameObject.Find("screen"+screens).transform.position.x-Time.deltaTime*speed*3;
 				Vector3 screenPos = GameObject.Find("screen"+screens).transform.position;
-				float assignedX;
-				screenPos.x = assignedX = screenX;
-				Vector3 assignedPos;
-				GameObject.Find("screen"+screens).transform.position = assignedPos = screenPos;
+				screenPos.x = screenX;
+				GameObject.Find("screen"+screens).transform.position = screenPos;
 				
 				float prevScreenX = GameObject.Find("screen"+(screens-1)).transform.position.x-Time.deltaTime*speed*3;
 				Vector3 prevScreenPos = GameObject.Find("screen"+(screens-1)).transform.position;
-				prevScreenPos.x = assignedX = prevScreenX;
-				GameObject.Find("screen"+(screens-1)).transform.position = assignedPos = prevScreenPos;
+				prevScreenPos.x = prevScreenX;
+				GameObject.Find("screen"+(screens-1)).transform.position = prevScreenPos;
 			}
 			
 			// The slide overshoots by up to one frame's step, so the screen is snapped back to
@@ -79,10 +76,8 @@ public class TutTemp : MonoBehaviour
 			// The group moves down one unit per second while the button is held, with no limit.
 			float groupY = GameObject.Find("progGrp").transform.position.y-Time.deltaTime;
 			Vector3 groupPos = GameObject.Find("progGrp").transform.position;
-			float assignedY;
-			groupPos.y = assignedY = groupY;
-			Vector3 assignedPos;
-			GameObject.Find("progGrp").transform.position = assignedPos = groupPos;
+			groupPos.y = groupY;
+			GameObject.Find("progGrp").transform.position = groupPos;
 		}
 		
 		//Show Chaos Message--------------------------------------------------------------------
@@ -142,7 +137,7 @@ public class TutTemp : MonoBehaviour
 		}
 		
 		//Chaos Message Stuff----------------------------------------------------
-		if (msgonn == on && GameObject.Find("msg") != null)
+		if (msgonn && GameObject.Find("msg") != null)
 		{
 			GameObject.Find("msg").renderer.enabled = true;
 			if (counter > .5f) 
@@ -161,17 +156,15 @@ public class TutTemp : MonoBehaviour
 		}
 		
 		//Transition--------------------------------------------------------------
-		if (fire == on && delay <= 0) 
+		if (fire && delay <= 0) 
 		{
 			delay = .5f;
 			if (trans == 0) 
 			{
 				int backX = 1;
 				Vector3 backPos = transform.position;
-				float assignedX;
-				backPos.x = assignedX = backX;
-				Vector3 assignedPos;
-				transform.position = assignedPos = backPos; //set him back in scene
+				backPos.x = backX;
+				transform.position = backPos; //set him back in scene
 				trans = 1;
 			}
 			else
@@ -189,20 +182,16 @@ public class TutTemp : MonoBehaviour
 			{
 				float movedX = transform.position.x-Time.deltaTime*speed;
 				Vector3 movedPos = transform.position;
-				float assignedX;
-				movedPos.x = assignedX = movedX;
-				Vector3 assignedPos;
-				transform.position = assignedPos = movedPos;
+				movedPos.x = movedX;
+				transform.position = movedPos;
 			}
 			
 			if (transform.position.x < -.08f) 
 			{
 				float clampX = -.08f;
 				Vector3 clampPos = transform.position;
-				float assignedX;
-				clampPos.x = assignedX = clampX;
-				Vector3 assignedPos;
-				transform.position = assignedPos = clampPos;
+				clampPos.x = clampX;
+				transform.position = clampPos;
 			}
 			
 			if (transform.position.x == -.08f) 
