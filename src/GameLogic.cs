@@ -341,8 +341,8 @@ public class GameLogic : MonoBehaviour
 				// A human steers with its axis or pad, and boosts with its button or pad's A.
 				if (finalpos[i] == 0 && i <= Globals.players)
 				{
-					DriverAnimLogic a = (DriverAnimLogic)GameObject.Find(RuntimeServices.op_Addition("driver", i)).GetComponent(typeof(DriverAnimLogic));
-					h = Input.GetAxis(a.joyread);
+					DriverAnimLogic driver = (DriverAnimLogic)GameObject.Find(RuntimeServices.op_Addition("driver", i)).GetComponent(typeof(DriverAnimLogic));
+					h = Input.GetAxis(driver.joyread);
 					if (h == 0)
 					{
 						h = new float[] { XInput.h1, XInput.h2, XInput.h3, XInput.h4 }[i];
@@ -353,7 +353,7 @@ public class GameLogic : MonoBehaviour
 						isboosting[i] = 1;
 						randomiseboost(i);
 						GameObject.Find(RuntimeServices.op_Addition("turbo", i)).GetComponent<AudioSource>().Play();
-						a.playboost = 1;
+						driver.playboost = 1;
 						HandleTheBlur(1);
 					}
 				}
@@ -383,9 +383,9 @@ public class GameLogic : MonoBehaviour
 
 				rot[i] = rot[i] + h * steeramount[i] * modsteering[i] * Time.deltaTime;
 				t[i] = t[i] + speed[i] * accel[i] * topspeed * Time.deltaTime;
-				Vector3 b = cam.position;
+				Vector3 oldpos = cam.position;
 				cam.position = Linear(begin[i], one[i].position, t[i]);
-				distancetravelled[i] = distancetravelled[i] + (cam.position - b).magnitude;
+				distancetravelled[i] = distancetravelled[i] + (cam.position - oldpos).magnitude;
 				if (!(t[i] < 1))
 				{
 					FindNearestThree();
@@ -457,11 +457,11 @@ public class GameLogic : MonoBehaviour
 		{
 			playonce = 1;
 			posteventstuff.active = true;
-			string c = RuntimeServices.op_Addition(RuntimeServices.op_Addition(Globals.mode, Globals.direction), Globals.lev);
-			string d = PlayerPrefs.GetString(RuntimeServices.op_Addition("pos", c), "0");
-			if (Globals.mode != "time" && (d == "0" || finalpos[0] < UnityBuiltins.parseInt(d)))
+			string trackkey = RuntimeServices.op_Addition(RuntimeServices.op_Addition(Globals.mode, Globals.direction), Globals.lev);
+			string savedpos = PlayerPrefs.GetString(RuntimeServices.op_Addition("pos", trackkey), "0");
+			if (Globals.mode != "time" && (savedpos == "0" || finalpos[0] < UnityBuiltins.parseInt(savedpos)))
 			{
-				PlayerPrefs.SetString(RuntimeServices.op_Addition("pos", c), RuntimeServices.op_Addition(string.Empty, finalpos[0]));
+				PlayerPrefs.SetString(RuntimeServices.op_Addition("pos", trackkey), RuntimeServices.op_Addition(string.Empty, finalpos[0]));
 				if (finalpos[0] == 1)
 				{
 					Globals.prevunlock = Globals.mode;
@@ -474,10 +474,10 @@ public class GameLogic : MonoBehaviour
 				}
 			}
 
-			float e = UnityBuiltins.parseFloat(PlayerPrefs.GetString(RuntimeServices.op_Addition("time", c), "0"));
-			if (besttime > 0 && (e == 0 || besttime < e))
+			float savedtime = UnityBuiltins.parseFloat(PlayerPrefs.GetString(RuntimeServices.op_Addition("time", trackkey), "0"));
+			if (besttime > 0 && (savedtime == 0 || besttime < savedtime))
 			{
-				PlayerPrefs.SetString(RuntimeServices.op_Addition("time", c), RuntimeServices.op_Addition(string.Empty, besttime));
+				PlayerPrefs.SetString(RuntimeServices.op_Addition("time", trackkey), RuntimeServices.op_Addition(string.Empty, besttime));
 			}
 
 			PlayerPrefs.SetString("FirstTime", "0");
