@@ -644,13 +644,13 @@ public class GameLogic : MonoBehaviour
 			{
 				modweight[i] = UnityEngine.Random.Range(modweight[0] - 0.2f, modweight[0] + 0.2f);
 				modsteering[i] = UnityEngine.Random.Range(modsteering[0] - 0.2f, modsteering[0] + 0.2f);
-				float a = Globals.progress;
-				float b = Mathf.Lerp(0.2f, modaccel[0] - 0.2f, a / 10);
-				float c = Mathf.Lerp(0.5f, modaccel[0] + 0.2f, a / 10);
-				float d = Mathf.Lerp(0.2f, modtopspeed[0] - 0.2f, a / 10);
-				float e = Mathf.Lerp(0.5f, modtopspeed[0] + 0.2f, a / 10);
-				modaccel[i] = UnityEngine.Random.Range(b, c);
-				modtopspeed[i] = UnityEngine.Random.Range(d, e);
+				float progress = Globals.progress;
+				float accelmin = Mathf.Lerp(0.2f, modaccel[0] - 0.2f, progress / 10);
+				float accelmax = Mathf.Lerp(0.5f, modaccel[0] + 0.2f, progress / 10);
+				float topspeedmin = Mathf.Lerp(0.2f, modtopspeed[0] - 0.2f, progress / 10);
+				float topspeedmax = Mathf.Lerp(0.5f, modtopspeed[0] + 0.2f, progress / 10);
+				modaccel[i] = UnityEngine.Random.Range(accelmin, accelmax);
+				modtopspeed[i] = UnityEngine.Random.Range(topspeedmin, topspeedmax);
 			}
 			else
 			{
