@@ -974,23 +974,23 @@ public class GameLogic : MonoBehaviour
 
 	public virtual void FindFirstPoint()
 	{
-		int a = 0;
-		float b = float.PositiveInfinity;
+		int nearest = 0;
+		float nearestdist = float.PositiveInfinity;
 		// Works on the shared field i, which the caller must set to the racer before calling. It
 		// picks the nearest waypoint in front of cam; index 0 is used when none is ahead.
-		for (int c = 0; c < allwaypoints.Length; c++)
+		for (int wp = 0; wp < allwaypoints.Length; wp++)
 		{
-			float d = (cam.transform.position - allwaypoints[c].transform.position).magnitude;
-			Vector3 e = allwaypoints[c].transform.position - cam.transform.position;
-			float f = Vector3.Dot(e, cam.transform.forward);
-			if (!(f <= 0) && !(d >= b))
+			float dist = (cam.transform.position - allwaypoints[wp].transform.position).magnitude;
+			Vector3 offset = allwaypoints[wp].transform.position - cam.transform.position;
+			float ahead = Vector3.Dot(offset, cam.transform.forward);
+			if (!(ahead <= 0) && !(dist >= nearestdist))
 			{
-				b = d;
-				a = c;
+				nearestdist = dist;
+				nearest = wp;
 			}
 		}
 
-		firstpoint[i] = a;
+		firstpoint[i] = nearest;
 		currentpos[i] = firstpoint[i];
 	}
 
