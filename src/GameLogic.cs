@@ -1153,37 +1153,37 @@ public class GameLogic : MonoBehaviour
 			laps[Globals.lapmsg] = laps[Globals.lapmsg] + 1;
 			if (Globals.mode == "elim")
 			{
-				int a = 0;
+				int remaining = 0;
 				ic = 0;
-				// a counts the racers still in. A racer is eliminated when its place equals that
+				// remaining counts the racers still in. A racer is eliminated when its place equals that
 				// count, which means it is last among those left, and only on laps 1 to 4. The
 				// voice line plays only for a computer racer, chosen by how many remain.
 				for (; ic < numberofplayers; ic++)
 				{
 					if (eliminated[ic] == 0)
 					{
-						a++;
+						remaining++;
 					}
 				}
 
-				if (posi[Globals.lapmsg] == a && Globals.mode == "elim" && laps[Globals.lapmsg] >= 1 && laps[Globals.lapmsg] <= 4)
+				if (posi[Globals.lapmsg] == remaining && Globals.mode == "elim" && laps[Globals.lapmsg] >= 1 && laps[Globals.lapmsg] <= 4)
 				{
-					if (a == 6 && Globals.lapmsg > Globals.players)
+					if (remaining == 6 && Globals.lapmsg > Globals.players)
 					{
 						Say("snd_elim5", 0);
 					}
 
-					if (a == 5 && Globals.lapmsg > Globals.players)
+					if (remaining == 5 && Globals.lapmsg > Globals.players)
 					{
 						Say("snd_elim4", 0);
 					}
 
-					if (a == 4 && Globals.lapmsg > Globals.players)
+					if (remaining == 4 && Globals.lapmsg > Globals.players)
 					{
 						Say("snd_elim3", 0);
 					}
 
-					if (a == 3 && Globals.lapmsg > Globals.players)
+					if (remaining == 3 && Globals.lapmsg > Globals.players)
 					{
 						Say("snd_elim2", 0);
 					}
@@ -1200,13 +1200,13 @@ public class GameLogic : MonoBehaviour
 				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudlap", Globals.lapmsg)).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, Mathf.Clamp(laps[Globals.lapmsg], 0, totallaps[Globals.lapmsg])), "/"), totallaps[Globals.lapmsg]);
 				if (laps[Globals.lapmsg] > 0)
 				{
-					int b = 0;
+					int newrecord = 0;
 					// A besttime of 0 or less means none has been set yet, so the first timed lap
 					// always becomes the best time.
 					if (raceTime[Globals.lapmsg] < besttime || !(besttime > 0))
 					{
 						besttime = raceTime[Globals.lapmsg];
-						b = 1;
+						newrecord = 1;
 					}
 
 					// Only one voice line plays, checked in order of priority. In survival each
@@ -1224,7 +1224,7 @@ public class GameLogic : MonoBehaviour
 						{
 							Say("snd_lastlap", 0);
 						}
-						else if (laps[Globals.lapmsg] > 1 && b == 1)
+						else if (laps[Globals.lapmsg] > 1 && newrecord == 1)
 						{
 							Say("snd_newlaprecord", 0);
 						}
