@@ -1314,34 +1314,34 @@ public class GameLogic : MonoBehaviour
 				randomisesmash(Globals.collisionmsgB);
 			if (!GameObject.Find(RuntimeServices.op_Addition("smash", Globals.collisionmsgA)).GetComponent<AudioSource>().isPlaying)
 				randomisesmash(Globals.collisionmsgA);
-			float a = accel[Globals.collisionmsgA];
-			float b = accel[Globals.collisionmsgB];
-			CarScript c = (CarScript)((Component)GameObject.Find(RuntimeServices.op_Addition("player", Globals.collisionmsgA)).transform.GetChild(0)).GetComponent(typeof(CarScript));
-			CarScript d = (CarScript)((Component)GameObject.Find(RuntimeServices.op_Addition("player", Globals.collisionmsgB)).transform.GetChild(0)).GetComponent(typeof(CarScript));
-			string e = null;
+			float accelA = accel[Globals.collisionmsgA];
+			float accelB = accel[Globals.collisionmsgB];
+			CarScript carA = (CarScript)GameObject.Find(RuntimeServices.op_Addition("player", Globals.collisionmsgA)).transform.GetChild(0).GetComponent(typeof(CarScript));
+			CarScript carB = (CarScript)GameObject.Find(RuntimeServices.op_Addition("player", Globals.collisionmsgB)).transform.GetChild(0).GetComponent(typeof(CarScript));
+			string hitter = null;
 			// The racer with the higher accel is treated as the hitter. On a tie, B is treated as
 			// the hitter.
-			if (!(a <= b))
+			if (!(accelA <= accelB))
 			{
-				e = "A";
+				hitter = "A";
 			}
 			else
 			{
-				e = "B";
+				hitter = "B";
 			}
 
 			// A racer that is already crashing or shaking, or whose ghost flag is 1, can't be
 			// knocked down again.
-			if (e == "A" && d.iscrashing == 0 && d.isshaking == 0 && ghost[Globals.collisionmsgB] != 1)
+			if (hitter == "A" && carB.iscrashing == 0 && carB.isshaking == 0 && ghost[Globals.collisionmsgB] != 1)
 			{
 				// Above 0.9 accel the hitter knocks the other racer into a crash. A human hitter
 				// keeps 0.1 plus its weight over 1: weight 1.2 gives 0.3, and a result of 0 or
 				// less becomes 0.01 so the racer never stops dead.
-				if (!(a <= 0.9f))
+				if (!(accelA <= 0.9f))
 				{
-					c.isshaking = 1;
-					d.iscrashing = 1;
-					d.crashdir = Globals.collisionmsgDIR;
+					carA.isshaking = 1;
+					carB.iscrashing = 1;
+					carB.crashdir = Globals.collisionmsgDIR;
 					if (Globals.collisionmsgA <= Globals.players)
 					{
 						accel[Globals.collisionmsgA] = 0.1f + (modweight[Globals.collisionmsgA] - 1);
@@ -1369,8 +1369,8 @@ public class GameLogic : MonoBehaviour
 					accel[Globals.collisionmsgB] = accel[Globals.collisionmsgA];
 					accel[Globals.collisionmsgA] = 0.01f;
 					isboosting[Globals.collisionmsgA] = 0;
-					d.isshaking = 1;
-					c.isshaking = 1;
+					carB.isshaking = 1;
+					carA.isshaking = 1;
 					if (!GameObject.Find(RuntimeServices.op_Addition("smash", Globals.collisionmsgA)).GetComponent<AudioSource>().isPlaying)
 					{
 						GameObject.Find(RuntimeServices.op_Addition("smash", Globals.collisionmsgA)).GetComponent<AudioSource>().Play();
@@ -1383,13 +1383,13 @@ public class GameLogic : MonoBehaviour
 				}
 			}
 
-			if (e == "B" && c.iscrashing == 0 && c.isshaking == 0 && ghost[Globals.collisionmsgA] != 1)
+			if (hitter == "B" && carA.iscrashing == 0 && carA.isshaking == 0 && ghost[Globals.collisionmsgA] != 1)
 			{
-				if (!(b <= 0.9f))
+				if (!(accelB <= 0.9f))
 				{
-					d.isshaking = 1;
-					c.iscrashing = 1;
-					c.crashdir = Globals.collisionmsgDIR;
+					carB.isshaking = 1;
+					carA.iscrashing = 1;
+					carA.crashdir = Globals.collisionmsgDIR;
 					if (Globals.collisionmsgB <= Globals.players)
 					{
 						accel[Globals.collisionmsgB] = 0.1f + (modweight[Globals.collisionmsgB] - 1);
@@ -1415,8 +1415,8 @@ public class GameLogic : MonoBehaviour
 					accel[Globals.collisionmsgA] = accel[Globals.collisionmsgB];
 					accel[Globals.collisionmsgB] = 0.01f;
 					isboosting[Globals.collisionmsgB] = 0;
-					d.isshaking = 1;
-					c.isshaking = 1;
+					carB.isshaking = 1;
+					carA.isshaking = 1;
 					if (!GameObject.Find(RuntimeServices.op_Addition("smash", Globals.collisionmsgB)).GetComponent<AudioSource>().isPlaying)
 					{
 						GameObject.Find(RuntimeServices.op_Addition("smash", Globals.collisionmsgB)).GetComponent<AudioSource>().Play();
@@ -1431,7 +1431,7 @@ public class GameLogic : MonoBehaviour
 
 			// Crash and shunt animations and the "CRASHED INTO YOU" banner follow from the flags
 			// set above. The banner shows only on human screens and names the other racer.
-			if (c.iscrashing != 0)
+			if (carA.iscrashing != 0)
 			{
 				((DriverAnimLogic)GameObject.Find(RuntimeServices.op_Addition("driver", Globals.collisionmsgA)).GetComponent(typeof(DriverAnimLogic))).playfall = 1;
 				if (Globals.collisionmsgA <= Globals.players)
@@ -1441,7 +1441,7 @@ public class GameLogic : MonoBehaviour
 				}
 			}
 
-			if (d.iscrashing != 0)
+			if (carB.iscrashing != 0)
 			{
 				((DriverAnimLogic)GameObject.Find(RuntimeServices.op_Addition("driver", Globals.collisionmsgB)).GetComponent(typeof(DriverAnimLogic))).playfall = 1;
 				if (Globals.collisionmsgB <= Globals.players)
@@ -1451,23 +1451,23 @@ public class GameLogic : MonoBehaviour
 				}
 			}
 
-			if (c.isshaking != 0)
+			if (carA.isshaking != 0)
 			{
 				((DriverAnimLogic)GameObject.Find(RuntimeServices.op_Addition("driver", Globals.collisionmsgA)).GetComponent(typeof(DriverAnimLogic))).playshunt = 1;
 			}
 
-			if (d.isshaking != 0)
+			if (carB.isshaking != 0)
 			{
 				((DriverAnimLogic)GameObject.Find(RuntimeServices.op_Addition("driver", Globals.collisionmsgB)).GetComponent(typeof(DriverAnimLogic))).playshunt = 1;
 			}
 
 			// A human racer that is hit has its lap label read "impact" while the HUD waits.
-			for (int f = 0; f <= Globals.players; f++)
+			for (int player = 0; player <= Globals.players; player++)
 			{
-				if (f == Globals.collisionmsgA && (c.iscrashing != 0 || c.isshaking != 0) || f == Globals.collisionmsgB && (d.iscrashing != 0 || d.isshaking != 0))
+				if (player == Globals.collisionmsgA && (carA.iscrashing != 0 || carA.isshaking != 0) || player == Globals.collisionmsgB && (carB.iscrashing != 0 || carB.isshaking != 0))
 				{
 					waitforhud = 1;
-					((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudtextlap", f)).GetComponent(typeof(TextMesh))).text = "impact";
+					((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudtextlap", player)).GetComponent(typeof(TextMesh))).text = "impact";
 				}
 			}
 
