@@ -1552,8 +1552,8 @@ public class GameLogic : MonoBehaviour
 			{
 				if (Globals.isvr == 1)
 				{
-					GameObject a = ((CarPlayerScript)GameObject.Find("player0").GetComponent(typeof(CarPlayerScript))).biker;
-					a.GetComponent<Renderer>().materials[2].shader = invis;
+					GameObject biker = ((CarPlayerScript)GameObject.Find("player0").GetComponent(typeof(CarPlayerScript))).biker;
+					biker.GetComponent<Renderer>().materials[2].shader = invis;
 				}
 
 				if (Globals.direction == "forward")
