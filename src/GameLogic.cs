@@ -1046,14 +1046,11 @@ public class GameLogic : MonoBehaviour
 		// Starts a new segment from the camera's current position. speed is set to 1 / distance to
 		// one, so with t advancing by speed per unit moved, t reaches 1 on arrival. A distance of
 		// zero gives infinity.
-		ref Vector3 l = ref begin[i];
-		l = cam.transform.position;
+		begin[i] = cam.transform.position;
 		curdir[i] = wpdir[currentpos[i]];
 		curtilt[i] = tiltspeed[currentpos[i]];
 		t[i] = 0;
-		float b;
-		b = (one[i].transform.position - cam.transform.position).magnitude;
-		speed[i] = 1 / b;
+		speed[i] = 1 / (one[i].transform.position - cam.transform.position).magnitude;
 	}
 
 	public virtual void bubbleSort(float[] a)
