@@ -561,59 +561,59 @@ public class GameLogic : MonoBehaviour
 
 	public virtual void HideChevs()
 	{
-		GameObject[] a = GameObject.FindGameObjectsWithTag("ChevFwd");
-		int b = default(int);
-		for (b = 0; b < a.Length; b++)
+		GameObject[] fwdchevs = GameObject.FindGameObjectsWithTag("ChevFwd");
+		int j = default(int);
+		for (j = 0; j < fwdchevs.Length; j++)
 		{
-			a[b].GetComponent<Renderer>().enabled = false;
+			fwdchevs[j].GetComponent<Renderer>().enabled = false;
 		}
 
-		GameObject[] c = GameObject.FindGameObjectsWithTag("ChevRev");
-		for (b = 0; b < c.Length; b++)
+		GameObject[] revchevs = GameObject.FindGameObjectsWithTag("ChevRev");
+		for (j = 0; j < revchevs.Length; j++)
 		{
-			c[b].GetComponent<Renderer>().enabled = false;
+			revchevs[j].GetComponent<Renderer>().enabled = false;
 		}
 
-		GameObject[] d = GameObject.FindGameObjectsWithTag("ChevUp");
-		for (b = 0; b < d.Length; b++)
+		GameObject[] upchevs = GameObject.FindGameObjectsWithTag("ChevUp");
+		for (j = 0; j < upchevs.Length; j++)
 		{
-			d[b].GetComponent<Renderer>().enabled = false;
+			upchevs[j].GetComponent<Renderer>().enabled = false;
 		}
 
-		GameObject[] e = GameObject.FindGameObjectsWithTag("ChevDown");
-		for (b = 0; b < e.Length; b++)
+		GameObject[] downchevs = GameObject.FindGameObjectsWithTag("ChevDown");
+		for (j = 0; j < downchevs.Length; j++)
 		{
-			e[b].GetComponent<Renderer>().enabled = false;
+			downchevs[j].GetComponent<Renderer>().enabled = false;
 		}
 	}
 
 	public virtual void FwdChevs()
 	{
-		GameObject[] a = GameObject.FindGameObjectsWithTag("ChevFwd");
-		for (int b = 0; b < a.Length; b++)
+		GameObject[] fwdchevs = GameObject.FindGameObjectsWithTag("ChevFwd");
+		for (int j = 0; j < fwdchevs.Length; j++)
 		{
-			a[b].GetComponent<Renderer>().enabled = true;
+			fwdchevs[j].GetComponent<Renderer>().enabled = true;
 		}
 
-		GameObject[] c = GameObject.FindGameObjectsWithTag("ChevUp");
-		for (int b = 0; b < c.Length; b++)
+		GameObject[] upchevs = GameObject.FindGameObjectsWithTag("ChevUp");
+		for (int j = 0; j < upchevs.Length; j++)
 		{
-			c[b].GetComponent<Renderer>().enabled = true;
+			upchevs[j].GetComponent<Renderer>().enabled = true;
 		}
 	}
 
 	public virtual void RevChevs()
 	{
-		GameObject[] a = GameObject.FindGameObjectsWithTag("ChevRev");
-		for (int b = 0; b < a.Length; b++)
+		GameObject[] revchevs = GameObject.FindGameObjectsWithTag("ChevRev");
+		for (int j = 0; j < revchevs.Length; j++)
 		{
-			a[b].GetComponent<Renderer>().enabled = true;
+			revchevs[j].GetComponent<Renderer>().enabled = true;
 		}
 
-		GameObject[] c = GameObject.FindGameObjectsWithTag("ChevDown");
-		for (int b = 0; b < c.Length; b++)
+		GameObject[] downchevs = GameObject.FindGameObjectsWithTag("ChevDown");
+		for (int j = 0; j < downchevs.Length; j++)
 		{
-			c[b].GetComponent<Renderer>().enabled = true;
+			downchevs[j].GetComponent<Renderer>().enabled = true;
 		}
 	}
 
