@@ -867,36 +867,36 @@ public class GameLogic : MonoBehaviour
 		// Builds allwaypoints as a path ordered by chaining nearest neighbours. Each waypoint that
 		// gets placed is retagged "done", so this can run only once per scene load: a second call
 		// finds no "waypoint" tags.
-		GameObject[] a = GameObject.FindGameObjectsWithTag("waypoint");
-		GameObject b = null;
-		float c = float.PositiveInfinity;
+		GameObject[] waypoints = GameObject.FindGameObjectsWithTag("waypoint");
+		GameObject nearest = null;
+		float nearestdist = float.PositiveInfinity;
 		int d = 0;
-		allwaypoints = new Transform[a.Length];
-		wpdir = new int[a.Length];
-		tiltspeed = new int[a.Length];
-		foreach (GameObject ua in a)
+		allwaypoints = new Transform[waypoints.Length];
+		wpdir = new int[waypoints.Length];
+		tiltspeed = new int[waypoints.Length];
+		foreach (GameObject wp in waypoints)
 		{
-			float e = (GameObject.Find("player0").transform.position - ua.transform.position).magnitude;
+			float dist = (GameObject.Find("player0").transform.position - wp.transform.position).magnitude;
 			// The seed is the nearest waypoint that is more than 1 unit from player0 and lies
-			// ahead of it (positive dot with its forward). If none qualifies, b stays null and the
+			// ahead of it (positive dot with its forward). If none qualifies, nearest stays null and the
 			// next access throws.
-			if (!(e <= 1) && !(e >= c))
+			if (!(dist <= 1) && !(dist >= nearestdist))
 			{
-				Vector3 f = ua.transform.position - GameObject.Find("player0").transform.position;
-				float g = Vector3.Dot(f, GameObject.Find("player0").transform.forward);
-				if (!(g <= 0))
+				Vector3 offset = wp.transform.position - GameObject.Find("player0").transform.position;
+				float ahead = Vector3.Dot(offset, GameObject.Find("player0").transform.forward);
+				if (!(ahead <= 0))
 				{
-					c = e;
-					b = ua;
+					nearestdist = dist;
+					nearest = wp;
 				}
 			}
 		}
 
-		allwaypoints[d] = b.transform;
+		allwaypoints[d] = nearest.transform;
 		// wpdir codes: 1 and 2 are left and right bends, swapped when the race runs in reverse. 3
 		// marks a down waypoint going forward or an up waypoint in reverse, 4 is leftvertscrew, 5
 		// is loop, and 0 is none. The seed point only ever gets 0, 1 or 2.
-		if (b.transform.parent.name.StartsWith("left"))
+		if (nearest.transform.parent.name.StartsWith("left"))
 		{
 			if (Globals.direction == "forward") {
 				wpdir[d] = 1;
@@ -904,7 +904,7 @@ public class GameLogic : MonoBehaviour
 				wpdir[d] = 2;
 			}
 		}
-		else if (b.transform.parent.name.StartsWith("right"))
+		else if (nearest.transform.parent.name.StartsWith("right"))
 		{
 			if (Globals.direction == "forward")
 				wpdir[d] = 2;
@@ -914,61 +914,61 @@ public class GameLogic : MonoBehaviour
 		else
 			wpdir[d] = 0;
 
-		b.tag = "done";
+		nearest.tag = "done";
 		// Each pass appends the remaining waypoint nearest the last one placed. This takes O(n²)
 		// FindGameObjectsWithTag scans, and the path follows the track only as long as consecutive
 		// waypoints are closer to each other than to any waypoint further along.
 		while (GameObject.FindGameObjectsWithTag("waypoint").Length > 0)
 		{
-			c = float.PositiveInfinity;
-			a = GameObject.FindGameObjectsWithTag("waypoint");
-			foreach (GameObject n in a)
+			nearestdist = float.PositiveInfinity;
+			waypoints = GameObject.FindGameObjectsWithTag("waypoint");
+			foreach (GameObject wp in waypoints)
 			{
-				float p = (allwaypoints[d].position - n.transform.position).magnitude;
-				if (!(p >= c))
+				float dist = (allwaypoints[d].position - wp.transform.position).magnitude;
+				if (!(dist >= nearestdist))
 				{
-					c = p;
-					b = n;
+					nearestdist = dist;
+					nearest = wp;
 				}
 			}
 
 			d++;
-			allwaypoints[d] = b.transform;
+			allwaypoints[d] = nearest.transform;
 			// leftvertscrew also starts with "left", so it is excluded here to let it reach its
 			// own code 4 further down.
-			if (b.transform.parent.name.StartsWith("left") && !b.transform.parent.name.StartsWith("leftvertscrew"))
+			if (nearest.transform.parent.name.StartsWith("left") && !nearest.transform.parent.name.StartsWith("leftvertscrew"))
 			{
 				if (Globals.direction == "forward")
 					wpdir[d] = 1;
 				else
 					wpdir[d] = 2;
 			}
-			else if (b.transform.parent.name.StartsWith("right"))
+			else if (nearest.transform.parent.name.StartsWith("right"))
 			{
 				if (Globals.direction == "forward")
 					wpdir[d] = 2;
 				else
 					wpdir[d] = 1;
 			}
-			else if (Globals.direction == "forward" && b.transform.name.EndsWith("down"))
+			else if (Globals.direction == "forward" && nearest.transform.name.EndsWith("down"))
 				wpdir[d] = 3;
-			else if (Globals.direction == "reverse" && b.transform.name.EndsWith("up"))
+			else if (Globals.direction == "reverse" && nearest.transform.name.EndsWith("up"))
 				wpdir[d] = 3;
-			else if (b.transform.parent.name.StartsWith("leftvertscrew"))
+			else if (nearest.transform.parent.name.StartsWith("leftvertscrew"))
 				wpdir[d] = 4;
-			else if (b.transform.parent.name.StartsWith("loop"))
+			else if (nearest.transform.parent.name.StartsWith("loop"))
 				wpdir[d] = 5;
 			else
 				wpdir[d] = 0;
 			// tiltspeed is indexed the same way as allwaypoints. Loops get 1, vertical screws 2,
 			// and everything else 0.
-			if (b.transform.parent.name.StartsWith("loop"))
+			if (nearest.transform.parent.name.StartsWith("loop"))
 				tiltspeed[d] = 1;
-			else if (b.transform.parent.name.StartsWith("leftvertscrew"))
+			else if (nearest.transform.parent.name.StartsWith("leftvertscrew"))
 				tiltspeed[d] = 2;
 			else
 				tiltspeed[d] = 0;
-			b.tag = "done";
+			nearest.tag = "done";
 		}
 	}
 
