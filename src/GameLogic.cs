@@ -1121,15 +1121,15 @@ public class GameLogic : MonoBehaviour
 		// while waitforhud is positive.
 		while (ic <= Globals.players)
 		{
-			string b = "th";
+			string suffix = "th";
 			if (posi[ic] == 1)
-				b = "st";
+				suffix = "st";
 			if (posi[ic] == 2)
-				b = "nd";
+				suffix = "nd";
 			if (posi[ic] == 3)
-				b = "rd";
+				suffix = "rd";
 			if (!(waitforhud > 0))
-				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudpos", ic)).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, posi[ic]), b);
+				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudpos", ic)).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, posi[ic]), suffix);
 			ic++;
 		}
 	}
@@ -1747,14 +1747,14 @@ public class GameLogic : MonoBehaviour
 			{
 				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudtextpos", ic)).GetComponent(typeof(TextMesh))).text = "time";
 				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudtextlap", ic)).GetComponent(typeof(TextMesh))).text = "pos";
-				string a = "th";
+				string suffix = "th";
 				if (posi[ic] == 1)
-					a = "st";
+					suffix = "st";
 				if (posi[ic] == 2)
-					a = "nd";
+					suffix = "nd";
 				if (posi[ic] == 3)
-					a = "rd";
-				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudlap", ic)).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, posi[ic]), string.Empty), a);
+					suffix = "rd";
+				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("hudlap", ic)).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, posi[ic]), string.Empty), suffix);
 				// A negative survival countdown is shown as "0 sec".
 				if (!(countdown[ic] >= 0))
 				{
