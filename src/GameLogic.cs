@@ -839,16 +839,16 @@ public class GameLogic : MonoBehaviour
 			return;
 		}
 
-		for (int a = 0; a <= Globals.players; a++)
+		for (int j = 0; j <= Globals.players; j++)
 		{
-			float amount = bluramount * accel[a];
+			float amount = bluramount * accel[j];
 			if (Globals.istrailer == 1)
 			{
 				amount *= 3;
 			}
 
-			((rdlblur2)GameObject.Find(RuntimeServices.op_Addition("thecamera", a)).GetComponent(typeof(rdlblur2))).blurStrength = amount * 5;
-			((rdlblur2)GameObject.Find(RuntimeServices.op_Addition("thecamera", a)).GetComponent(typeof(rdlblur2))).blurWidth = 0.2f;
+			((rdlblur2)GameObject.Find(RuntimeServices.op_Addition("thecamera", j)).GetComponent(typeof(rdlblur2))).blurStrength = amount * 5;
+			((rdlblur2)GameObject.Find(RuntimeServices.op_Addition("thecamera", j)).GetComponent(typeof(rdlblur2))).blurWidth = 0.2f;
 		}
 	}
 
