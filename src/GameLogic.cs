@@ -1058,19 +1058,19 @@ public class GameLogic : MonoBehaviour
 		// Repeats ascending passes until one of them makes no swap. The array is sorted in place.
 		for (; ; )
 		{
-			object b = false;
+			object swapped = false;
 			for (int c = 0; c < a.Length - 1; c++)
 			{
 				if (!(a[c] <= a[c + 1]))
 				{
-					float d = a[c];
+					float larger = a[c];
 					a[c] = a[c + 1];
-					a[c + 1] = d;
-					b = true;
+					a[c + 1] = larger;
+					swapped = true;
 				}
 			}
 
-			if (!RuntimeServices.ToBool(b))
+			if (!RuntimeServices.ToBool(swapped))
 			{
 				return;
 			}
