@@ -870,7 +870,7 @@ public class GameLogic : MonoBehaviour
 		GameObject[] waypoints = GameObject.FindGameObjectsWithTag("waypoint");
 		GameObject nearest = null;
 		float nearestdist = float.PositiveInfinity;
-		int d = 0;
+		int last = 0;
 		allwaypoints = new Transform[waypoints.Length];
 		wpdir = new int[waypoints.Length];
 		tiltspeed = new int[waypoints.Length];
@@ -892,27 +892,27 @@ public class GameLogic : MonoBehaviour
 			}
 		}
 
-		allwaypoints[d] = nearest.transform;
+		allwaypoints[last] = nearest.transform;
 		// wpdir codes: 1 and 2 are left and right bends, swapped when the race runs in reverse. 3
 		// marks a down waypoint going forward or an up waypoint in reverse, 4 is leftvertscrew, 5
 		// is loop, and 0 is none. The seed point only ever gets 0, 1 or 2.
 		if (nearest.transform.parent.name.StartsWith("left"))
 		{
 			if (Globals.direction == "forward") {
-				wpdir[d] = 1;
+				wpdir[last] = 1;
 			} else {
-				wpdir[d] = 2;
+				wpdir[last] = 2;
 			}
 		}
 		else if (nearest.transform.parent.name.StartsWith("right"))
 		{
 			if (Globals.direction == "forward")
-				wpdir[d] = 2;
+				wpdir[last] = 2;
 			else
-				wpdir[d] = 1;
+				wpdir[last] = 1;
 		}
 		else
-			wpdir[d] = 0;
+			wpdir[last] = 0;
 
 		nearest.tag = "done";
 		// Each pass appends the remaining waypoint nearest the last one placed. This takes O(n²)
@@ -924,7 +924,7 @@ public class GameLogic : MonoBehaviour
 			waypoints = GameObject.FindGameObjectsWithTag("waypoint");
 			foreach (GameObject wp in waypoints)
 			{
-				float dist = (allwaypoints[d].position - wp.transform.position).magnitude;
+				float dist = (allwaypoints[last].position - wp.transform.position).magnitude;
 				if (!(dist >= nearestdist))
 				{
 					nearestdist = dist;
@@ -932,42 +932,42 @@ public class GameLogic : MonoBehaviour
 				}
 			}
 
-			d++;
-			allwaypoints[d] = nearest.transform;
+			last++;
+			allwaypoints[last] = nearest.transform;
 			// leftvertscrew also starts with "left", so it is excluded here to let it reach its
 			// own code 4 further down.
 			if (nearest.transform.parent.name.StartsWith("left") && !nearest.transform.parent.name.StartsWith("leftvertscrew"))
 			{
 				if (Globals.direction == "forward")
-					wpdir[d] = 1;
+					wpdir[last] = 1;
 				else
-					wpdir[d] = 2;
+					wpdir[last] = 2;
 			}
 			else if (nearest.transform.parent.name.StartsWith("right"))
 			{
 				if (Globals.direction == "forward")
-					wpdir[d] = 2;
+					wpdir[last] = 2;
 				else
-					wpdir[d] = 1;
+					wpdir[last] = 1;
 			}
 			else if (Globals.direction == "forward" && nearest.transform.name.EndsWith("down"))
-				wpdir[d] = 3;
+				wpdir[last] = 3;
 			else if (Globals.direction == "reverse" && nearest.transform.name.EndsWith("up"))
-				wpdir[d] = 3;
+				wpdir[last] = 3;
 			else if (nearest.transform.parent.name.StartsWith("leftvertscrew"))
-				wpdir[d] = 4;
+				wpdir[last] = 4;
 			else if (nearest.transform.parent.name.StartsWith("loop"))
-				wpdir[d] = 5;
+				wpdir[last] = 5;
 			else
-				wpdir[d] = 0;
+				wpdir[last] = 0;
 			// tiltspeed is indexed the same way as allwaypoints. Loops get 1, vertical screws 2,
 			// and everything else 0.
 			if (nearest.transform.parent.name.StartsWith("loop"))
-				tiltspeed[d] = 1;
+				tiltspeed[last] = 1;
 			else if (nearest.transform.parent.name.StartsWith("leftvertscrew"))
-				tiltspeed[d] = 2;
+				tiltspeed[last] = 2;
 			else
-				tiltspeed[d] = 0;
+				tiltspeed[last] = 0;
 			nearest.tag = "done";
 		}
 	}
@@ -1079,40 +1079,40 @@ public class GameLogic : MonoBehaviour
 
 	public virtual void checkPositions()
 	{
-		float[] a = null;
-		// Assumes distancetravelled has exactly numberofplayers entries: more entries overflow a,
+		float[] sorted = null;
+		// Assumes distancetravelled has exactly numberofplayers entries: more entries overflow sorted,
 		// and fewer leave zeros in it that are sorted along with the real values.
-		a = new float[numberofplayers];
+		sorted = new float[numberofplayers];
 		for (i = 0; i < distancetravelled.Length; i++)
 		{
-			a[i] = distancetravelled[i];
+			sorted[i] = distancetravelled[i];
 		}
 
-		bubbleSort(a);
-		// a is ascending, so the smallest distance gets place numberofplayers and the largest gets
+		bubbleSort(sorted);
+		// sorted is ascending, so the smallest distance gets place numberofplayers and the largest gets
 		// place 1. Racers with equal distances share a place, and the lower place written later
 		// wins. Only ten places are handled.
 		for (i = 0; i < distancetravelled.Length; i++)
 		{
-			if (distancetravelled[i] == a[0])
+			if (distancetravelled[i] == sorted[0])
 				posi[i] = numberofplayers;
-			if (a.Length >= 2 && distancetravelled[i] == a[1])
+			if (sorted.Length >= 2 && distancetravelled[i] == sorted[1])
 				posi[i] = numberofplayers - 1;
-			if (a.Length >= 3 && distancetravelled[i] == a[2])
+			if (sorted.Length >= 3 && distancetravelled[i] == sorted[2])
 				posi[i] = numberofplayers - 2;
-			if (a.Length >= 4 && distancetravelled[i] == a[3])
+			if (sorted.Length >= 4 && distancetravelled[i] == sorted[3])
 				posi[i] = numberofplayers - 3;
-			if (a.Length >= 5 && distancetravelled[i] == a[4])
+			if (sorted.Length >= 5 && distancetravelled[i] == sorted[4])
 				posi[i] = numberofplayers - 4;
-			if (a.Length >= 6 && distancetravelled[i] == a[5])
+			if (sorted.Length >= 6 && distancetravelled[i] == sorted[5])
 				posi[i] = numberofplayers - 5;
-			if (a.Length >= 7 && distancetravelled[i] == a[6])
+			if (sorted.Length >= 7 && distancetravelled[i] == sorted[6])
 				posi[i] = numberofplayers - 6;
-			if (a.Length >= 8 && distancetravelled[i] == a[7])
+			if (sorted.Length >= 8 && distancetravelled[i] == sorted[7])
 				posi[i] = numberofplayers - 7;
-			if (a.Length >= 9 && distancetravelled[i] == a[8])
+			if (sorted.Length >= 9 && distancetravelled[i] == sorted[8])
 				posi[i] = numberofplayers - 8;
-			if (a.Length >= 10 && distancetravelled[i] == a[9])
+			if (sorted.Length >= 10 && distancetravelled[i] == sorted[9])
 				posi[i] = numberofplayers - 9;
 		}
 
@@ -1262,36 +1262,36 @@ public class GameLogic : MonoBehaviour
 
 	public virtual void randomisesmash(int which)
 	{
-		// Range with ints excludes the maximum, so a is 1, 2 or 3 and one of the three clips is
+		// Range with ints excludes the maximum, so pick is 1, 2 or 3 and one of the three clips is
 		// always picked.
-		int a = UnityEngine.Random.Range(1, 4);
-		if (a == 1)
+		int pick = UnityEngine.Random.Range(1, 4);
+		if (pick == 1)
 			GameObject.Find(RuntimeServices.op_Addition("smash", which)).GetComponent<AudioSource>().clip = damage1;
-		if (a == 2)
+		if (pick == 2)
 			GameObject.Find(RuntimeServices.op_Addition("smash", which)).GetComponent<AudioSource>().clip = damage2;
-		if (a == 3)
+		if (pick == 3)
 			GameObject.Find(RuntimeServices.op_Addition("smash", which)).GetComponent<AudioSource>().clip = damage3;
 	}
 
 	public virtual void randomiseboom(int which)
 	{
-		int a = UnityEngine.Random.Range(1, 4);
-		if (a == 1)
+		int pick = UnityEngine.Random.Range(1, 4);
+		if (pick == 1)
 			GameObject.Find(RuntimeServices.op_Addition("boom", which)).GetComponent<AudioSource>().clip = boom1;
-		if (a == 2)
+		if (pick == 2)
 			GameObject.Find(RuntimeServices.op_Addition("boom", which)).GetComponent<AudioSource>().clip = boom2;
-		if (a == 3)
+		if (pick == 3)
 			GameObject.Find(RuntimeServices.op_Addition("boom", which)).GetComponent<AudioSource>().clip = boom3;
 	}
 
 	public virtual void randomiseboost(int which)
 	{
-		int a = UnityEngine.Random.Range(1, 4);
-		if (a == 1)
+		int pick = UnityEngine.Random.Range(1, 4);
+		if (pick == 1)
 			GameObject.Find(RuntimeServices.op_Addition("turbo", which)).GetComponent<AudioSource>().clip = boost1;
-		if (a == 2)
+		if (pick == 2)
 			GameObject.Find(RuntimeServices.op_Addition("turbo", which)).GetComponent<AudioSource>().clip = boost2;
-		if (a == 3)
+		if (pick == 3)
 			GameObject.Find(RuntimeServices.op_Addition("turbo", which)).GetComponent<AudioSource>().clip = boost3;
 	}
 
@@ -1661,36 +1661,34 @@ public class GameLogic : MonoBehaviour
 
 		if (!(introloop[0] >= 3))
 		{
-			float b;
-			Color c;
-			float d;
-			Color e;
-			float f;
-			Color g;
+			Color halfcolour;
+			float fadedalpha;
+			Color fadedcolour;
+			float raisedalpha;
+			Color raisedcolour;
 			// The fade is reset to half alpha at the start and end of each sweep. It fades out
 			// over the first quarter of camt and back in over the last quarter, at 2 per second.
 			if (camt == 0 || camt == 1)
 			{
-				b = 0.5f;
-				c = GameObject.Find("blackfade").GetComponent<GUITexture>().color;
-				c.a = b;
-				GameObject.Find("blackfade").GetComponent<GUITexture>().color = c;
+				halfcolour = GameObject.Find("blackfade").GetComponent<GUITexture>().color;
+				halfcolour.a = 0.5f;
+				GameObject.Find("blackfade").GetComponent<GUITexture>().color = halfcolour;
 			}
 
 			if (!(camt >= 0.25f))
 			{
-				d = GameObject.Find("blackfade").GetComponent<GUITexture>().color.a - Time.deltaTime * 2;
-				e = GameObject.Find("blackfade").GetComponent<GUITexture>().color;
-				e.a = d;
-				GameObject.Find("blackfade").GetComponent<GUITexture>().color = e;
+				fadedalpha = GameObject.Find("blackfade").GetComponent<GUITexture>().color.a - Time.deltaTime * 2;
+				fadedcolour = GameObject.Find("blackfade").GetComponent<GUITexture>().color;
+				fadedcolour.a = fadedalpha;
+				GameObject.Find("blackfade").GetComponent<GUITexture>().color = fadedcolour;
 			}
 
 			if (!(camt <= 0.75f))
 			{
-				f = GameObject.Find("blackfade").GetComponent<GUITexture>().color.a + Time.deltaTime * 2;
-				g = GameObject.Find("blackfade").GetComponent<GUITexture>().color;
-				g.a = f;
-				GameObject.Find("blackfade").GetComponent<GUITexture>().color = g;
+				raisedalpha = GameObject.Find("blackfade").GetComponent<GUITexture>().color.a + Time.deltaTime * 2;
+				raisedcolour = GameObject.Find("blackfade").GetComponent<GUITexture>().color;
+				raisedcolour.a = raisedalpha;
+				GameObject.Find("blackfade").GetComponent<GUITexture>().color = raisedcolour;
 			}
 
 			ic = 0;
